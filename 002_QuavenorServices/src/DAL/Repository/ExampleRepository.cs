@@ -1,0 +1,14 @@
+namespace Quavenor.Services.DAL.Repository
+{
+    /// <summary>
+    /// Empty repository with no members or data access.
+    /// </summary>
+    public class ExampleRepository
+    {
+        public ExampleRepository()
+        {
+
+        }
+    
+    }
+}

@@ -1,0 +1,28 @@
+namespace Quavenor.Services.WSCloud {
+    using System.Diagnostics;
+    using System.Xml.Serialization;
+    using System.ServiceModel;
+    using System.ComponentModel;
+    
+    
+    [DebuggerStepThroughAttribute()]
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
+    [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
+    [MessageContractAttribute(WrapperName="AddAdjustment", WrapperNamespace="http://tempuri.org/", IsWrapped=true)]
+    public class AddAdjustmentRequest {
+        
+        [MessageHeaderAttribute(Namespace="http://tempuri.org/")]
+        public WebServiceToken WebServiceToken;
+        
+        [MessageBodyMemberAttribute(Namespace="http://tempuri.org/", Order=0)]
+        public SyncInventoryTicketHeader syncHeader;
+        
+        public AddAdjustmentRequest() {
+        }
+        
+        public AddAdjustmentRequest(WebServiceToken WebServiceToken, SyncInventoryTicketHeader syncHeader) {
+            this.WebServiceToken = WebServiceToken;
+            this.syncHeader = syncHeader;
+        }
+    }
+}
