@@ -29,6 +29,15 @@ namespace Quavenor.Common
             get { return Path.Combine(LogFolder, "uploading.log"); }
         }
 
+        /// <summary>
+        /// The entries being uploaded: GetAllUploadingLog moves the uploading file here, so lines
+        /// written during an upload wait for the next one instead of being deleted with it.
+        /// </summary>
+        private static string SendingLogFile
+        {
+            get { return Path.Combine(LogFolder, "sending.log"); }
+        }
+
         public static void Error(string message)
         {
             Write(EnumLogType.Error, message);
@@ -47,8 +56,9 @@ namespace Quavenor.Common
         }
 
         /// <summary>
-        /// Returns the entries written since the last DeleteUploadingLogFile, one string each; the
-        /// lines of a message that spans several lines are joined to their entry.
+        /// Returns the entries not yet uploaded, one string each; the lines of a message that
+        /// spans several lines are joined to their entry. Until DeleteUploadingLogFile, later
+        /// calls return the same entries.
         /// </summary>
         public static List<string> GetAllUploadingLog()
         {
@@ -56,11 +66,15 @@ namespace Quavenor.Common
             string[] lines;
             lock (syncLog)
             {
-                if (!File.Exists(UploadingLogFile))
+                if (!File.Exists(SendingLogFile))
                 {
-                    return entries;
+                    if (!File.Exists(UploadingLogFile))
+                    {
+                        return entries;
+                    }
+                    File.Move(UploadingLogFile, SendingLogFile);
                 }
-                lines = File.ReadAllLines(UploadingLogFile);
+                lines = File.ReadAllLines(SendingLogFile);
             }
             string[] typeNames = Enum.GetNames(typeof(EnumLogType));
             foreach (string line in lines)
@@ -82,7 +96,7 @@ namespace Quavenor.Common
         {
             lock (syncLog)
             {
-                File.Delete(UploadingLogFile);
+                File.Delete(SendingLogFile);
             }
         }
     }

@@ -63,10 +63,13 @@ namespace Quavenor.Tests
         [Fact]
         public void LogHelper_UploadingLogHoldsEntriesUntilDeleted()
         {
+            LogHelper.GetAllUploadingLog();
             LogHelper.DeleteUploadingLogFile();
             LogHelper.Error("first line" + Environment.NewLine + "second line");
 
             List<string> entries = LogHelper.GetAllUploadingLog();
+            // An entry written while the first is being uploaded is kept for the next upload.
+            LogHelper.Error("during upload");
             Assert.Single(entries);
             // PosService.Log_AddToUpload splits an entry into type, time, employee, ip and message.
             string[] fields = entries[0].Split('\t');
@@ -75,7 +78,10 @@ namespace Quavenor.Tests
             Assert.Equal("first line" + Environment.NewLine + "second line", fields[4]);
 
             LogHelper.DeleteUploadingLogFile();
-            Assert.Empty(LogHelper.GetAllUploadingLog());
+            entries = LogHelper.GetAllUploadingLog();
+            Assert.Single(entries);
+            Assert.EndsWith("\tduring upload", entries[0]);
+            LogHelper.DeleteUploadingLogFile();
         }
     }
 }
