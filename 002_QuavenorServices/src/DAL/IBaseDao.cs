@@ -42,7 +42,7 @@ namespace Quavenor.Services.DAL
 
         void Insert(DbCommand command, IList<T> list);
 
-        void Update(DbCommand command, T o);
+        int Update(DbCommand command, T o);
 
         void Update(DbCommand command, int id, Dictionary<string, object> dictParam);
 

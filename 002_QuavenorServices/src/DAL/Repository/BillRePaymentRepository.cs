@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using Quavenor.Contracts.Entry;
 using Quavenor.Services.DAL.Dao;
-using EnumDBCompare = Quavenor.Services.Utility.DBCompare.EnumDBCompare;
+using EnumDBCompare = Quavenor.Services.DAL.EnumDBCompare;
 
 namespace Quavenor.Services.DAL.Repository
 {
@@ -20,7 +20,7 @@ namespace Quavenor.Services.DAL.Repository
             try
             {
                 Dictionary<string, KeyValuePair<EnumDBCompare, object>> parameter = new Dictionary<string, KeyValuePair<EnumDBCompare, object>>();
-                parameter.Add("BillId", new KeyValuePair<EnumDBCompare, object>(Utility.DBCompare.EnumDBCompare.EQ, billId));
+                parameter.Add("BillId", new KeyValuePair<EnumDBCompare, object>(EnumDBCompare.EQ, billId));
 
                 var result = billRePaymentDao.GetList(parameter);
                 return result;

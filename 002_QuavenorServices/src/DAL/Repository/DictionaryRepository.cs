@@ -11,7 +11,7 @@ namespace Quavenor.Services.DAL.Repository
     /// <summary>
     /// 字典值设置sql处理
     /// </summary>
-    public class DictionaryRepository : Quavenor.Services.DAL.Repository.IRepository<Dictionary>
+    public class DictionaryRepository : Quavenor.Services.DAL.IRepository<Dictionary>
     {
         DictionaryDao dictionaryDao;
         /// <summary>

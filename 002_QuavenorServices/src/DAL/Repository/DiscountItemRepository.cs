@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using Quavenor.Contracts.Entry;
 using Quavenor.Services.DAL.Dao;
-using EnumDBCompare = Quavenor.Services.Utility.DBCompare.EnumDBCompare;
+using EnumDBCompare = Quavenor.Services.DAL.EnumDBCompare;
 
 namespace Quavenor.Services.DAL.Repository
 {
@@ -17,7 +17,7 @@ namespace Quavenor.Services.DAL.Repository
         public IList<DiscountItem> GetListByRuleId(int ruleId)
         {
             var parameterList = new Dictionary<string, KeyValuePair<EnumDBCompare, object>>();
-            parameterList.Add("DiscountRuleId", new KeyValuePair<EnumDBCompare, object>(Utility.DBCompare.EnumDBCompare.EQ, ruleId));
+            parameterList.Add("DiscountRuleId", new KeyValuePair<EnumDBCompare, object>(EnumDBCompare.EQ, ruleId));
 
             return discountItemDao.GetList(parameterList);
         }

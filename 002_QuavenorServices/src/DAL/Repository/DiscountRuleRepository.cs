@@ -10,7 +10,7 @@ namespace Quavenor.Services.DAL.Repository
     /// <summary>
     /// 折扣信息sql处理
     /// </summary>
-    public class DiscountRuleRepository : Quavenor.Services.DAL.Repository.IRepository<DiscountRule>
+    public class DiscountRuleRepository : Quavenor.Services.DAL.IRepository<DiscountRule>
     {
         /// <summary>
         /// Both DAOs are created once per repository and share the transaction's command in

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using Quavenor.Contracts.Entry;
 using Quavenor.Services.DAL.Dao;
-using EnumDBCompare = Quavenor.Services.Utility.DBCompare.EnumDBCompare;
+using EnumDBCompare = Quavenor.Services.DAL.EnumDBCompare;
 using System.Data.Common;
 using Quavenor.Common;
 using Quavenor.Contracts.QuavenorEnums;

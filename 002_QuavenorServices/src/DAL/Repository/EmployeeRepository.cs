@@ -3,7 +3,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Quavenor.Services.DAL.Dao;
-using EnumDBCompare = Quavenor.Services.Utility.DBCompare.EnumDBCompare;
+using EnumDBCompare = Quavenor.Services.DAL.EnumDBCompare;
 
 namespace Quavenor.Services.DAL.Repository
 {

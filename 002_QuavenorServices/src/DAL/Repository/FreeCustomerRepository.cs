@@ -11,7 +11,7 @@ namespace Quavenor.Services.DAL.Repository
     /// <summary>
     /// 免单客户sql处理
     /// </summary>
-    public class FreeCustomerRepository : Quavenor.Services.DAL.Repository.IRepository<FreeCustomer>
+    public class FreeCustomerRepository : Quavenor.Services.DAL.IRepository<FreeCustomer>
     {
         /// <summary>
         /// Created once per repository instance and reused by every call.

@@ -8,7 +8,7 @@ namespace Quavenor.Services.DAL.Repository
     /// <summary>
     /// 促销设置Sql处理类
     /// </summary>
-    public class PromotionRepository : Quavenor.Services.DAL.Repository.IRepository<Promotion>
+    public class PromotionRepository : Quavenor.Services.DAL.IRepository<Promotion>
     {
         /// <summary>
         /// Created once per repository instance and shared by all calls on it.

@@ -8,7 +8,7 @@ namespace Quavenor.Services.DAL.Repository
     /// <summary>
     /// 区域设置sql处理
     /// </summary>
-    public class TableZoneRepository : Quavenor.Services.DAL.Repository.IRepository<TableZone>
+    public class TableZoneRepository : Quavenor.Services.DAL.IRepository<TableZone>
     {
         /// <summary>
         /// Created once per repository instance and reused by every call on it.
