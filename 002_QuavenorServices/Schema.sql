@@ -819,5 +819,3 @@ CREATE TABLE [t_queue] (
     [Phone] TEXT,
     [CreateTime] DATETIME NOT NULL DEFAULT '0001-01-01 00:00:00'
 );
-
-CREATE INDEX [idx_TableId] ON [t_bill] ([TableId]);
