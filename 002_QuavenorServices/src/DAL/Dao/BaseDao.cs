@@ -59,15 +59,18 @@ namespace Quavenor.Services.DAL.Dao
 
         public IList<T> GetList(Dictionary<string, KeyValuePair<EnumDBCompare, object>> filter, int count)
         {
-            return GetList(filter, " LIMIT " + count);
+            return GetList(filter, (int?)count);
         }
 
         public IList<T> GetList(Dictionary<string, KeyValuePair<EnumDBCompare, object>> filter)
         {
-            return GetList(filter, string.Empty);
+            return GetList(filter, null);
         }
 
-        private IList<T> GetList(Dictionary<string, KeyValuePair<EnumDBCompare, object>> filter, string limit)
+        /// <summary>
+        /// Rows matching every filter; at most count rows when count is given.
+        /// </summary>
+        private IList<T> GetList(Dictionary<string, KeyValuePair<EnumDBCompare, object>> filter, int? count)
         {
             using (DatabaseHelper dbHelper = new DatabaseHelper())
             {
@@ -75,12 +78,17 @@ namespace Quavenor.Services.DAL.Dao
                 int i = 0;
                 foreach (var item in filter)
                 {
-                    string name = "@w" + i++;
-                    sql.Append(i == 1 ? " WHERE " : " AND ")
+                    string name = "@w" + i;
+                    sql.Append(i == 0 ? " WHERE " : " AND ")
                         .AppendFormat("[{0}]{1}{2}", item.Key, compareOperators[(int)item.Value.Key], name);
                     dbHelper.AddParameter(name, item.Value.Value);
+                    i++;
                 }
-                sql.Append(limit);
+                if (count.HasValue)
+                {
+                    sql.Append(" LIMIT @count");
+                    dbHelper.AddParameter("@count", count.Value);
+                }
                 return Read(dbHelper, sql.ToString());
             }
         }
