@@ -5,4 +5,4 @@ cd "$(dirname "$0")"
 export MONO_IOMAP=all
 dotnet build Quavenor.sln -nologo -v q
 runner="${NUGET_PACKAGES:-$HOME/.nuget/packages}/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe"
-mono "$runner" tests/Quavenor.Tests/bin/Debug/net48/Quavenor.Tests.dll -noappdomain -parallel none "$@"
+mono "$runner" tests/Quavenor.Tests/bin/Debug/net48/Quavenor.Tests.dll -noshadow -parallel none "$@"
