@@ -1,7 +1,6 @@
 using System.Diagnostics;
 using System.ComponentModel;
 using System.Xml.Serialization;
-using Quavenor.Common;
 
 namespace Quavenor.Services.WSCloud
 {

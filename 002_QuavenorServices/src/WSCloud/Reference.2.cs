@@ -1,5 +1,6 @@
 namespace Quavenor.Services.WSCloud {
     using System;
+#if WSCLOUD_SYNCHRONIZATION_SCHEMA // second copies from another schema (http://Services/Synchronization), left out of the build: see README
     
     
     /// <remarks/>
@@ -521,6 +522,7 @@ namespace Quavenor.Services.WSCloud {
             }
         }
     }
+#endif
     
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]

@@ -1,7 +1,6 @@
 namespace Quavenor.Services.WSCloud {
     using System.Diagnostics;
     using System.ServiceModel;
-    using Quavenor.Common;
 
     /// <remarks/>
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
