@@ -20,7 +20,7 @@ namespace Quavenor.Services.WSCloud {
         
         private int foodIdField;
         
-        private int amountField;
+        private double amountField;
         
         private float foodPriceField;
         
@@ -98,7 +98,7 @@ namespace Quavenor.Services.WSCloud {
         
         /// <remarks/>
         [System.Xml.Serialization.XmlElementAttribute(Order=5)]
-        public int Amount {
+        public double Amount {
             get {
                 return this.amountField;
             }

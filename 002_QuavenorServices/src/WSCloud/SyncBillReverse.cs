@@ -12,27 +12,27 @@ namespace Quavenor.Services.WSCloud {
         
         private int idField;
         
-        private System.Nullable<int> billIdField;
+        private int billIdField;
         
         private string connectBillField;
         
-        private System.Nullable<System.DateTime> createTimeField;
+        private System.DateTime createTimeField;
         
-        private System.Nullable<int> customerNumberField;
+        private int customerNumberField;
         
-        private System.Nullable<int> departmentIdField;
+        private int departmentIdField;
         
         private string departmentNameField;
         
         private string employeeTitleField;
         
-        private System.Nullable<float> discountPaymentField;
+        private decimal discountPaymentField;
         
-        private System.Nullable<float> invoiceAmountField;
+        private decimal invoiceAmountField;
         
-        private System.Nullable<float> paymentField;
+        private decimal paymentField;
         
-        private System.Nullable<float> shouldPaymentField;
+        private decimal shouldPaymentField;
         
         private string invoiceNumberField;
         
@@ -40,17 +40,17 @@ namespace Quavenor.Services.WSCloud {
         
         private string paymentMemoField;
         
-        private System.Nullable<System.DateTime> reverseTimeField;
+        private System.DateTime reverseTimeField;
         
-        private string reverseUserField;
+        private int reverseUserField;
         
-        private System.Nullable<int> spaceIdField;
+        private int spaceIdField;
         
         private string spaceTitleField;
         
-        private System.Nullable<System.DateTime> startTimeField;
+        private System.DateTime startTimeField;
         
-        private System.Nullable<System.DateTime> endTimeField;
+        private System.DateTime endTimeField;
         
         /// <remarks/>
         [System.Xml.Serialization.XmlElementAttribute(Order=0)]
@@ -65,8 +65,8 @@ namespace Quavenor.Services.WSCloud {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(IsNullable=true, Order=1)]
-        public System.Nullable<int> BillId {
+        [System.Xml.Serialization.XmlElementAttribute(Order=1)]
+        public int BillId {
             get {
                 return this.billIdField;
             }
@@ -89,8 +89,8 @@ namespace Quavenor.Services.WSCloud {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(IsNullable=true, Order=3)]
-        public System.Nullable<System.DateTime> CreateTime {
+        [System.Xml.Serialization.XmlElementAttribute(Order=3)]
+        public System.DateTime CreateTime {
             get {
                 return this.createTimeField;
             }
@@ -101,8 +101,8 @@ namespace Quavenor.Services.WSCloud {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(IsNullable=true, Order=4)]
-        public System.Nullable<int> CustomerNumber {
+        [System.Xml.Serialization.XmlElementAttribute(Order=4)]
+        public int CustomerNumber {
             get {
                 return this.customerNumberField;
             }
@@ -113,8 +113,8 @@ namespace Quavenor.Services.WSCloud {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(IsNullable=true, Order=5)]
-        public System.Nullable<int> DepartmentId {
+        [System.Xml.Serialization.XmlElementAttribute(Order=5)]
+        public int DepartmentId {
             get {
                 return this.departmentIdField;
             }
@@ -149,8 +149,8 @@ namespace Quavenor.Services.WSCloud {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(IsNullable=true, Order=8)]
-        public System.Nullable<float> DiscountPayment {
+        [System.Xml.Serialization.XmlElementAttribute(Order=8)]
+        public decimal DiscountPayment {
             get {
                 return this.discountPaymentField;
             }
@@ -161,8 +161,8 @@ namespace Quavenor.Services.WSCloud {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(IsNullable=true, Order=9)]
-        public System.Nullable<float> InvoiceAmount {
+        [System.Xml.Serialization.XmlElementAttribute(Order=9)]
+        public decimal InvoiceAmount {
             get {
                 return this.invoiceAmountField;
             }
@@ -173,8 +173,8 @@ namespace Quavenor.Services.WSCloud {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(IsNullable=true, Order=10)]
-        public System.Nullable<float> Payment {
+        [System.Xml.Serialization.XmlElementAttribute(Order=10)]
+        public decimal Payment {
             get {
                 return this.paymentField;
             }
@@ -185,8 +185,8 @@ namespace Quavenor.Services.WSCloud {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(IsNullable=true, Order=11)]
-        public System.Nullable<float> ShouldPayment {
+        [System.Xml.Serialization.XmlElementAttribute(Order=11)]
+        public decimal ShouldPayment {
             get {
                 return this.shouldPaymentField;
             }
@@ -233,8 +233,8 @@ namespace Quavenor.Services.WSCloud {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(IsNullable=true, Order=15)]
-        public System.Nullable<System.DateTime> ReverseTime {
+        [System.Xml.Serialization.XmlElementAttribute(Order=15)]
+        public System.DateTime ReverseTime {
             get {
                 return this.reverseTimeField;
             }
@@ -246,7 +246,7 @@ namespace Quavenor.Services.WSCloud {
         
         /// <remarks/>
         [System.Xml.Serialization.XmlElementAttribute(Order=16)]
-        public string ReverseUser {
+        public int ReverseUser {
             get {
                 return this.reverseUserField;
             }
@@ -257,8 +257,8 @@ namespace Quavenor.Services.WSCloud {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(IsNullable=true, Order=17)]
-        public System.Nullable<int> SpaceId {
+        [System.Xml.Serialization.XmlElementAttribute(Order=17)]
+        public int SpaceId {
             get {
                 return this.spaceIdField;
             }
@@ -281,8 +281,8 @@ namespace Quavenor.Services.WSCloud {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(IsNullable=true, Order=19)]
-        public System.Nullable<System.DateTime> StartTime {
+        [System.Xml.Serialization.XmlElementAttribute(Order=19)]
+        public System.DateTime StartTime {
             get {
                 return this.startTimeField;
             }
@@ -293,8 +293,8 @@ namespace Quavenor.Services.WSCloud {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(IsNullable=true, Order=20)]
-        public System.Nullable<System.DateTime> EndTime {
+        [System.Xml.Serialization.XmlElementAttribute(Order=20)]
+        public System.DateTime EndTime {
             get {
                 return this.endTimeField;
             }

@@ -28,7 +28,7 @@ namespace Quavenor.Services.WSCloud {
         
         private System.DateTime printTimeField;
         
-        private long spaceIdField;
+        private int spaceIdField;
         
         private string spaceNameField;
         
@@ -142,7 +142,7 @@ namespace Quavenor.Services.WSCloud {
         
         /// <remarks/>
         [System.Xml.Serialization.XmlElementAttribute(Order=9)]
-        public long SpaceId {
+        public int SpaceId {
             get {
                 return this.spaceIdField;
             }

@@ -14,11 +14,11 @@ namespace Quavenor.Services.WSCloud {
         
         private string addressField;
         
-        private System.DateTime birthdayField;
+        private System.Nullable<System.DateTime> birthdayField;
         
-        private System.DateTime fullBirthdayField;
+        private System.Nullable<System.DateTime> fullBirthdayField;
         
-        private bool genderField;
+        private System.Nullable<bool> genderField;
         
         private bool isCooperationField;
         
@@ -59,8 +59,8 @@ namespace Quavenor.Services.WSCloud {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=2)]
-        public System.DateTime Birthday {
+        [System.Xml.Serialization.XmlElementAttribute(IsNullable=true, Order=2)]
+        public System.Nullable<System.DateTime> Birthday {
             get {
                 return this.birthdayField;
             }
@@ -71,8 +71,8 @@ namespace Quavenor.Services.WSCloud {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=3)]
-        public System.DateTime FullBirthday {
+        [System.Xml.Serialization.XmlElementAttribute(IsNullable=true, Order=3)]
+        public System.Nullable<System.DateTime> FullBirthday {
             get {
                 return this.fullBirthdayField;
             }
@@ -83,8 +83,8 @@ namespace Quavenor.Services.WSCloud {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(Order=4)]
-        public bool Gender {
+        [System.Xml.Serialization.XmlElementAttribute(IsNullable=true, Order=4)]
+        public System.Nullable<bool> Gender {
             get {
                 return this.genderField;
             }

@@ -12,15 +12,15 @@ namespace Quavenor.Services.WSCloud {
         
         private int idField;
         
-        private System.Nullable<int> billIdField;
+        private int billIdField;
         
-        private System.Nullable<System.DateTime> createTimeField;
+        private System.DateTime createTimeField;
         
-        private System.Nullable<int> departmentIdField;
+        private int departmentIdField;
         
         private string departmentNameField;
         
-        private System.Nullable<float> paymentField;
+        private decimal paymentField;
         
         private string paymentMemoField;
         
@@ -39,8 +39,8 @@ namespace Quavenor.Services.WSCloud {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(IsNullable=true, Order=1)]
-        public System.Nullable<int> BillId {
+        [System.Xml.Serialization.XmlElementAttribute(Order=1)]
+        public int BillId {
             get {
                 return this.billIdField;
             }
@@ -51,8 +51,8 @@ namespace Quavenor.Services.WSCloud {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(IsNullable=true, Order=2)]
-        public System.Nullable<System.DateTime> CreateTime {
+        [System.Xml.Serialization.XmlElementAttribute(Order=2)]
+        public System.DateTime CreateTime {
             get {
                 return this.createTimeField;
             }
@@ -63,8 +63,8 @@ namespace Quavenor.Services.WSCloud {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(IsNullable=true, Order=3)]
-        public System.Nullable<int> DepartmentId {
+        [System.Xml.Serialization.XmlElementAttribute(Order=3)]
+        public int DepartmentId {
             get {
                 return this.departmentIdField;
             }
@@ -87,8 +87,8 @@ namespace Quavenor.Services.WSCloud {
         }
         
         /// <remarks/>
-        [System.Xml.Serialization.XmlElementAttribute(IsNullable=true, Order=5)]
-        public System.Nullable<float> Payment {
+        [System.Xml.Serialization.XmlElementAttribute(Order=5)]
+        public decimal Payment {
             get {
                 return this.paymentField;
             }
