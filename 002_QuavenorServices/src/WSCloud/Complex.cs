@@ -56,7 +56,7 @@ namespace Quavenor.Services.WSCloud {
         
         private double priceField;
         
-        private float showedMemberPriceField;
+        private double showedMemberPriceField;
         
         private System.Nullable<double> scoreRateField;
         
@@ -342,7 +342,7 @@ namespace Quavenor.Services.WSCloud {
         
         /// <remarks/>
         [System.Xml.Serialization.XmlElementAttribute(Order=23)]
-        public float ShowedMemberPrice {
+        public double ShowedMemberPrice {
             get {
                 return this.showedMemberPriceField;
             }

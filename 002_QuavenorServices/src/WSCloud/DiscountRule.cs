@@ -14,9 +14,9 @@ namespace Quavenor.Services.WSCloud {
         
         private bool applyToAllField;
         
-        private long cardCategoryIdField;
+        private int cardCategoryIdField;
         
-        private float discountRateField;
+        private double discountRateField;
         
         private int discountTypeField;
         
@@ -26,7 +26,7 @@ namespace Quavenor.Services.WSCloud {
         
         private string nameField;
         
-        private DiscountItem[] itemsField;
+        private DiscountRuleItem[] itemsField;
         
         /// <remarks/>
         [System.Xml.Serialization.XmlElementAttribute(Order=0)]
@@ -54,7 +54,7 @@ namespace Quavenor.Services.WSCloud {
         
         /// <remarks/>
         [System.Xml.Serialization.XmlElementAttribute(Order=2)]
-        public long CardCategoryId {
+        public int CardCategoryId {
             get {
                 return this.cardCategoryIdField;
             }
@@ -66,7 +66,7 @@ namespace Quavenor.Services.WSCloud {
         
         /// <remarks/>
         [System.Xml.Serialization.XmlElementAttribute(Order=3)]
-        public float DiscountRate {
+        public double DiscountRate {
             get {
                 return this.discountRateField;
             }
@@ -126,7 +126,7 @@ namespace Quavenor.Services.WSCloud {
         
         /// <remarks/>
         [System.Xml.Serialization.XmlArrayAttribute(Order=8)]
-        public DiscountItem[] Items {
+        public DiscountRuleItem[] Items {
             get {
                 return this.itemsField;
             }

@@ -58,7 +58,7 @@ namespace Quavenor.Services.WSCloud {
         
         private double priceField;
         
-        private float showedMemberPriceField;
+        private double showedMemberPriceField;
         
         private System.Nullable<double> scoreRateField;
         
@@ -360,7 +360,7 @@ namespace Quavenor.Services.WSCloud {
         
         /// <remarks/>
         [System.Xml.Serialization.XmlElementAttribute(Order=24)]
-        public float ShowedMemberPrice {
+        public double ShowedMemberPrice {
             get {
                 return this.showedMemberPriceField;
             }

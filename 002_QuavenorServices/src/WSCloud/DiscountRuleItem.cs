@@ -7,8 +7,8 @@ namespace Quavenor.Services.WSCloud {
     [System.SerializableAttribute()]
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.ComponentModel.DesignerCategoryAttribute("code")]
-    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://tempuri.org/")]
-    public partial class DiscountItem : object, System.ComponentModel.INotifyPropertyChanged {
+    [System.Xml.Serialization.XmlTypeAttribute(TypeName="DiscountItem", Namespace="http://tempuri.org/")]
+    public partial class DiscountRuleItem : object, System.ComponentModel.INotifyPropertyChanged {
         
         private int idField;
         
