@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.ServiceModel;
 using Quavenor.Contracts.Entry;
 using Quavenor.Contracts.ViewEntry;
-using QuavenorEnums;
+using static Quavenor.Contracts.QuavenorEnums;
 
 namespace Quavenor.Contracts
 {

@@ -9,13 +9,13 @@ using System.ServiceModel.Web;
 
 namespace Quavenor.Contracts.ViewEntry
 {
-    public class ConvertClass
+    public static class ConvertClass
     {
         /// <summary>
         /// Copies property values by name into a new T, so T needs a public parameterless
         /// constructor. A null entity returns null. Values are shared, not cloned.
         /// </summary>
-        public static T ToObject<T>(object entity)
+        public static T ToObject<T>(this object entity)
         where T : class
         {
             if (entity == null)
@@ -63,7 +63,7 @@ namespace Quavenor.Contracts.ViewEntry
         /// <typeparam name="T">对象类型</typeparam>
         /// <param name="obj">要克隆的对象</param>
         /// <returns>克隆后的对象</returns>
-        public static T DeepClone<T>(T obj)
+        public static T DeepClone<T>(this T obj)
         {
             using (MemoryStream ms = new MemoryStream())
             {
@@ -83,7 +83,7 @@ namespace Quavenor.Contracts.ViewEntry
         /// <typeparam name="T">对象类型</typeparam>
         /// <param name="list">要克隆的对象</param>
         /// <returns>克隆后的对象</returns>
-        public static IList<T> DeepClone<T>(IList<T> list)
+        public static IList<T> DeepClone<T>(this IList<T> list)
         {
             using (MemoryStream ms = new MemoryStream())
             {

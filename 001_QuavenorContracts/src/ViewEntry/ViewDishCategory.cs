@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using Quavenor.Common.Serializing.Json;
 using System.ComponentModel;
 using Quavenor.Contracts.Entry;
 
