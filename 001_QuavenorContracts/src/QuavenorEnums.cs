@@ -46,6 +46,8 @@ namespace Quavenor.Contracts
             Pad = 3,
             [Description("点菜宝")]
             PDA = 4,
+            [Description("云端订单")]
+            CloudOrder = 5,
         }
 
         public enum EnumBillState
@@ -68,6 +70,67 @@ namespace Quavenor.Contracts
             Finishing = 7,
             [Description("排队")]
             Queue = 8,
+
+            // Other names callers give the same states; each carries its state's label, so a
+            // lookup by value or by label gives the same answer whichever name it lands on.
+            [Description("空闲")]
+            清台 = Free,
+            [Description("开台")]
+            开台 = Opened,
+            [Description("开台")]
+            Use = Opened,
+            [Description("开台")]
+            UnPrepare = Opened,
+            [Description("开台")]
+            Xiadan = Opened,
+            [Description("备菜")]
+            Prepare = Prepared,
+            [Description("备菜")]
+            已点菜 = Prepared,
+            [Description("备菜")]
+            Served = Prepared,
+            [Description("备菜")]
+            EnumCompleted = Prepared,
+            [Description("起菜")]
+            Require = Required,
+            [Description("起菜")]
+            Requir = Required,
+            [Description("起菜")]
+            RequireDish = Required,
+            [Description("起菜")]
+            UnKnown = Required,
+            [Description("起菜")]
+            Ordered = Required,
+            [Description("起菜")]
+            EnumWaiting = Required,
+            [Description("预订")]
+            预订 = Booked,
+            [Description("预订")]
+            Presure = Booked,
+            [Description("废弃")]
+            取消 = Aborted,
+            [Description("废弃")]
+            Delete = Aborted,
+            [Description("结账")]
+            完成 = Finished,
+            [Description("结账")]
+            Paid = Finished,
+            [Description("结账")]
+            Settled = Finished,
+            [Description("正在结账")]
+            Checkout = Finishing,
+            [Description("正在结账")]
+            Discount = Finishing,
+            [Description("正在结账")]
+            Select = Finishing,
+            /// <summary>
+            /// Finish and FinishUn are the states of a service order (ServiceOrder.State):
+            /// 2 done and waiting for its rating, 3 rated.
+            /// </summary>
+            [Description("备菜")]
+            FinishUn = 2,
+            [Description("起菜")]
+            Finish = 3,
         }
 
         public enum EnumBillType
@@ -107,7 +170,9 @@ namespace Quavenor.Contracts
             [Description("取消")]
             Cancel = 4,
             [Description("过期")]
-            EXPIRE = 10
+            EXPIRE = 10,
+            [Description("等待")]
+            Queue = Wait,
         }
 
         public enum EnumExtraType
@@ -117,7 +182,13 @@ namespace Quavenor.Contracts
             [Description("比率赠送")]
             ExtraRate = 1,
             [Description("金额赠送")]
-            ExtraMoney= 2
+            ExtraMoney= 2,
+            [Description("自由赠送")]
+            AmountRegex = ExtraNormal,
+            [Description("比率赠送")]
+            PercentRegex = ExtraRate,
+            [Description("金额赠送")]
+            Combo = ExtraMoney,
         }
 
         /// <summary>
@@ -421,7 +492,15 @@ namespace Quavenor.Contracts
             [Description("删除")]
             Delete = 2,
             [Description("详细")]
-            View = 3
+            View = 3,
+            [Description("添加")]
+            Initialize = Add,
+            [Description("添加")]
+            新增 = Add,
+            [Description("编辑")]
+            Modify = Edit,
+            [Description("编辑")]
+            编辑 = Edit,
         }
 
         public enum EnumSettingSwitch
@@ -471,7 +550,7 @@ namespace Quavenor.Contracts
             [Description("桌台")]
             Table = 1,
             [Description("桌台类型")]
-            TableCategory = 2,
+            TableCategoryList = 2,
             [Description("桌台区域")]
             TableZone = 3,
             [Description("未结账订单")]
@@ -487,11 +566,21 @@ namespace Quavenor.Contracts
             [Description("估清")]
             DishSoldOut = 9,
             [Description("最近时段的预定信息")]
-            CurrentBook = 10,
+            Book = 10,
             [Description("门店信息")]
-            CurrentBranch = 11,
+            Branch = 11,
             [Description("营业时段")]
-            BusinessHours = 12
+            BusinessHours = 12,
+            [Description("未结账订单列表")]
+            UnFinishedBillList = 13,
+            [Description("菜品列表")]
+            DishList = 14,
+            [Description("历史订单")]
+            HistoryOrder = 15,
+            [Description("付款方式")]
+            Payment = 16,
+            [Description("流水号")]
+            SerialNumber = 17
         }
 
         public enum EunmBillDishState
@@ -545,7 +634,25 @@ namespace Quavenor.Contracts
             [Description("充值")]
             Recharge = 5,
             [Description("正常")]
-            Normal=6
+            Normal=6,
+            [Description("冻结")]
+            冻结 = Freeze,
+            [Description("解冻")]
+            解冻 = UnFreeze,
+            [Description("挂失")]
+            挂失 = ReportLost,
+            [Description("解除挂失")]
+            解除挂失 = ResueLost,
+            [Description("注销")]
+            注销 = Unsubscribe,
+            [Description("充值")]
+            充值 = Recharge,
+            [Description("正常")]
+            启用 = Normal,
+            [Description("正常")]
+            生效 = Normal,
+            [Description("正常")]
+            ok = Normal,
         }
 
         /// <summary>
@@ -595,47 +702,71 @@ namespace Quavenor.Contracts
         public enum EnumVersionType
         {
             [Description("门店信息")]
-            BranchInfo = 0,
+            Branch = 0,
             [Description("桌台信息")]
-            SpaceInfo = 1,
+            Space = 1,
             [Description("员工信息")]
-            EmployeeInfo = 2,
+            Employee = 2,
             [Description("菜品信息")]
-            DishInfo = 3,
+            Dish = 3,
             [Description("菜品分类信息")]
             DishCategoryInfo = 4,
             [Description("菜谱信息")]
-            MenuInfo = 5,
+            MenuList = 5,
             [Description("实时菜品信息")]
             RealTimeDish = 6,
             [Description("营销信息")]
-            PosterInfo = 7,
+            PosterIndex = 7,
             [Description("Android皮肤7.0版本信息")]
-            AndroidSkin70Info = 8,
+            AndroidSkin70 = 8,
             [Description("Android皮肤9.7版本信息")]
-            AndroidSkin97Info = 9,
+            AndroidSkin97 = 9,
             [Description("签约单位信息")]
-            CooperationInfo = 10,
+            Cooperation = 10,
             [Description("客户信息")]
-            CustomerInfo = 11,
+            Customer = 11,
             [Description("会员卡类型折扣信息版本")]
             CardCategoryDiscount = 12,
             [Description("营业时段")]
-            BusinessHoursInfo = 13,
+            BusinessHours = 13,
             [Description("付款方式")]
-            PaymentTypeInfo = 14,
+            PaymentType = 14,
             [Description("营销优惠")]
             PromotionInfo = 15,
             [Description("做法")]
-            VersionPractice = 16,
+            Practice = 16,
             [Description("口味")]
-            VersionTaste = 17,
+            Taste = 17,
             /// <summary>
             /// Values are compared as numbers by callers of these helpers; renumbering members
             /// changes stored and transmitted data.
             /// </summary>
             [Description("账单会话")]
-            BillSessionID=18
+            ServerSessionId=18,
+            [Description("桌台信息")]
+            TableInfo = 19,
+            [Description("路线菜谱")]
+            RouteBook = 20,
+            [Description("平板部署")]
+            TabletDeployment = 21,
+            [Description("平板9.7部署")]
+            TabletDeployment97 = 22,
+            [Description("折扣策略")]
+            DiscountRule = 23,
+            [Description("推荐菜品")]
+            RecommandedDish = 24,
+            [Description("套餐")]
+            Package = 25,
+            [Description("沽清")]
+            SoldOut = 26,
+            [Description("沽清")]
+            Soldout = 27,
+            [Description("菜品沽清")]
+            DishSoldOut = 28,
+            [Description("商品")]
+            Product = 29,
+            [Description("数据同步更新")]
+            数据同步更新 = 30
         }
         /// <summary>
         /// 打包展示模式
@@ -682,6 +813,10 @@ namespace Quavenor.Contracts
         {
             [Description("正常")] Normal = 1,
             [Description("维护")] Fix = 2,
+            [Description("正常")] Available = Normal,
+            [Description("正常")] Use = Normal,
+            [Description("维护")] Deactivate = Fix,
+            [Description("维护")] Invalid = Fix,
         }
 
         /// <summary>
@@ -692,6 +827,12 @@ namespace Quavenor.Contracts
             [Description("平板")] Pad = 1,
             [Description("手机")]Phone = 2,
             [Description("点菜宝")]OrderPro = 3,
+            [Description("平板")] KitchenPos = Pad,
+            [Description("手机")] PosSvr = Phone,
+            [Description("点菜宝")] PosSvrOnline = OrderPro,
+            [Description("平板")] General = Pad,
+            [Description("手机")] Middle = Phone,
+            [Description("点菜宝")] Higher = OrderPro,
         }
 
 
@@ -718,8 +859,226 @@ namespace Quavenor.Contracts
             [Description("营业查询操作")]
             CanQueryRevenues = 10,
             [Description("交接班操作")]
-            CanTranfer = 11
-      
+            CanTranfer = 11,
+            [Description("单品折扣操作")]
+            菜品折扣授权 = CanDiscount,
+            [Description("退菜操作")]
+            退菜授权 = CanRetreatDish,
+            [Description("宴会单操作")]
+            宴会单权限 = CanCustomBill,
+            [Description("反结账操作")]
+            反结账授权 = CanCancelBill,
+            [Description("修改套餐菜品操作")]
+            ChangeDish = CanChangeFood,
+            [Description("修改套餐菜品操作")]
+            EnumExchangeDish = CanChangeFood,
+            [Description("赠品操作")]
+            权限变更 = CanPresent,
+        }
+
+        /// <summary>
+        /// Response codes returned to the tablet and phone clients (CreateBillError.responseCode and
+        /// the int results of MobileService); -1 stands for an unexpected error.
+        /// </summary>
+        public enum EnumResultCode
+        {
+            [Description("操作成功")]
+            OK = 0,
+            [Description("服务器错误")]
+            ServerError = 1,
+            [Description("数据不存在")]
+            BillNotExist = 2,
+            [Description("请换一张桌子")]
+            TableSame = 3,
+            BillHasPaid = 4,
+            [Description("操作失败")]
+            NotOperate = 5,
+            BillHasDelete = 6,
+            [Description("数据格式有误")]
+            SyntaxError = 7,
+            TableNotPreseduce = 8,
+            BillDishSoldOut = 9,
+            [Description("桌台不空闲")]
+            TableNotFree = 10,
+            [Description("桌台不空闲")]
+            BillNotUseing = 10,
+            BillDishError = 11,
+            AuthorityCodeError = 12,
+        }
+
+        /// <summary>
+        /// t_bill_dish.State under the names the till uses; the numbers are those of
+        /// EunmBillDishState. Settled and Discounted follow the bill's Settled and Discount states.
+        /// </summary>
+        public enum EnumBillDishState
+        {
+            [Description("已退")]
+            退菜 = EunmBillDishState.Returned,
+            [Description("默认")]
+            需要点菜 = EunmBillDishState.Default,
+            [Description("已备")]
+            已发送备菜 = EunmBillDishState.Prepared,
+            [Description("已起")]
+            已发送起菜 = EunmBillDishState.Required,
+            [Description("已上")]
+            已完成 = EunmBillDishState.Sended,
+            [Description("已结账")]
+            Settled = EnumBillState.Finished,
+            [Description("已打折")]
+            Discounted = EnumBillState.Finishing,
+        }
+
+        /// <summary>
+        /// 进行中 is the state a new bill opens in, 已上桌 the state of a served dish.
+        /// </summary>
+        public enum EnumServiceProcessing
+        {
+            [Description("开台")]
+            进行中 = EnumBillState.Opened,
+            [Description("已上")]
+            已上桌 = EunmBillDishState.Sended,
+        }
+
+        /// <summary>
+        /// Bill states as the cloud-order and pre-pay code names them: an open bill may still be
+        /// sent to preparing or cooking, a prepared bill only to cooking.
+        /// </summary>
+        public enum EnumTableState
+        {
+            [Description("开台")]
+            Required = EnumBillState.Opened,
+            [Description("开台")]
+            PreOrdering = EnumBillState.Opened,
+            [Description("备菜")]
+            UnReserve = EnumBillState.Prepared,
+            [Description("备菜")]
+            Ordering = EnumBillState.Prepared,
+        }
+
+        /// <summary>
+        /// Bill.BillType under the till's names.
+        /// </summary>
+        public enum EnumBillSalesOrderType
+        {
+            [Description("普通单")]
+            正常 = EnumBillType.Normal,
+            [Description("宴会单")]
+            宴会 = EnumBillType.Feast,
+        }
+
+        /// <summary>
+        /// Book.State of a live booking.
+        /// </summary>
+        public enum EnumViewBookState
+        {
+            [Description("预定")]
+            Presure = EnumBookState.Normal,
+        }
+
+        /// <summary>
+        /// Bill.PayState of a bill not yet paid online (ViewEntry.EnumMBillPayState).
+        /// </summary>
+        public enum PayBillState
+        {
+            NotPaid = ViewEntry.EnumMBillPayState.NotPaid,
+        }
+
+        /// <summary>
+        /// Bill.PayState of a bill paid at the till when it is opened (ViewEntry.EnumMBillPayState).
+        /// </summary>
+        public enum EnumPayStatus
+        {
+            Paying = ViewEntry.EnumMBillPayState.Paid,
+        }
+
+        /// <summary>
+        /// PrinterLog.State of a ticket handed to the printer (EnumPrintTaskStatus).
+        /// </summary>
+        public enum EnumPrinterState
+        {
+            [Description("等待打印")]
+            Send = EnumPrintTaskStatus.Waiting,
+        }
+
+        /// <summary>
+        /// PrinterQueue/PrinterLog.State of a ticket waiting to be printed (EnumPrintTaskStatus).
+        /// </summary>
+        public enum PrintStatus
+        {
+            [Description("等待打印")]
+            等待打印 = EnumPrintTaskStatus.Waiting,
+        }
+
+        /// <summary>
+        /// BillDish.Source of a dish ordered from a tablet (EnumBillSource).
+        /// </summary>
+        public enum EnumBillDishSource
+        {
+            [Description("平板")]
+            Tablet = EnumBillSource.Pad,
+        }
+
+        /// <summary>
+        /// The source a bill is opened from; anything else counts as the cash register.
+        /// </summary>
+        public enum EnumOrderFrom
+        {
+            [Description("手机")]
+            FromMobile = EnumBillSource.Mobile,
+            [Description("平板")]
+            FromPad = EnumBillSource.Pad,
+            [Description("点菜宝")]
+            FromPDA = EnumBillSource.PDA,
+        }
+
+        /// <summary>
+        /// Source of dishes and bills entered from the ordering handset (EnumBillSource).
+        /// </summary>
+        public enum DishSource
+        {
+            [Description("点菜宝")]
+            LoadDish = EnumBillSource.PDA,
+        }
+
+        /// <summary>
+        /// Source of bills opened by a WeChat order (EnumBillSource).
+        /// </summary>
+        public enum PosWorkMode
+        {
+            [Description("手机")]
+            WxOrderDish = EnumBillSource.Mobile,
+        }
+
+        /// <summary>
+        /// Which bill a state change of linked (connected) bills applies to: the bill selected, the
+        /// bills linked to it, or none printed.
+        /// </summary>
+        public enum BillPrinterState
+        {
+            NoPrint = 0,
+            SelectBill = 1,
+            CynosureBill = 2,
+        }
+
+        /// <summary>
+        /// t_bill_dish.DiscountRateType values whose price is not rebuilt from its discount rate
+        /// when a bill is reversed (EnumDiscountType).
+        /// </summary>
+        public enum EnumBillDishDiscountType
+        {
+            [Description("单品折扣")]
+            Rate = EnumDiscountType.SignleDiscount,
+            [Description("单品指定价格")]
+            Forgive = EnumDiscountType.SignleAppointPrice,
+        }
+
+        /// <summary>
+        /// Mbill.State of an online order (ViewEntry.EnumMBillState).
+        /// </summary>
+        public enum IMBillState
+        {
+            Ordered = ViewEntry.EnumMBillState.Order,
+            Give_up = ViewEntry.EnumMBillState.Discard,
         }
 
         /// <summary>

@@ -18,5 +18,9 @@ namespace Quavenor.Contracts.ViewEntry
         ReuseLost = 3,
         [Description("注销")]
         Unsubscribe = 4,
+        [Description("冻结")]
+        Freezed = Freeze,
+        [Description("解冻")]
+        UnFree = UnFreeze,
      }
 }

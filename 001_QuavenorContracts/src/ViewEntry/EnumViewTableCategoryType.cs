@@ -6,6 +6,10 @@ namespace Quavenor.Contracts.ViewEntry
     public enum EnumViewTableCategoryType
     {
         Category = 0,
-        Zone = 1
+        Zone = 1,
+        TableCategory = Category,
+        TableZone = Zone,
+        ViewTableCategory = Category,
+        ViewTableZone = Zone
     }
 }
