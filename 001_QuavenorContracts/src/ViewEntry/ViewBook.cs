@@ -13,7 +13,7 @@ namespace Quavenor.Contracts.ViewEntry
     public class ViewBook : Book
     {
         [DataMember]
-        public DateTime? ArriveTime
+        public DateTime ArriveTime
         {
             get;
             set;
@@ -83,7 +83,7 @@ namespace Quavenor.Contracts.ViewEntry
         }
 
         [DataMember]
-        public int? Number
+        public int Number
         {
             get;
             set;

@@ -1,21 +1,15 @@
-using System;
-using System.Runtime.Serialization;
-using Quavenor.Contracts.Entry;
-
 namespace Quavenor.Contracts.ViewEntry
 {
     /// <summary>
-    /// A table category or table zone in the till's filter list; Type tells which.
+    /// A table category or table zone in the till's filter list; Type tells which, since the Ids of
+    /// the two kinds may repeat. A null Id stands for no filter.
     /// </summary>
-    [DataContract]
-    [Serializable]
-    public class ViewTableCategory : TableCategory
+    public class ViewTableCategory
     {
-        [DataMember]
-        public EnumViewTableCategoryType Type
-        {
-            get;
-            set;
-        }
+        public int? Id { get; set; }
+
+        public string Name { get; set; }
+
+        public EnumViewTableCategoryType Type { get; set; }
     }
 }
