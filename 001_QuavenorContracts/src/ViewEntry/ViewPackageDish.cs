@@ -28,7 +28,7 @@ namespace Quavenor.Contracts.ViewEntry
 
         public bool IsSoldOut { get; set; }
 
-        public int RemainNumber { get; set; }
+        public float RemainNumber { get; set; }
 
         public int Amount { get; set; }
 
