@@ -17,7 +17,7 @@ namespace Quavenor.Contracts.ViewEntry
         }
 
         [DataMember]
-        public bool IsEnabled
+        public bool? IsEnabled
         {
             get;
             set;
