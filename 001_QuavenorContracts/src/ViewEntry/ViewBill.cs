@@ -33,11 +33,12 @@ namespace Quavenor.Contracts.ViewEntry
             set;
         }
 
-        [DataMember]
+        /// <summary>
+        /// A bill is connected when ConnectBill lists the bills of its group (its own id included).
+        /// </summary>
         public bool IsConnectBill
         {
-            get;
-            set;
+            get { return !string.IsNullOrWhiteSpace(ConnectBill); }
         }
 
         [DataMember]
@@ -89,6 +90,23 @@ namespace Quavenor.Contracts.ViewEntry
         public static ViewBill CopyToViewBill(Bill bill)
         {
             return ConvertClass.ToObject<ViewBill>(bill);
+        }
+
+        /// <summary>
+        /// The ids of the bills of the group, this one included, in the order ConnectBill lists
+        /// them; empty when the bill is not connected.
+        /// </summary>
+        public List<int> GetConnectBillIds()
+        {
+            var ids = new List<int>();
+            if (IsConnectBill)
+            {
+                foreach (var id in ConnectBill.Split(new[] { ',' }, StringSplitOptions.RemoveEmptyEntries))
+                {
+                    ids.Add(int.Parse(id));
+                }
+            }
+            return ids;
         }
     }
 }
