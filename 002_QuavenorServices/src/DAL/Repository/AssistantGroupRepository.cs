@@ -73,5 +73,9 @@ namespace Quavenor.Services.DAL.Repository
             return assistantGroupDao.Insert(t);
         }
        
+        public void Insert(List<AssistantGroup> list)
+        {
+            assistantGroupDao.Insert(list);
+        }
     }
 }

@@ -69,5 +69,10 @@ namespace Quavenor.Services.DAL.Repository
         {
             return assistantDao.Insert(t);
         }
+
+        public void Insert(List<Assistant> list)
+        {
+            assistantDao.Insert(list);
+        }
     }
 }

@@ -62,5 +62,39 @@ namespace Quavenor.Services.DAL.Repository
                 throw new Exception("获取账单加料菜品失败。", ex);
             }
         }
+        public BillDishMaterial Get(int id)
+        {
+            return billDishMaterialDao.Get(id);
+        }
+
+        public IList<BillDishMaterial> GetAll()
+        {
+            return billDishMaterialDao.GetAll();
+        }
+
+        public bool Update(BillDishMaterial t)
+        {
+            return billDishMaterialDao.Update(t);
+        }
+
+        public bool Delete(BillDishMaterial t)
+        {
+            return billDishMaterialDao.Delete(t);
+        }
+
+        public bool Delete(int id)
+        {
+            return billDishMaterialDao.Delete(id);
+        }
+
+        public BillDishMaterial Insert(BillDishMaterial t)
+        {
+            return billDishMaterialDao.Insert(t);
+        }
+
+        public void Insert(List<BillDishMaterial> list)
+        {
+            billDishMaterialDao.Insert(list);
+        }
     }
 }

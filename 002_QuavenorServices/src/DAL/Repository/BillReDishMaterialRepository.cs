@@ -1,7 +1,6 @@
 using System.Data.SQLite;
 using Quavenor.Contracts.Entry;
 using Quavenor.Contracts.ViewEntry;
-using Quavenor.SqliteDataHelper;
 using Quavenor.Common;
 
 namespace Quavenor.Services.DAL.Repository

@@ -1,7 +1,6 @@
 using Quavenor.Common;
 using Quavenor.Contracts.Entry;
 using Quavenor.Contracts.ViewEntry;
-using Quavenor.SqliteDataHelper;
 using System.Data.SQLite;
 
 namespace Quavenor.Services.DAL.Repository

@@ -4,7 +4,7 @@ using System.Linq;
 using Quavenor.Contracts.Entry;
 using Quavenor.Services.DAL.Dao;
 using System.Data.Common;
-using Quavenor.Contracts.QuavenorEnums;
+using static Quavenor.Contracts.QuavenorEnums;
 using System.ServiceModel;
 using Quavenor.Common;
 

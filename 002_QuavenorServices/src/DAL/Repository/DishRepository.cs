@@ -6,7 +6,7 @@ using Quavenor.Services.DAL.Dao;
 using EnumDBCompare = Quavenor.Services.DAL.EnumDBCompare;
 using System.Data.Common;
 using Quavenor.Common;
-using Quavenor.Contracts.QuavenorEnums;
+using static Quavenor.Contracts.QuavenorEnums;
 
 namespace Quavenor.Services.DAL.Repository
 {

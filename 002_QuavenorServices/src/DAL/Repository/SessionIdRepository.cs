@@ -74,5 +74,13 @@ namespace Quavenor.Services.DAL.Repository
             SessionId result = sessionIdDao.Insert(o);
             return result;
         }
+
+        /// <summary>
+        /// 更新实体
+        /// </summary>
+        public bool Update(SessionId o)
+        {
+            return sessionIdDao.Update(o);
+        }
     }
 }

@@ -31,6 +31,31 @@ namespace Quavenor.Services.DAL.Repository
         {
             return tableDao.GetAll();
         }
+
+        public bool Update(Table t)
+        {
+            return tableDao.Update(t);
+        }
+
+        public bool Delete(Table t)
+        {
+            return tableDao.Delete(t);
+        }
+
+        public bool Delete(int id)
+        {
+            return tableDao.Delete(id);
+        }
+
+        public Table Insert(Table t)
+        {
+            return tableDao.Insert(t);
+        }
+
+        public void Insert(List<Table> list)
+        {
+            tableDao.Insert(list);
+        }
         #endregion
     }
 }

@@ -75,5 +75,40 @@ namespace Quavenor.Services.DAL.Repository
              }
          } 
 
+         public TransferPrintRecord Get(int id)
+         {
+             return transferPrintRecordDao.Get(id);
+         }
+
+         public IList<TransferPrintRecord> GetAll()
+         {
+             return transferPrintRecordDao.GetAll();
+         }
+
+         public bool Update(TransferPrintRecord t)
+         {
+             return transferPrintRecordDao.Update(t);
+         }
+
+         public bool Delete(TransferPrintRecord t)
+         {
+             return transferPrintRecordDao.Delete(t);
+         }
+
+         public bool Delete(int id)
+         {
+             return transferPrintRecordDao.Delete(id);
+         }
+
+         public TransferPrintRecord Insert(TransferPrintRecord t)
+         {
+             return transferPrintRecordDao.Insert(t);
+         }
+
+         public void Insert(List<TransferPrintRecord> list)
+         {
+             transferPrintRecordDao.Insert(list);
+         }
+
     }
 }
