@@ -22,6 +22,7 @@ namespace Quavenor.Services.DAL.Dao
     public class BillReFreeDao : BaseDao<BillReFree> { }
     public class BillRePackageDishDao : BaseDao<BillRePackageDish> { }
     public class BillRePaymentDao : BaseDao<BillRePayment> { }
+    public class BranchDao : BaseDao<Branch> { }
     public class BusinessHoursDao : BaseDao<BusinessHours> { }
     public class CooperationCustomerDao : BaseDao<CooperationCustomer> { }
     public class CooperationDao : BaseDao<Cooperation> { }
@@ -38,10 +39,15 @@ namespace Quavenor.Services.DAL.Dao
     public class PackageDishDao : BaseDao<PackageDish> { }
     public class PaymentTypeDao : BaseDao<PaymentType> { }
     public class PosterDao : BaseDao<Poster> { }
+    public class PracticeDao : BaseDao<Practice> { }
     public class PromotionDao : BaseDao<Promotion> { }
     public class QueueDao : BaseDao<Queue> { }
     public class SessionIdDao : BaseDao<SessionId> { }
+    public class TableCategoryDao : BaseDao<TableCategory> { }
     public class TableDao : BaseDao<Table> { }
     public class TableZoneDao : BaseDao<TableZone> { }
+    public class TasteDao : BaseDao<Taste> { }
+    public class TransferDao : BaseDao<Transfer> { }
     public class TransferPrintRecordDao : BaseDao<TransferPrintRecord> { }
+    public class VersionControlDao : BaseDao<VersionControl> { }
 }

@@ -1,0 +1,13 @@
+namespace Quavenor.Services.DAL.Repository
+{
+    /// <summary>
+    /// Empty repository with no members or data access.
+    /// </summary>
+    public class BillReDishPromotionRepository
+    {
+        public BillReDishPromotionRepository()
+        {
+
+        }
+    }
+}
