@@ -864,7 +864,7 @@ namespace Quavenor.Services.DAL.Repository
         /// <param name="billFree"></param>
         /// <param name="reconverIsPaying"></param>
         /// <returns></returns>
-        public bool UpdateAndInsert(IList<Bill> billList, IList<BillDish> billDishList, IList<BillPayment> billPaymentList, BillCooperation billCooperation, BillFree billFree, List<int> reconverIsPaying)
+        public bool UpdateAndInsert(IList<Bill> billList, IList<BillDish> billDishList, IList<BillPayment> billPaymentList, BillCooperation billCooperation, BillFree billFree, List<int> reconverIsPaying = null)
         {
             using (DatabaseHelper dbHelper = new DatabaseHelper())
             {
