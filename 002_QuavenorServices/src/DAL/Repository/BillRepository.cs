@@ -4,7 +4,7 @@ using System.Linq;
 using Quavenor.Contracts.Entry;
 using Quavenor.Services.DAL.Dao;
 using System.Data.Common;
-using Quavenor.Contracts.QuavenorEnums;
+using static Quavenor.Contracts.QuavenorEnums;
 using System.ServiceModel;
 using Quavenor.Common;
 
@@ -864,7 +864,7 @@ namespace Quavenor.Services.DAL.Repository
         /// <param name="billFree"></param>
         /// <param name="reconverIsPaying"></param>
         /// <returns></returns>
-        public bool UpdateAndInsert(IList<Bill> billList, IList<BillDish> billDishList, IList<BillPayment> billPaymentList, BillCooperation billCooperation, BillFree billFree, List<int> reconverIsPaying)
+        public bool UpdateAndInsert(IList<Bill> billList, IList<BillDish> billDishList, IList<BillPayment> billPaymentList, BillCooperation billCooperation, BillFree billFree, List<int> reconverIsPaying = null)
         {
             using (DatabaseHelper dbHelper = new DatabaseHelper())
             {
