@@ -4,6 +4,17 @@ namespace Quavenor.Services
 {
 	public static class SQLConfig
 	{
+		public const string PRINTER_LOG_UPDATE_STATE_BY_QUEUE_ID = "UPDATE t_printer_log SET `State`=@State WHERE `PrinterQueueId`=@PrinterQueueId";
+
+		public const string PRINTER_LOG_GET_COUNT_BY_STATE = "SELECT COUNT(*) FROM t_printer_log WHERE `State`=@State";
+
+		public const string PRINTER_LOG_DELETE_BY_TIME = "DELETE FROM t_printer_log WHERE `CreateTime` BETWEEN @From AND @To";
+
+		/// <summary>
+		/// The caller appends the table, bill and employee conditions it has and the ORDER BY.
+		/// </summary>
+		public const string PRINTER_LOG_GET_LIST_BY_TIME = "SELECT * FROM t_printer_log WHERE `CreateTime` BETWEEN @From AND @To";
+
 		public const string TABLE_GET = "SELECT `Id`,`CategoryId`,`Name`,`Seats`,`MaxSeats`,`State`,`IsPaying`,`Pos`,`MinimumConsumption`,`MinimumType`,`IsChargeByTime`,`ChargeServiceFee`,`CBTMinute`,`CBTFee`,`CBTGoonMinute`,`CBTGoonFee`,`CBTOverMinute`,`TableZoneId` FROM t_table WHERE Id=@Id";
 
 		public const string TABLE_GET_LIST = "SELECT `Id`,`Name` FROM t_table";

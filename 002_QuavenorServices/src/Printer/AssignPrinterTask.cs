@@ -1,5 +1,8 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
+using System.Threading;
+using Quavenor.Common;
 using Quavenor.Contracts.Entry;
 using Quavenor.Contracts.ViewEntry;
 
@@ -11,6 +14,48 @@ namespace Quavenor.Services.Printer
     /// </summary>
     public class AssignPrinterTask
     {
+        /// <summary>
+        /// Ids of the queue rows already handed to a printer; a row leaves t_printer_queue once
+        /// its printer is done with it.
+        /// </summary>
+        private static HashSet<int> assigned = new HashSet<int>();
+
+        /// <summary>
+        /// 启动打印分派线程: every 500 ms, each new row of t_printer_queue whose printer the
+        /// template knows (and has not disabled) goes, line by line, to that printer.
+        /// </summary>
+        public static void Start()
+        {
+            Thread th = new Thread(Work);
+            th.IsBackground = true;
+            th.Start();
+        }
+
+        private static void Work()
+        {
+            while (true)
+            {
+                try
+                {
+                    foreach (PrinterQueue pq in DALContext.PrinterQueueRepository.GetAll())
+                    {
+                        if (assigned.Contains(pq.Id))
+                            continue;
+                        Quavenor.Contracts.ViewEntry.Printer printer = TemplateFormatHelper.GetPrinterFromDispatcher(pq.PrinterTitle);
+                        if (printer == null)
+                            continue;
+                        assigned.Add(pq.Id);
+                        Assign((pq.Text ?? string.Empty).Split('\n').ToList(), pq, printer);
+                    }
+                }
+                catch (Exception ex)
+                {
+                    Log.Error("分派打印任务失败。" + ex.ToString());
+                }
+                Thread.Sleep(500);
+            }
+        }
+
         public static void Assign(List<string> stringToPrint, PrinterQueue pq, Quavenor.Contracts.ViewEntry.Printer printer)
         {
             string err = string.Empty;

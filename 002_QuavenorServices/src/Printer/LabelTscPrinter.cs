@@ -6,7 +6,6 @@ using System.Drawing;
 
 using Quavenor.Common;
 
-using Quavenor.Contracts.Printer;
 
 namespace Quavenor.Services.Printer
 {

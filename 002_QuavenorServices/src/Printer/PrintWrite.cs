@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using Quavenor.Contracts.ViewEntry;
 using Quavenor.Contracts.Entry;
-using Quavenor.Contracts.QuavenorEnums;
+using static Quavenor.Contracts.QuavenorEnums;
 using System.Threading;
 using Quavenor.Common;
 

@@ -1,7 +1,5 @@
 using Quavenor.Contracts;
 using Quavenor.Contracts.ViewEntry;
-using Quavenor.Common.Logging;
-using Quavenor.Common.Constant;
 
 namespace Quavenor.Services.Printer
 {

@@ -1,6 +1,4 @@
 using Quavenor.Contracts;
-using Quavenor.Common.Logging;
-using Quavenor.Common.Constant;
 
 namespace Quavenor.Services.Printer
 {

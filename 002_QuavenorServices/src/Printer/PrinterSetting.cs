@@ -1195,7 +1195,7 @@ namespace Quavenor.Services.Printer
         /// <returns></returns>
         private IList<Dictionary<string, string>> PrintTicket(string templateTitle, Bill bill, List<BillDish> billDishes, List<BillPayment> billPayments, List<BillPackageDish> billPackageDishes, Branch branchInfo, string transferTitle, string computerIp)
         {
-            IList<Dictionary<string, string>> printContents = new List<Dictionary<string, string>>();
+            List<Dictionary<string, string>> printContents = new List<Dictionary<string, string>>();
             List<BillDish> printBillDishes = new List<BillDish>();
             // A null billDishes throws here, before any ticket is built.
             printBillDishes.AddRange(billDishes);

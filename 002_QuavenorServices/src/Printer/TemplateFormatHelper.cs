@@ -6,7 +6,7 @@ using Quavenor.Contracts.Entry;
 using Quavenor.Common;
 using Quavenor.Contracts.ViewEntry;
 using System.Drawing.Printing;
-using Quavenor.Contracts.QuavenorEnums;
+using static Quavenor.Contracts.QuavenorEnums;
 
 namespace Quavenor.Services.Printer
 {
