@@ -14,7 +14,7 @@ namespace Quavenor.Services.WSCloud {
         
         private int sortIdField;
         
-        private string styleField;
+        private int styleField;
         
         private BookPageItem[] itemsField;
         
@@ -44,7 +44,7 @@ namespace Quavenor.Services.WSCloud {
         
         /// <remarks/>
         [System.Xml.Serialization.XmlElementAttribute(Order=2)]
-        public string Style {
+        public int Style {
             get {
                 return this.styleField;
             }

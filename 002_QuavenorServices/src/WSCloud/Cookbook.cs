@@ -12,7 +12,7 @@ namespace Quavenor.Services.WSCloud {
         
         private string nameField;
         
-        private string versionField;
+        private int versionField;
         
         private BookPage[] pagesField;
         
@@ -30,7 +30,7 @@ namespace Quavenor.Services.WSCloud {
         
         /// <remarks/>
         [System.Xml.Serialization.XmlElementAttribute(Order=1)]
-        public string Version {
+        public int Version {
             get {
                 return this.versionField;
             }

@@ -26,7 +26,7 @@ namespace Quavenor.Services.WSCloud {
         
         private double payMoneyField;
         
-        private double payScoreField;
+        private int payScoreField;
         
         private double rechargeAmountField;
         
@@ -136,7 +136,7 @@ namespace Quavenor.Services.WSCloud {
         
         /// <remarks/>
         [System.Xml.Serialization.XmlElementAttribute(Order=8)]
-        public double PayScore {
+        public int PayScore {
             get {
                 return this.payScoreField;
             }

@@ -2,12 +2,8 @@ using System.Data.SQLite;
 
 using Quavenor.Contracts.Entry;
 using Quavenor.Common;
-using Quavenor.Common.Const;
-using Quavenor.Common.Extension;
 
 using Quavenor.Services.WSCloud;
-using Quavenor.Services.WSSync;
-using Quavenor.Services.Helper;
 
 namespace Quavenor.Services.DAL.Repository
 {

@@ -2,12 +2,9 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Quavenor.Services.WSCloud;
-using Quavenor.Contracts.Branch;
 using Quavenor.Contracts;
 using Quavenor.Contracts.Entry;
 using System.Data;
-using Quavenor.Contracts.EntryExtend;
-using Quavenor.Services.ErrorHanding;
 
 namespace Quavenor.Services.DAL.Repository
 {
@@ -262,14 +259,14 @@ namespace Quavenor.Services.DAL.Repository
                 Name = tc.Name,
                 Pos = tc.Pos,
                 MinimumConsumption = tc.MinimumConsumption == null ? 0 : tc.MinimumConsumption.Value,
-                MinimumType = tc.MinimumType == null ? 0 : tc.MinimumType.Value,
+                MinimumType = tc.MinimumType == null ? false : tc.MinimumType.Value,
                 ChargeServiceFee = tc.ChargeServiceFee,
                 CBTFee = tc.CBTFee == null ? 0 : tc.CBTFee.Value,
                 CBTGoonFee = tc.CBTGoonFee == null ? 0 : tc.CBTGoonFee.Value,
                 CBTGoonMinute = tc.CBTGoonMinute == null ? 0 : tc.CBTGoonMinute.Value,
                 CBTMinute = tc.CBTMinute == null ? 0 : tc.CBTMinute.Value,
                 CBTOverMinute = tc.CBTOverMinute == null ? 0 : tc.CBTOverMinute.Value,
-                IsChargeByTime = tc.IsChargeByTime == null ? false : tc.IsChargeByTime.Value,
+                IsChargeByTime = tc.IsChargeByTime == null ? 0 : tc.IsChargeByTime.Value,
                 Seats = tc.Seats,
                 MaxSeats = tc.MaxSeats,
             }).ToList();
@@ -301,9 +298,9 @@ namespace Quavenor.Services.DAL.Repository
                 Pos = s.Pos,
                 TableZoneId = s.TableZoneId,
                 MinimumConsumption = s.MinimumConsumption == null ? 0 : s.MinimumConsumption.Value,
-                MinimumType = s.MinimumType == null ? 0 : s.MinimumType.Value,
+                MinimumType = s.MinimumType == null ? false : s.MinimumType.Value,
                 ChargeServiceFee = s.ChargeServiceFee,
-                IsChargeByTime = s.IsChargeByTime == null ? false : s.IsChargeByTime.Value,
+                IsChargeByTime = s.IsChargeByTime == null ? 0 : s.IsChargeByTime.Value,
                 CBTFee = s.CBTFee == null ? 0 : s.CBTFee.Value,
                 CBTGoonFee = s.CBTGoonFee == null ? 0 : s.CBTGoonFee.Value,
                 CBTGoonMinute = s.CBTGoonMinute == null ? 0 : s.CBTGoonMinute.Value,
@@ -500,9 +497,7 @@ namespace Quavenor.Services.DAL.Repository
                     };
 
                     List<WSCloud.PackageDish> packageDishes = new List<WSCloud.PackageDish>();
-                    // This query is keyed by the package id, not by the component id, so every
-                    // component of a package receives the same dish list.
-                    var allDishes = DALContext.PackageDishRepository.GetListByPackageId(pkg.Id);
+                    var allDishes = DALContext.PackageDishRepository.GetListByComponentId(pcom.Id);
                     foreach (Quavenor.Contracts.Entry.PackageDish dead in allDishes)
                     {
                         WSCloud.PackageDish pk = new WSCloud.PackageDish();

@@ -11,6 +11,7 @@ using ShortCard = Quavenor.Contracts.ViewEntry.ShortCard;
 using ShortMember = Quavenor.Contracts.ViewEntry.ShortMember;
 using ShortCardCategory = Quavenor.Contracts.ViewEntry.ShortCardCategory;
 using SCardRecord = Quavenor.Contracts.ViewEntry.SCardRecord;
+using CardCategory = Quavenor.Contracts.ViewEntry.CardCategory;
 
 namespace Quavenor.Services.DAL.Repository
 {
@@ -205,13 +206,12 @@ namespace Quavenor.Services.DAL.Repository
  
 
         /// <summary>
-        /// Returns the cloud server's clock. It goes through the soapClient field directly rather
-        /// than the SoapClient property used elsewhere, and it has no try/catch, so connection
-        /// failures reach the caller.
+        /// Returns the cloud server's clock. It has no try/catch, so connection failures reach
+        /// the caller.
         /// </summary>
         public DateTime GetGroupDateTime()
         {
-          return  soapClient.GetAppServerDateTime();
+          return  SoapClient.GetAppServerDateTime();
         }
 
 

@@ -397,7 +397,7 @@ namespace Quavenor.Services.DAL.Repository
                     // The watermark passed here is a creation time, so changes to orders held
                     // locally come back only if the server also returns them for this time.
                     var result = SoapClient.GetAllMBillByBranchIdAndMidifyTime(GetWebServiceToken(), lastTime, out exceptionId);
-                    if (result != null && result.Count > 0)
+                    if (result != null && result.Length > 0)
                     {
                         // Orders are matched by Id, and only the first entry for each Id is kept,
                         // so a duplicate Id in the current list never throws on Add.

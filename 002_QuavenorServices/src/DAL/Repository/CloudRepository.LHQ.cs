@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using Quavenor.Services.WSCloud;
-using Quavenor.SqliteDataHelper;
 using System.Data;
 using Quavenor.Common;
 using Quavenor.Contracts.ViewEntry;
