@@ -6,16 +6,9 @@ using Quavenor.Contracts;
 using Quavenor.Contracts.ViewEntry;
 using Quavenor.Contracts.Entry;
 using Quavenor.Common;
-using Quavenor.Services.Services;
-using Quavenor.Repository;
-using Quavenor.Contracts.Result;
-using Quavenor.Contracts.QuavenorEnums;
+using static Quavenor.Contracts.QuavenorEnums;
 using Quavenor.Services.Printer;
-using Quavenor.Printer;
-using Quavenor.IRepository;
 using Newtonsoft.Json;
-using Quavenor.PDA.Sqlite.DB;
-using Quavenor.Services.SQLite.DB;
 
 namespace Quavenor.Services
 {
@@ -51,7 +44,7 @@ namespace Quavenor.Services
                 {
                     throw new Exception("此桌台已联台");
                 }
-                var updatedBill = DALContext.BillRepository.Update(billId, tableId, tableName);
+                var updatedBill = DALContext.BillRepository.Update(billId, tableId, tableName, 0, null);
                 if (updatedBill == null)
                 {
                     throw new Exception("整单转台失败");
@@ -92,6 +85,27 @@ namespace Quavenor.Services
                 return null;
             }
             return bill;
+        }
+
+        /// <summary>
+        /// 增加自定义账单打印记录
+        /// </summary>
+        public CustomBillPrintRecord TableAddCustomBillPrintRecord(Bill bill)
+        {
+            var record = new CustomBillPrintRecord
+            {
+                BillId = bill.Id,
+                TableId = bill.TableId,
+                TableName = bill.TableName,
+                CashierEmployeeId = bill.CashierEmployeeId,
+                CashierEmployeeName = bill.CashierEmployeeName,
+                PrintByEmployeeId = bill.CustomBillEmployeeId,
+                PrintByEmployeeName = bill.CustomBillEmployeeName,
+                CreateTime = DateTime.Now,
+                BillStartTime = bill.StartTime,
+                BillEndTime = bill.EndTime
+            };
+            return DALContext.CustomBillPrintRecordRepository.Insert(record);
         }
 
         /// <summary>

@@ -2,11 +2,8 @@ using Newtonsoft.Json;
 using Quavenor.Common;
 using Quavenor.Contracts;
 using Quavenor.Contracts.Entry;
-using Quavenor.Contracts.QuavenorEnums;
+using static Quavenor.Contracts.QuavenorEnums;
 using Quavenor.Contracts.ViewEntry;
-using Quavenor.Contracts.VModel;
-using Quavenor.Services.Model;
-using Quavenor.Services.Services;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -94,7 +91,7 @@ namespace Quavenor.Services
                 #region 账单总修改
                 // Ids of bills that reach the finished state in this call. The list stays empty
                 // for a pre-settlement.
-                IList<int> billFinishList = new List<int>();
+                List<int> billFinishList = new List<int>();
                 foreach (var billMode in billList)
                 {
                     Bill sourceBill = GetBillById(billMode.Id);
@@ -171,14 +168,13 @@ namespace Quavenor.Services
                         sourceBill.Payment += 0;
                         sourceBill.InvoiceAmount = 0;
                         // Each joined bill needs a "折扣" row in billPaymentList, otherwise the
-                        // settlement is refused. FirstOrDefault returns the same object on every
-                        // pass, so each joined bill re-points that single instance and adds it to
-                        // the list again.
-                        var connectBillPayment = billPaymentList.FirstOrDefault(b => b.PaymentTypeName.Equals("折扣"));
-                        if (connectBillPayment == null)
+                        // settlement is refused. Each joined bill gets its own copy of that row.
+                        var discountBillPayment = billPaymentList.FirstOrDefault(b => b.PaymentTypeName.Equals("折扣"));
+                        if (discountBillPayment == null)
                         {
                             throw new Exception("折扣信息错误");
                         }
+                        var connectBillPayment = new BillPayment { PaymentTypeId = discountBillPayment.PaymentTypeId, PaymentTypeName = discountBillPayment.PaymentTypeName, Payment = discountBillPayment.Payment };
                         connectBillPayment.BillId = sourceBill.Id;
                         connectBillPayment.CreateTime = DateTime.Now;
                         connectBillPayment.BillStartTime = sourceBill.StartTime;
@@ -195,28 +191,28 @@ namespace Quavenor.Services
 
                 #region 新增账单付款 如果存在分账单先分割账单付款，需要合并账单付款类型相同的情况
                 //拷贝账单付款数据
-                foreach (var payment in currentBillPaymentList)
+                foreach (var paidPayment in currentBillPaymentList)
                 {
-                    BillPayment billPayment = payment;
+                    BillPayment billPayment = paidPayment;
                     var currentBillPayment = billPaymentModifyList.FirstOrDefault(bp => bp.BillId.Equals(billPayment.BillId) && bp.PaymentTypeId.Equals(billPayment.PaymentTypeId));
                     if (currentBillPayment != null)
                     {
                         // A discount is not cumulative: the latest value wins. Other types add up,
                         // so 50 already paid in cash plus a new cash row of 30 stores 80.
-                        if (payment.PaymentTypeName.Equals("折扣")) //折扣类型取最后一个
+                        if (paidPayment.PaymentTypeName.Equals("折扣")) //折扣类型取最后一个
                         {
-                            payment.Payment = currentBillPayment.Payment;
+                            paidPayment.Payment = currentBillPayment.Payment;
                         }
                         else
                         {
-                            payment.Payment += currentBillPayment.Payment;
+                            paidPayment.Payment += currentBillPayment.Payment;
                         }
                         // Memos are concatenated without a separator, for example "A" and "B"
                         // become "AB".
                         if (!string.IsNullOrWhiteSpace(currentBillPayment.PaymentMemo))
-                            payment.PaymentMemo = string.Format("{0}{1}", payment.PaymentMemo, currentBillPayment.PaymentMemo);
+                            paidPayment.PaymentMemo = string.Format("{0}{1}", paidPayment.PaymentMemo, currentBillPayment.PaymentMemo);
                         billPaymentModifyList.Remove(currentBillPayment);
-                        billPaymentModifyList.Add(payment);
+                        billPaymentModifyList.Add(paidPayment);
                     }
                 }
 
@@ -263,6 +259,14 @@ namespace Quavenor.Services
                 LogHelper.Error(ex.Message);
                 throw new Exception("预结账失败", ex);
             }
+        }
+
+        /// <summary>
+        /// 获取当前适用的促销优惠方案列表：此刻在有效期内的方案
+        /// </summary>
+        public IList<Promotion> GetMarketingList(IList<BillDish> billDishes, Bill bill)
+        {
+            return DALContext.PromotionRepository.GetListByTime(DateTime.Now);
         }
 
         public bool UnFinished(int billId, int employeeId, string employeeName)

@@ -9,6 +9,8 @@ using Quavenor.Contracts.Entry;
 using Quavenor.Contracts.ViewEntry;
 using Quavenor.Common;
 using Quavenor.Services.WSCloud;
+using Customer = Quavenor.Contracts.Entry.Customer;
+using DiscountRule = Quavenor.Contracts.Entry.DiscountRule;
 using System.Drawing.Imaging;
 using System.Collections;
 using System.Reflection;

@@ -10,8 +10,7 @@ namespace Quavenor.Services
     using Quavenor.Common;
     using Quavenor.Contracts;
     using Quavenor.Contracts.Entry;
-    using Quavenor.Contracts.NewCloudInterface;
-    using Quavenor.Contracts.QuavenorEnums;
+    using static Quavenor.Contracts.QuavenorEnums;
     using Quavenor.Contracts.ViewEntry;
     using Quavenor.Services.Printer;
 
@@ -727,6 +726,25 @@ namespace Quavenor.Services
                 }
             }
             return listUpdate;
+        }
+
+        /// <summary>
+        /// 返回与客户端指纹不同的运行时数据指纹（服务器端的新指纹）
+        /// </summary>
+        public Dictionary<string, string> GetUpdatedRuntimeDataFingerprint(Dictionary<string, string> cmpDataFingerprint)
+        {
+            Dictionary<string, string> dictUpdate = new Dictionary<string, string>();
+            var systemCacheDict = CacheHelper.GetCacheFingerprint();
+
+            foreach (var dataKV in cmpDataFingerprint)
+            {
+                string fingerprint;
+                if (!systemCacheDict.TryGetValue(dataKV.Key, out fingerprint) || fingerprint != dataKV.Value)
+                {
+                    dictUpdate.Add(dataKV.Key, fingerprint ?? string.Empty);
+                }
+            }
+            return dictUpdate;
         }
 
         /// <summary>

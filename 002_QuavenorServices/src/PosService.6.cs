@@ -4,7 +4,6 @@ using Quavenor.Common;
 using Quavenor.Contracts;
 using Quavenor.Contracts.Entry;
 using Quavenor.Contracts.ViewEntry;
-using Quavenor.Services.Cloud;
 using Quavenor.Services.DAL;
 using Quavenor.Services.DAL.Repository;
 using System;
@@ -40,7 +39,7 @@ namespace Quavenor.Services
                 // the same business day.
                 GetBusinessDateTime(startTime, endTime, out _startTime, out _endTime);
 
-                return this.DALContext.CloudRepository.GetCardRechargeList(_startTime, _endTime).ToList();
+                return DALContext.CloudRepository.GetCardRechargeList(_startTime, _endTime).ToList();
                
             }
             catch (Exception)
@@ -85,27 +84,27 @@ namespace Quavenor.Services
                 // failing.
                 if (numberType == 1)//单号
                 {
-                    return this.DALContext.ReportRepository.GetBusinessFlowReportByBill(_startTime, _endTime,
+                    return DALContext.ReportRepository.GetBusinessFlowReportByBill(_startTime, _endTime,
                         number, pageSize, pageIndex, out totalPage, canCalcBillingViaEndTime).ToList();
                 }
                 else if (numberType == 2)//桌号
                 {
-                    return this.DALContext.ReportRepository.GetBusinessFlowReportByTable(_startTime, _endTime,
+                    return DALContext.ReportRepository.GetBusinessFlowReportByTable(_startTime, _endTime,
                         number, pageSize, pageIndex, out totalPage, canCalcBillingViaEndTime).ToList();
                 }
                 else if (numberType == 3)//收银员
                 {
-                    return this.DALContext.ReportRepository.GetBusinessFlowReportByCasher(_startTime, _endTime,
+                    return DALContext.ReportRepository.GetBusinessFlowReportByCasher(_startTime, _endTime,
                         number, pageSize, pageIndex, out totalPage, canCalcBillingViaEndTime).ToList();
                 }
                 else if (numberType == 4)//客户编号
                 {
-                    return this.DALContext.ReportRepository.GetBusinessFlowReportBySerialNumber(_startTime, _endTime,
+                    return DALContext.ReportRepository.GetBusinessFlowReportBySerialNumber(_startTime, _endTime,
                         number, pageSize, pageIndex, out totalPage, canCalcBillingViaEndTime).ToList();
                 }
                 else
                 {
-                    return this.DALContext.ReportRepository.GetBusinessFlowReportByBill(_startTime, _endTime, number,
+                    return DALContext.ReportRepository.GetBusinessFlowReportByBill(_startTime, _endTime, number,
                         pageSize, pageIndex, out totalPage, canCalcBillingViaEndTime).ToList();
                 }
             }
@@ -124,7 +123,7 @@ namespace Quavenor.Services
         {
             try
             {
-                return this.DALContext.BillDishRepository.GetListByBillId(billId).ToList();
+                return DALContext.BillDishRepository.GetListByBillId(billId).ToList();
             }
             catch (Exception)
             {
@@ -150,7 +149,7 @@ namespace Quavenor.Services
             {
                 // Unlike the bill, dish and recharge reports, the payment reports pass startTime
                 // and endTime straight through without widening them to business-day bounds.
-                return this.DALContext.ReportRepository.GetPaymentList(startTime, endTime, state, canCalcBillingViaEndTime).ToList();
+                return DALContext.ReportRepository.GetPaymentList(startTime, endTime, state, canCalcBillingViaEndTime).ToList();
             }
             catch (Exception)
             {
@@ -210,7 +209,7 @@ namespace Quavenor.Services
         {
             try
             {
-                return this.DALContext.ReportRepository.GetPaymentListByCategory(startTime, endTime, state, complexDish, canCalcBillingViaEndTime).ToList();
+                return DALContext.ReportRepository.GetPaymentListByCategory(startTime, endTime, state, complexDish, canCalcBillingViaEndTime).ToList();
             }
             catch (Exception)
             {
@@ -230,7 +229,7 @@ namespace Quavenor.Services
         {
             try
             {
-                return this.DALContext.ReportRepository.GetPaymentTotal(startTime, endTime, state, canCalcBillingViaEndTime).ToList();
+                return DALContext.ReportRepository.GetPaymentTotal(startTime, endTime, state, canCalcBillingViaEndTime).ToList();
             }
             catch (Exception)
             {
@@ -242,7 +241,7 @@ namespace Quavenor.Services
         {
             try
             {
-                return this.DALContext.ReportRepository.GetPaymentListBySign(startTime, endTime, state, canCalcBillingViaEndTime).ToList();
+                return DALContext.ReportRepository.GetPaymentListBySign(startTime, endTime, state, canCalcBillingViaEndTime).ToList();
             }
             catch (Exception)
             {
@@ -261,7 +260,7 @@ namespace Quavenor.Services
         {
             try
             {
-                return this.DALContext.ReportRepository.GetBillCustomerOrTable(startTime, endTime, state, canCalcBillingViaEndTime);
+                return DALContext.ReportRepository.GetBillCustomerOrTable(startTime, endTime, state, canCalcBillingViaEndTime);
             }
             catch (Exception)
             {
@@ -287,7 +286,7 @@ namespace Quavenor.Services
                 DateTime _startTime, _endTime;
                 //开始结束时间
                 GetBusinessDateTime(startTime, endTime, out _startTime, out _endTime);
-                var result = this.DALContext.ReportRepository.GetBillDishReport(_startTime, _endTime, canCalcBillingViaEndTime);
+                var result = DALContext.ReportRepository.GetBillDishReport(_startTime, _endTime, canCalcBillingViaEndTime);
                 return result;
             }
             catch (Exception)
@@ -310,7 +309,7 @@ namespace Quavenor.Services
         {
             try
             {
-                IList<Table> list = this.DALContext.TableRepository.GetAll();
+                IList<Table> list = DALContext.TableRepository.GetAll();
                 return list;
             }
             catch (Exception)
@@ -328,7 +327,7 @@ namespace Quavenor.Services
             // This lookup has no try block, so repository exceptions reach the caller; the same
             // holds for the other dish, set menu, sold-out and discount calls that have no try
             // block.
-            return this.DALContext.TableRepository.Get(tableId);
+            return DALContext.TableRepository.Get(tableId);
         }
 
 
@@ -340,7 +339,7 @@ namespace Quavenor.Services
         {
             try
             {
-                IList<TableCategory> list = this.DALContext.TableCategoryRepository.GetAll();
+                IList<TableCategory> list = DALContext.TableCategoryRepository.GetAll();
                 return list;
             }
             catch (Exception)
@@ -356,7 +355,7 @@ namespace Quavenor.Services
         {
             try
             {
-                IList<TableZone> list = this.DALContext.TableZoneRepository.GetAll();
+                IList<TableZone> list = DALContext.TableZoneRepository.GetAll();
                 return list;
             }
             catch (Exception)
@@ -369,7 +368,7 @@ namespace Quavenor.Services
         {
             try
             {
-                return this.DALContext.TableZoneRepository.Get(id);
+                return DALContext.TableZoneRepository.Get(id);
             }
             catch (Exception)
             {
@@ -389,7 +388,7 @@ namespace Quavenor.Services
             {
                 float paidMoney = 0;
 
-                paidMoney = this.DALContext.BillRepository.GetPaidMoney();
+                paidMoney = DALContext.BillRepository.GetPaidMoney();
 
                 return paidMoney;
             }
@@ -404,13 +403,18 @@ namespace Quavenor.Services
 
         public Dish GetDish(int dishId)
         {
-            return this.DALContext.DishRepository.Get(dishId);
+            return DALContext.DishRepository.Get(dishId);
         }
 
         public IList<Dish> GetDishList(int dishCategoryId)
         {
-            IList<Dish> dishList = this.DALContext.DishRepository.GetList(dishCategoryId);
+            IList<Dish> dishList = DALContext.DishRepository.GetList(dishCategoryId);
             return dishList;
+        }
+
+        public IList<Dish> GetPackageList(int dishCategoryId)
+        {
+            return DALContext.DishRepository.GetList(dishCategoryId).Where(d => d.IsPackage).ToList();
         }
 
         /// <summary>
@@ -422,54 +426,69 @@ namespace Quavenor.Services
         {
             // The name argument is not used; every dish flagged IsScore is returned whatever name
             // is passed in.
-            var list = this.DALContext.DishRepository.GetAll();
+            var list = DALContext.DishRepository.GetAll();
             list = list.Where(d => d.IsScore).ToList();
             return list;
         }
 
         public IList<PackageComponent> GetPackageComponentList(int packageId)
         {
-            return this.DALContext.PackageComponentRepository.GetListByPackageId(packageId);
+            return DALContext.PackageComponentRepository.GetListByPackageId(packageId);
         }
 
         public IList<PackageComponent> GetAllPackageComponent()
         {
-            return this.DALContext.PackageComponentRepository.GetAll();
+            return DALContext.PackageComponentRepository.GetAll();
         }
 
         public IList<PackageDish> GetPackageDishList(int packageId)
         {
-            return this.DALContext.PackageDishRepository.GetListByPackageId(packageId);
+            return DALContext.PackageDishRepository.GetListByPackageId(packageId);
         }
 
         public IList<PackageDish> GetPackageComponentDishList(int packageComponentId)
         {
-            return this.DALContext.PackageDishRepository.GetListByComponentId(packageComponentId);
+            return DALContext.PackageDishRepository.GetListByComponentId(packageComponentId);
         }
 
         public IList<Dish> GetDishSoldList()
         {
-            return this.DALContext.DishRepository.GetListByIsSoldout();
+            return DALContext.DishRepository.GetListByIsSoldout();
+        }
+
+        public IList<DishSoldoutRecord> GetDishSoldOutList()
+        {
+            IList<DishCategory> categoryList = DALContext.DishCategoryRepository.GetAll();
+            return DALContext.DishRepository.GetListByIsSoldout().Select(d => new DishSoldoutRecord
+            {
+                DishId = d.Id,
+                Code = d.Code,
+                No = d.No,
+                Name = d.Name,
+                Unit = d.Unit,
+                CategoryId = d.CategoryId,
+                CategoryName = categoryList.Where(c => c.Id == d.CategoryId).Select(c => c.Name).FirstOrDefault()
+            }).ToList();
         }
 
         public bool SetSoldOut(IList<Dish> soldOutDishList)
         {
-            return this.DALContext.DishRepository.UpdateBySoldOutList(soldOutDishList);
+            return DALContext.DishRepository.UpdateBySoldOutList(soldOutDishList);
         }
 
         public bool BackOriginalSoldOut()
         {
-            return this.DALContext.DishRepository.UpdateByClearSoldOut();
+            return DALContext.DishRepository.UpdateByClearSoldOut();
         }
 
         public bool UpdateSoldOutList(Dictionary<int, float> dictupdateRemainNumber)
         {
-            return this.DALContext.DishRepository.UpdateBySoldOutList(dictupdateRemainNumber);
+            return DALContext.DishRepository.UpdateBySoldOutList(dictupdateRemainNumber);
         }
 
         public bool UpdateRealTimePrice(Dictionary<int, float> dictupdateRealTimePrice)
         {
-            return this.DALContext.DishRepository.UpdateRealTimePrice(dictupdateRealTimePrice);
+            return DALContext.DishRepository.UpdateRealTimePrice(dictupdateRealTimePrice);
         }
 
         #endregion
@@ -478,7 +497,12 @@ namespace Quavenor.Services
 
         public IList<DishCategory> GetDishCategoryList()
         {
-            return this.DALContext.DishCategoryRepository.GetAll();
+            return DALContext.DishCategoryRepository.GetAll();
+        }
+
+        public IList<DishCategory> GetPackageCategoryList()
+        {
+            return DALContext.DishCategoryRepository.GetAll().Where(c => c.IsPackage).ToList();
         }
 
         public IList<TreeCategory> GetDishCategoryListWithLevelOneTempCategory()
@@ -491,7 +515,7 @@ namespace Quavenor.Services
 
         public IList<Taste> GetTasteList()
         {
-            return this.DALContext.TasteRepository.GetAll();
+            return DALContext.TasteRepository.GetAll();
         }
 
         #endregion
@@ -499,9 +523,14 @@ namespace Quavenor.Services
         #region 做法
         public IList<Practice> GetPracticeList()
         {
-            return this.DALContext.PracticeRepository.GetAll();
+            return DALContext.PracticeRepository.GetAll();
         }
         #endregion
+
+        public IList<Dish> GetDishMaterialList()
+        {
+            return DALContext.DishRepository.GetAll().Where(d => d.IsMaterial).ToList();
+        }
 
         #region 营销
 
@@ -509,12 +538,12 @@ namespace Quavenor.Services
 
         public IList<DiscountRule> GetAllDiscountRuleList()
         {
-            return this.DALContext.DiscountRuleRepository.GetAll();
+            return DALContext.DiscountRuleRepository.GetAll();
         }
 
         public DiscountRule GetDiscountRuleByCardCategoryId(int cardCategoryId)
         {
-            var list = this.DALContext.DiscountRuleRepository.GetList(cardCategoryId, 1).ToList();
+            var list = DALContext.DiscountRuleRepository.GetList(cardCategoryId, 1).ToList();
             // Only the first rule returned for the card category is used; the second argument
             // passed to GetList is fixed at 1.
             return list.FirstOrDefault();
@@ -522,12 +551,12 @@ namespace Quavenor.Services
 
         public IList<DiscountItem> GetDiscountItemListByRuleId(int ruleId)
         {
-            return this.DALContext.DiscountItemRepository.GetListByRuleId(ruleId);
+            return DALContext.DiscountItemRepository.GetListByRuleId(ruleId);
         }
 
         public IList<PaymentType> GetAllPaymentTypelist()
         {
-            return this.DALContext.PaymentTypeRepository.GetAll();
+            return DALContext.PaymentTypeRepository.GetAll();
         }
         #endregion
 
@@ -629,7 +658,7 @@ namespace Quavenor.Services
         {
             try
             {
-                var list = this.DALContext.BusinessHoursRepository.GetAll();
+                var list = DALContext.BusinessHoursRepository.GetAll();
                 return list.ToList();
 
             }
@@ -719,7 +748,7 @@ namespace Quavenor.Services
                 msg = string.Empty;
                 // msg is cleared before the call so that a successful lookup returns an empty
                 // message rather than one left unassigned.
-                return this.DALContext.TransferRepository.GetTransferDate(cashierId, isOnlyCurrent, canCalcBillingViaEndTime, out   startDate, out  endDate);
+                return DALContext.TransferRepository.GetTransferDate(cashierId, isOnlyCurrent, canCalcBillingViaEndTime, out   startDate, out  endDate);
             }
             catch (Exception exc)
             {
@@ -736,7 +765,7 @@ namespace Quavenor.Services
         {
             try
             {
-                return this.DALContext.TransferRepository.GetTransferDetail(cashierId, startTime, endTime, isOnlyCurrent, canCalcBillingViaEndTime);
+                return DALContext.TransferRepository.GetTransferDetail(cashierId, startTime, endTime, isOnlyCurrent, canCalcBillingViaEndTime);
             }
             catch (Exception)
             {
@@ -749,7 +778,7 @@ namespace Quavenor.Services
 
         public bool GetTransferBillAny(DateTime startTime, DateTime endTime, int cashierId, int state, bool canCalcBillingViaEndTime)
         {
-            return this.DALContext.TransferRepository.GetTansferBillAny(startTime, endTime, cashierId, state, canCalcBillingViaEndTime);
+            return DALContext.TransferRepository.GetTansferBillAny(startTime, endTime, cashierId, state, canCalcBillingViaEndTime);
         }
 
 
@@ -760,7 +789,7 @@ namespace Quavenor.Services
             msg = string.Empty;
             try
             {
-                return this.DALContext.TransferRepository.Insert(transfer);
+                return DALContext.TransferRepository.Insert(transfer);
             }
             catch (Exception exc)
             {
@@ -773,7 +802,7 @@ namespace Quavenor.Services
         {
             try
             {
-                var list = this.DALContext.TransferRepository.GetList(cashierId, isOnlyCurrent);
+                var list = DALContext.TransferRepository.GetList(cashierId, isOnlyCurrent);
 
                 // Sorting must happen before the loop below, or the 15-item cap would keep
                 // arbitrary entries instead of the newest ones.
@@ -901,9 +930,7 @@ namespace Quavenor.Services
             }
 
             //支付方式汇总
-            string isPrintBillPaymentSummary = Printer_GetPrintSetting("PrintSettingIsPrintBill ");
-            // The setting key here ends with a space and is passed exactly as written, so it
-            // matches only a stored setting whose name has the same trailing space.
+            string isPrintBillPaymentSummary = Printer_GetPrintSetting("PrintSettingIsPrintBill");
             if (TemplateGroup.GetSwitchValue(isPrintBillPaymentSummary))
             {
                 ret.AddRange(this.FillBillPament(startTime, endTime, cashierId, canCalcBillingViaEndTime, isOnlyCurrent, loginedEmployeeName));
@@ -917,7 +944,7 @@ namespace Quavenor.Services
             // is skipped.
             if (ret.Count < 3)
             {
-                ret.AddRange(this.FillCollectMoney(startTime, endTime, cashierId, canCalcBillingViaEndTime, isOnlyCurrent, loginedEmployeeName));
+                ret.AddRange(this.FillCollectMoney(startTime, endTime, cashierId, isOnlyCurrent, canCalcBillingViaEndTime, loginedEmployeeName));
             }
 
             return ret;

@@ -5,13 +5,13 @@ using System.Drawing.Imaging;
 using System.Threading;
 using Quavenor.Common;
 using Quavenor.Contracts;
-using Quavenor.Common.ExpansionTools;
 using Quavenor.Contracts.Entry;
 using Quavenor.Contracts.ViewEntry;
 using Quavenor.Services.DAL;
 using Quavenor.Services.Printer;
-using Quavenor.Contracts.ViewLogic;
 using Quavenor.Services.WSCloud;
+using PackageComponent = Quavenor.Contracts.Entry.PackageComponent;
+using PackageDish = Quavenor.Contracts.Entry.PackageDish;
 using Quavenor.Services.DAL.Repository;
 
 namespace Quavenor.Services

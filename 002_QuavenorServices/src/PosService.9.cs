@@ -392,9 +392,9 @@ namespace Quavenor.Services
                         try
                         {
                             DALContext.DishRepository.UpdateBySoldOutList(cacheSoldoutDict);
-                            // The Soldout version is raised only after the stock is saved, so
+                            // The SoldOut version is raised only after the stock is saved, so
                             // clients that watch it reload the new counts.
-                            this.UpdateVersion(QuavenorEnums.EnumVersionType.Soldout.ToString());
+                            this.UpdateVersion(QuavenorEnums.EnumVersionType.SoldOut.ToString());
                         }
                         catch (Exception) { }
                     })) { IsBackground = true, Name = "PosService(UpdateSoldOutNumber)" }.Start();

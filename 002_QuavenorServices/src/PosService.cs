@@ -3,12 +3,14 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Net;
 using System.Net.NetworkInformation;
+using System.ServiceModel;
 using System.Text;
 using Quavenor.Common;
 using Quavenor.Contracts;
 
 namespace Quavenor.Services
 {
+    [ServiceBehavior(InstanceContextMode = InstanceContextMode.Single, ConcurrencyMode = ConcurrencyMode.Multiple)]
     public partial class PosService : IPosService
     {
         private bool isWarning = false;

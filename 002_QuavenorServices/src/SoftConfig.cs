@@ -103,7 +103,8 @@ namespace Quavenor.Services
             {
                 try
                 {
-                    // The key is lower-case to match how Load stores keys.
+                    // The key is lower-case to match how Load stores keys. The till's
+                    // AppConfig.QuavenorMode writes it as the line "PanpomMode=POS" or "PanpomMode=NORMAL".
                     return GetConfigValue("panpommode");
                 }
                 catch

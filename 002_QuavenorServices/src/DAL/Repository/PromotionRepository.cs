@@ -29,9 +29,19 @@ namespace Quavenor.Services.DAL.Repository
         public void DeleteAndInsert(List<Promotion> promotionList)
         {
 
-            // This is the only supported operation here: promotions are written as a whole set and
-            // cannot be read back through this repository.
+            // Promotions are written as a whole set and read back only through GetListByTime.
             promotionDao.DeleteAndInsert(promotionList);
+        }
+
+        /// <summary>
+        /// 获取指定时间在有效期内的促销方案
+        /// </summary>
+        public IList<Promotion> GetListByTime(System.DateTime time)
+        {
+            Dictionary<string, KeyValuePair<EnumDBCompare, object>> parameterList = new Dictionary<string, KeyValuePair<EnumDBCompare, object>>();
+            parameterList.Add("StartTime", new KeyValuePair<EnumDBCompare, object>(EnumDBCompare.LE, time));
+            parameterList.Add("EndTime", new KeyValuePair<EnumDBCompare, object>(EnumDBCompare.GE, time));
+            return promotionDao.GetList(parameterList);
         }
 
         /// <summary>
