@@ -102,6 +102,13 @@ namespace Quavenor.Contracts.Entry
         }
 
         [DataMember]
+        public int Id
+        {
+            get;
+            set;
+        }
+
+        [DataMember]
         public int PackageId
         {
             get;
