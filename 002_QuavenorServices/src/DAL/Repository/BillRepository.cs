@@ -62,7 +62,7 @@ namespace Quavenor.Services.DAL.Repository
         /// <param name="customerNumber"></param>
         /// <param name="customMemo"></param>
         /// <returns></returns>
-        public Contracts.Entry.Bill Update(int billId, int tableId, string tableName, int customerNumber, string customMemo)
+        public Contracts.Entry.Bill Update(int billId, int tableId, string tableName, int customerNumber = 0, string customMemo = null)
         {
             try
             {
