@@ -5,6 +5,7 @@ using System.Threading;
 using Quavenor.Common;
 using Quavenor.Contracts.Entry;
 using Quavenor.Contracts.ViewEntry;
+using static Quavenor.Contracts.QuavenorEnums;
 
 namespace Quavenor.Services.Printer
 {
@@ -15,14 +16,10 @@ namespace Quavenor.Services.Printer
     public class AssignPrinterTask
     {
         /// <summary>
-        /// Ids of the queue rows already handed to a printer; a row leaves t_printer_queue once
-        /// its printer is done with it.
-        /// </summary>
-        private static HashSet<int> assigned = new HashSet<int>();
-
-        /// <summary>
-        /// 启动打印分派线程: every 500 ms, each new row of t_printer_queue whose printer the
-        /// template knows (and has not disabled) goes, line by line, to that printer.
+        /// 启动打印分派线程: every 500 ms, each row of t_printer_queue not yet handed over whose
+        /// printer the template knows (and has not disabled) is marked printing and goes, line by
+        /// line, to that printer, which deletes the row when done. The first pass also takes the
+        /// rows a stopped process left marked printing.
         /// </summary>
         public static void Start()
         {
@@ -33,20 +30,23 @@ namespace Quavenor.Services.Printer
 
         private static void Work()
         {
+            bool firstPass = true;
             while (true)
             {
                 try
                 {
                     foreach (PrinterQueue pq in DALContext.PrinterQueueRepository.GetAll())
                     {
-                        if (assigned.Contains(pq.Id))
+                        if (pq.State == (int)EnumPrintTaskStatus.Printing && !firstPass)
                             continue;
                         Quavenor.Contracts.ViewEntry.Printer printer = TemplateFormatHelper.GetPrinterFromDispatcher(pq.PrinterTitle);
                         if (printer == null)
                             continue;
-                        assigned.Add(pq.Id);
+                        pq.State = (int)EnumPrintTaskStatus.Printing;
+                        DALContext.PrinterQueueRepository.Update(pq);
                         Assign((pq.Text ?? string.Empty).Split('\n').ToList(), pq, printer);
                     }
+                    firstPass = false;
                 }
                 catch (Exception ex)
                 {

@@ -33,6 +33,11 @@ namespace Quavenor.Services.DAL.Repository
             return printerQueueDao.Insert(o);
         }
 
+        public bool Update(PrinterQueue o)
+        {
+            return printerQueueDao.Update(o);
+        }
+
         public bool Delete(int id)
         {
             return printerQueueDao.Delete(id);
