@@ -1,9 +1,13 @@
 using System;
+using System.Collections.Generic;
+using System.Linq;
 using System.Data.SQLite;
 using System.IO;
 using System.Text;
+using Quavenor.Contracts.Entry;
 using Quavenor.Services;
 using Quavenor.Services.DAL.Dao;
+using Quavenor.Services.DAL.Repository;
 using Xunit;
 
 namespace Quavenor.Tests
@@ -44,6 +48,19 @@ namespace Quavenor.Tests
                 Assert.Equal(2L, dbHelper.ExecuteScalar("SELECT @BillId"));
                 Assert.Single(dbHelper.Command.Parameters);
             }
+        }
+
+        [Fact]
+        public void BillDishUpdateAndInsert_UpdatesDishesWithIdAndInsertsTheRest()
+        {
+            File.Delete(new SQLiteConnectionStringBuilder(SQLConfig.ConnectionString).DataSource);
+            BillDishRepository repository = new BillDishRepository();
+            BillDish soup = repository.UpdateAndInsert(new List<BillDish> { new BillDish { BillId = 77, DishName = "Soup", Number = 1 } })[0];
+            soup.Number = 3;
+            repository.UpdateAndInsert(new List<BillDish> { soup, new BillDish { BillId = 77, DishName = "Rice", Number = 2 } });
+
+            IList<BillDish> saved = repository.GetListByBillId(77);
+            Assert.Equal(new[] { "Soup:3", "Rice:2" }, saved.OrderBy(d => d.Id).Select(d => d.DishName + ":" + d.Number));
         }
     }
 }
