@@ -62,7 +62,7 @@ namespace Quavenor.Services.DAL.Repository
         /// <param name="customerNumber"></param>
         /// <param name="customMemo"></param>
         /// <returns></returns>
-        public Contracts.Entry.Bill Update(int billId, int tableId, string tableName, int customerNumber, string customMemo)
+        public Contracts.Entry.Bill Update(int billId, int tableId, string tableName, int customerNumber = 0, string customMemo = null)
         {
             try
             {
@@ -864,7 +864,7 @@ namespace Quavenor.Services.DAL.Repository
         /// <param name="billFree"></param>
         /// <param name="reconverIsPaying"></param>
         /// <returns></returns>
-        public bool UpdateAndInsert(IList<Bill> billList, IList<BillDish> billDishList, IList<BillPayment> billPaymentList, BillCooperation billCooperation, BillFree billFree, List<int> reconverIsPaying)
+        public bool UpdateAndInsert(IList<Bill> billList, IList<BillDish> billDishList, IList<BillPayment> billPaymentList, BillCooperation billCooperation, BillFree billFree, List<int> reconverIsPaying = null)
         {
             using (DatabaseHelper dbHelper = new DatabaseHelper())
             {
