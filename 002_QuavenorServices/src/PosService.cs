@@ -465,7 +465,12 @@ namespace Quavenor.Services
                     // last.
                     string requestString = string.Format("{3}/api/polling?token={0}&ip={1}&messageMd5={2}", token, ip, messageMd5, url);
 
-                    byte[] pageData = webClient.DownloadData(requestString);
+                    // One PosService serves every call (ServiceBehavior above) and WebClient takes one request at a time.
+                    byte[] pageData;
+                    lock (webClient)
+                    {
+                        pageData = webClient.DownloadData(requestString);
+                    }
                     Encoding enc = Encoding.GetEncoding("utf-8");
                     string s = enc.GetString(pageData);
 
