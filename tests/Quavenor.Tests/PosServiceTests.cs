@@ -6,6 +6,7 @@ using System.Linq;
 using Quavenor.Common;
 using Quavenor.Contracts.Entry;
 using Quavenor.Services;
+using Quavenor.Services.DAL.Dao;
 using Xunit;
 
 namespace Quavenor.Tests
@@ -48,6 +49,19 @@ namespace Quavenor.Tests
 
             Assert.Equal(new[] { "现金", "折扣" }, DALContext.BillPaymentRepository.GetListByBillId(main.Id).OrderBy(p => p.PaymentTypeId).Select(p => p.PaymentTypeName));
             Assert.Equal(new[] { "折扣" }, DALContext.BillPaymentRepository.GetListByBillId(joined.Id).Select(p => p.PaymentTypeName));
+        }
+
+        [Fact]
+        public void TransferBillTotals_CountAFreeJoinedBillOnlyWhenItsFreeRowIsInTheWindow()
+        {
+            foreach (int daysAgo in new[] { 2, 0 })
+            {
+                Bill bill = DALContext.BillRepository.Insert(new Bill { State = 6, ConnectBill = "1,2", ShouldPayment = 50, StartTime = DateTime.Now });
+                new BillFreeDao().Insert(new BillFree { BillId = bill.Id, BillStartTime = DateTime.Now.AddDays(-daysAgo) });
+            }
+
+            List<object> totals = DALContext.TransferRepository.GetFormatedBill(DateTime.Today, DateTime.Today.AddDays(1), 0, false, false)[0];
+            Assert.Equal(50m, Convert.ToDecimal(totals[0]));
         }
 
         [Fact]
