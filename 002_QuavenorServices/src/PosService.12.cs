@@ -20,7 +20,7 @@ namespace Quavenor.Services
         private static IList<Notice> _currentUnReadNoticeList = new List<Notice>();
         WebClient webClient = new WebClient();
         private readonly static object syncMBill = new object();
-        object locker = new object();
+        static object locker = new object();
         private string separator = string.Concat("-".PadRight(30, '-'), "\n");
         private static object syncRoot = new object();
         /// <summary>
