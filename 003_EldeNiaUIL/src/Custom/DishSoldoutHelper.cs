@@ -1,10 +1,6 @@
 using Quavenor.Contracts;
 using Quavenor.Contracts.Entry;
-using Quavenor.Contracts.QuavenorEnums;
-using Quavenor.Facade;
-using Quavenor.Services.POS;
-using EldeNia.Common.Caches;
-using EldeNia.UIL.Utility;
+using static Quavenor.Contracts.QuavenorEnums;
 using System;
 using System.Collections.Generic;
 using System.Linq;

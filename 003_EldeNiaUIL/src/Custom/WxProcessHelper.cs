@@ -1,14 +1,11 @@
-using Microsoft.Practices.ServiceLocation;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Bson;
 using Newtonsoft.Json.Linq;
 using Quavenor.Common;
 using Quavenor.Contracts;
 using Quavenor.Contracts.Entry;
-using Quavenor.Contracts.QuavenorEnums;
+using static Quavenor.Contracts.QuavenorEnums;
 using Quavenor.Contracts.ViewEntry;
-using EldeNia.UIL.POSService;
-using EldeNia.ViewModel;
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
@@ -3790,7 +3787,7 @@ namespace EldeNia.UIL.Custom
                 }
                 if (table.State != (int)TableState.Well)
                 {
-                    sb.AppendFormat("桌台:{0} 状态{1}", table.Name, table.State.GetDescription());
+                    sb.AppendFormat("桌台:{0} 状态{1}", table.Name, ((TableState)table.State).GetDescription());
                     return sb.ToString();
                 }
                 sb.AppendFormat("{0}{1}预订人数:{2}", FileHelper.PadString("", 6, true, ' '), FileHelper.PadString(table.Name, 8, true, ' '), table.MaxSeats);
@@ -3842,7 +3839,7 @@ namespace EldeNia.UIL.Custom
                 }
                 if (table.State != (int)TableState.Well)
                 {
-                    sb.AppendFormat("桌台:{0} 状态{1},请确认!", table.Name, table.State.GetDescription());
+                    sb.AppendFormat("桌台:{0} 状态{1},请确认!", table.Name, ((TableState)table.State).GetDescription());
                     return sb.ToString();
                 }
 

@@ -55,7 +55,7 @@ namespace EldeNia
         //初始化
         private void InitSoftEnvironment()
         {
-            PosClient.GuestLCDDisplay();
+            PosClient.GuestLCDDisplay(string.Empty, GuestLCDHelper.EnumType.消费);
             // "POS" mode opens straight into ordering. Any other mode value, including null, opens
             // the table map.
             switch (PosClient.QuaveNorMode)

@@ -8,7 +8,7 @@ using System.ServiceModel;
 using System.Text;
 using Quavenor.Contracts;
 using Quavenor.Contracts.Entry;
-using Quavenor.Contracts.QuavenorEnums;
+using static Quavenor.Contracts.QuavenorEnums;
 using Quavenor.Contracts.ViewEntry;
 using EldeNia.WCFPosService;
 using Quavenor.Common;
@@ -20,7 +20,7 @@ using System.Threading;
 
 using System.Net.NetworkInformation;
 using EldeNia.UIL;
-using Quavenor.Services.DALContext;
+using static Quavenor.Services.DALContext;
 
 namespace EldeNia
 {
@@ -1448,7 +1448,7 @@ namespace EldeNia
                                           //上传服务器后，判断是否已上传至服务端
                 var forceUpgrade = false;
                 //判断结账单是否上传完成
-                var billUpload = BillRepository.GetList(DateTime.Now.AddDays(-10), isQueryDeleted: false, syncMethond: 6, isUpload: 1);
+                var billUpload = BillRepository.GetList(DateTime.Now.AddDays(-10), false, 6, 1);
                 if (billUpload != null && billUpload.Count > 0)
                 {
                     message = "尚有营业数据(结账单)未上传至云端，请等待！";
@@ -1517,7 +1517,7 @@ namespace EldeNia
                     }
                 }
                 //判断免单是否上传完成
-                var billFreeUpload = BillFreeRepository.GetList(isQueryDeleted: false, syncMethond: 1);
+                var billFreeUpload = BillFreeRepository.GetList(false, 1);
                 if (billFreeUpload != null && billFreeUpload.Count > 0)
                 {
                     message = "尚有营业数据(免单记录)未上传至云端，请等待！";
@@ -1537,7 +1537,7 @@ namespace EldeNia
                     }
                 }
                 //判断签单是否上传完成
-                var billCooperationUpload = BillCooperationRepository.GetList(isQueryDeleted: false, syncMethond: 1);
+                var billCooperationUpload = BillCooperationRepository.GetList(false, 1);
                 if (billCooperationUpload != null && billCooperationUpload.Count > 0)
                 {
                     message = "尚有营业数据(签单记录)未上传至云端，请等待！";

@@ -119,7 +119,7 @@ namespace EldeNia.Progress
             try
             {
                 UpdateMsg("更新进度：0%");
-                var dishList = PosServer.posService.GetDishList(0);
+                var dishList = PosClient.PosService.GetDishList(0);
                 // Held as float so the division below gives a fraction rather than integer zero.
                 // For example, with 40 dishes, dish 10 gives 10/40*100 = 25%.
                 float dishCount = dishList.Count();//分母

@@ -1,4 +1,3 @@
-using EldeNia.Contracts;
 using Quavenor.Common;
 using System.Linq;
 using Quavenor.Contracts.Entry;

@@ -1,5 +1,5 @@
+using Quavenor.Common;
 using Quavenor.Contracts.Entry;
-using Quavenor.Contracts.Storage;
 using Quavenor.Contracts.ViewEntry;
 using Quavenor.Services;
 using System;

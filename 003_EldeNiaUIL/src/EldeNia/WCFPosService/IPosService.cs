@@ -3,7 +3,7 @@ namespace EldeNia.WCFPosService
     using System;
     using Quavenor.Contracts.Entry;
     using Quavenor.Contracts.ViewEntry;
-    using Quavenor.Contracts.QuavenorEnums;
+    using static Quavenor.Contracts.QuavenorEnums;
     using System.Collections.Generic;
 
     [System.ServiceModel.ServiceContractAttribute(ConfigurationName="WCFPosService.IPosService")]

@@ -9,7 +9,6 @@ using System.Windows.Media.Animation;
 using Quavenor.Contracts.Entry;
 using Quavenor.Contracts.ViewEntry;
 using Quavenor.Services;
-using EldeNia.Services.Common;
 using EldeNia.UIL.Custom;
 using EldeNia.UIL.UI.UC;
 using EldeNia.UIL.UI.Order;

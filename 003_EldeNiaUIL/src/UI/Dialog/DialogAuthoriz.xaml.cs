@@ -91,8 +91,8 @@ namespace EldeNia.UIL.UI.Dialog
         private void DialogAuthoriz_Loaded(object sender, RoutedEventArgs e)
         {
             TextNumber.Focus();
-            // The login fields bind to a fresh Employee, and Authorizd reads the password from its
-            // LoginPwd.
+            // A fresh Employee as the data context; Authorizd reads the name and the password from
+            // the fields.
             DataContext = new Employee();
             LoadAutoAuth();
             LoadAuthThread();
@@ -166,7 +166,7 @@ namespace EldeNia.UIL.UI.Dialog
             // IsValid trims only for its emptiness check, so the login uses the name exactly as
             // typed.
             var username = TextNumber.Text;
-            var password = entity.LoginPwd;
+            var password = Password.Password;
             string workingTimeId;
             // workingTimeId is discarded. Employee is overwritten even on failure, so it is null
             // after a rejected login.

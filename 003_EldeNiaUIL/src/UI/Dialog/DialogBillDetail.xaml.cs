@@ -96,7 +96,7 @@ namespace EldeNia.UIL.UI.Dialog
         private void btnPrint_Click(object sender, RoutedEventArgs e)
         {
             List<BillPayment> payments = PosClient.PosService.GetBillPaymentList(currentBill.Id);
-            List<BillPackageDish> billpackagedishs = PosClient.PosService.GetBillPackageDishList(currentBill.Id);
+            List<BillPackageDish> billpackagedishs = PosClient.PosService.GetBillPackageDishList(currentBill.Id, -1, null);
             List<BillDish> billDishes = PosClient.PosService.GetBillDishListByBillId(currentBill.Id);
             // This local list shadows the billDishes field. It is fetched fresh rather than taken
             // from the grid's report. Dishes with a non-zero price are printed at their original

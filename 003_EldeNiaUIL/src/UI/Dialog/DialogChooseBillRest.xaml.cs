@@ -9,7 +9,6 @@ using System.Windows.Documents;
 using System.Windows.Input;
 using Quavenor.Contracts.Entry;
 using EldeNia.UIL.UI.Order;
-using PosClient = EldeNia.BLL.ServiceManager.PosManager;
 
 namespace EldeNia.UIL.UI.Dialog
 {

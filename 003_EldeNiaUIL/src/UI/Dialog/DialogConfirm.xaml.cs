@@ -1,7 +1,6 @@
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
-using EldeNia.UIL.WindowProp;
 
 namespace EldeNia.UIL.UI.Dialog
 {

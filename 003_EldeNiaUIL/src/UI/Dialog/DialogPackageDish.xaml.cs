@@ -11,10 +11,8 @@ using System.Windows.Input;
 using System.Windows.Media.Animation;
 using EldeNia.UIL.UI.Order;
 using Quavenor.Contracts.Entry;
-using Quavenor.Contracts.Interface;
 using EldeNia.UIL.UI.UC;
 using Quavenor.Contracts.ViewEntry;
-using PosClient = EldeNia.BLL.ServiceManager.PosManager;
 
 namespace EldeNia.UIL.UI.Dialog
 {

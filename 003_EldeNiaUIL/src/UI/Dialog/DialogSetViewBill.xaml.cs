@@ -59,7 +59,7 @@ namespace EldeNia.UIL.UI.Dialog
                 case Key.Add:
                     // The keypad + and - keys step the headcount. Marking them handled keeps the
                     // character out of the text box.
-                    PageOrderDefault.AutoGropingTextNumber(txtBillCustomer);
+                    PageOrderDefault.AutoGropingTextNumber(txtBillCustomer, true);
                     e.Handled = true;
                     break;
                 case Key.Subtract:

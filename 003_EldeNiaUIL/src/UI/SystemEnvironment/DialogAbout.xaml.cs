@@ -6,7 +6,6 @@ using System.Windows;
 using System.Windows.Input;
 using Newtonsoft.Json;
 using Quavenor.Common;
-using AppConfig;
 using Newtonsoft.Json.Linq;
 
 namespace EldeNia.UIL.UI.SystemEnvironment

@@ -1,4 +1,3 @@
-using EldeNia.BLL;
 using System.Windows;
 using System.Windows.Controls;
 

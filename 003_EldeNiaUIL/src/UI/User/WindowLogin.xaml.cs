@@ -3,7 +3,6 @@ using System.Windows;
 using System.Windows.Input;
 using Quavenor.Common;
 using EldeNia.UIL.Custom;
-using EldeNia.UIL.Services;
 using EldeNia.UIL.UI.UC;
 using Quavenor.Contracts.Entry;
 using System.Windows.Media;
