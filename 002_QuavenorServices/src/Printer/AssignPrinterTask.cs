@@ -1,7 +1,11 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
+using System.Threading;
+using Quavenor.Common;
 using Quavenor.Contracts.Entry;
 using Quavenor.Contracts.ViewEntry;
+using static Quavenor.Contracts.QuavenorEnums;
 
 namespace Quavenor.Services.Printer
 {
@@ -11,6 +15,47 @@ namespace Quavenor.Services.Printer
     /// </summary>
     public class AssignPrinterTask
     {
+        /// <summary>
+        /// 启动打印分派线程: every 500 ms, each row of t_printer_queue not yet handed over whose
+        /// printer the template knows (and has not disabled) is marked printing and goes, line by
+        /// line, to that printer, which deletes the row when done. The first pass also takes the
+        /// rows a stopped process left marked printing.
+        /// </summary>
+        public static void Start()
+        {
+            Thread th = new Thread(Work);
+            th.IsBackground = true;
+            th.Start();
+        }
+
+        private static void Work()
+        {
+            bool firstPass = true;
+            while (true)
+            {
+                try
+                {
+                    foreach (PrinterQueue pq in DALContext.PrinterQueueRepository.GetAll())
+                    {
+                        if (pq.State == (int)EnumPrintTaskStatus.Printing && !firstPass)
+                            continue;
+                        Quavenor.Contracts.ViewEntry.Printer printer = TemplateFormatHelper.GetPrinterFromDispatcher(pq.PrinterTitle);
+                        if (printer == null)
+                            continue;
+                        pq.State = (int)EnumPrintTaskStatus.Printing;
+                        DALContext.PrinterQueueRepository.Update(pq);
+                        Assign((pq.Text ?? string.Empty).Split('\n').ToList(), pq, printer);
+                    }
+                    firstPass = false;
+                }
+                catch (Exception ex)
+                {
+                    Log.Error("分派打印任务失败。" + ex.ToString());
+                }
+                Thread.Sleep(500);
+            }
+        }
+
         public static void Assign(List<string> stringToPrint, PrinterQueue pq, Quavenor.Contracts.ViewEntry.Printer printer)
         {
             string err = string.Empty;
