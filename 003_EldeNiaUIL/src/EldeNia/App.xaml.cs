@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows;
+using Quavenor.Common;
 using Quavenor.Contracts.ViewEntry;
 using EldeNia.UIL.Dialog;
 using EldeNia.UIL.UI.Dialog;
@@ -37,6 +38,7 @@ namespace EldeNia
                 {
                     // "Register new": this machine becomes the server of a new branch.
                     AppConfig.IsServer = true;
+                    AppConfig.ServerIP = HostHelper.GetComputerIp();
                 }
                 else
                 {

@@ -26,16 +26,19 @@ namespace EldeNia
         /// </summary>
         public static bool IsRunClient { get; set; }
 
-        /// <summary>true on the machine that hosts the service, false on a terminal.</summary>
+        /// <summary>
+        /// true on the machine that hosts the service, false on a terminal (and on a new install,
+        /// which looks for a server first).
+        /// </summary>
         public static bool IsServer
         {
-            get { return GetBool("IsServer", true); }
+            get { return GetBool("IsServer", false); }
             set { SetValue("IsServer", value.ToString()); }
         }
 
         public static string ServerIP
         {
-            get { return GetValue("ServerIP", "127.0.0.1"); }
+            get { return GetValue("ServerIP", "localhost"); }
             set { SetValue("ServerIP", value); }
         }
 
