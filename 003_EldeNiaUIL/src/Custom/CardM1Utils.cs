@@ -105,32 +105,43 @@ namespace EldeNia.UIL.Custom
                     message = "未找到卡片!";
                     return false;
                 }
-                try
-                {
-                    if (CardControlUtils.rf_authentication(icdev, 0, sector) != 0)
-                    {
-                        message = "验证默认密码错误!";
-                        return false;
-                    }
-                    byte[] data = new byte[16];
-                    if (CardControlUtils.rf_read(icdev, sector * 4 + 1, data) != 0)
-                    {
-                        message = "读卡错误!";
-                        return false;
-                    }
-                    cardInfo = Encoding.Default.GetString(GetUseChars(data)).Trim('\0');
-                    CardControlUtils.rf_beep(icdev, 25);
-                    return true;
-                }
-                finally
-                {
-                    CardControlUtils.rf_halt(icdev);
-                }
+                return ReadFoundCard(sector, out cardInfo, out message);
             }
             catch (Exception ex)
             {
                 message = ex.Message;
                 return false;
+            }
+        }
+
+        /// <summary>
+        /// Reads the sector of the card rf_card has just found, then puts the card to sleep so it
+        /// is read once until it is taken away.
+        /// </summary>
+        private static bool ReadFoundCard(int sector, out string cardInfo, out string message)
+        {
+            cardInfo = string.Empty;
+            message = string.Empty;
+            try
+            {
+                if (CardControlUtils.rf_authentication(icdev, 0, sector) != 0)
+                {
+                    message = "验证默认密码错误!";
+                    return false;
+                }
+                byte[] data = new byte[16];
+                if (CardControlUtils.rf_read(icdev, sector * 4 + 1, data) != 0)
+                {
+                    message = "读卡错误!";
+                    return false;
+                }
+                cardInfo = Encoding.Default.GetString(GetUseChars(data)).Trim('\0');
+                CardControlUtils.rf_beep(icdev, 25);
+                return true;
+            }
+            finally
+            {
+                CardControlUtils.rf_halt(icdev);
             }
         }
 
@@ -146,17 +157,29 @@ namespace EldeNia.UIL.Custom
             {
                 while (m1ThreadRunning)
                 {
-                    byte[] snr = new byte[5];
-                    if (isInitM1 && CardControlUtils.rf_card(icdev, 0, snr) == 0)
+                    bool isload = false;
+                    string cardInfo = null;
+                    string message = null;
+                    bool found = false;
+                    try
                     {
-                        string cardInfo;
-                        string message;
-                        bool isload = ReadM1Card(sector, out cardInfo, out snr, out message);
-                        var handler = OnCardChanged;
-                        if (handler != null)
+                        byte[] snr = new byte[5];
+                        found = isInitM1 && CardControlUtils.rf_card(icdev, 0, snr) == 0;
+                        if (found)
                         {
-                            handler(isload, isload ? cardInfo : message);
+                            isload = ReadFoundCard(sector, out cardInfo, out message);
                         }
+                    }
+                    catch (Exception ex)
+                    {
+                        found = true;
+                        isload = false;
+                        message = ex.Message;
+                    }
+                    var handler = OnCardChanged;
+                    if (found && handler != null)
+                    {
+                        handler(isload, isload ? cardInfo : message);
                     }
                     Thread.Sleep(100);
                 }
