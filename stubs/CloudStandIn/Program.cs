@@ -5,7 +5,8 @@
 // from dead code) gets a SOAP fault.
 // Data is kept in memory, one list per WSCloud type, seeded from cloud-data.xml beside the program: each child of its root
 // is one object, named by its type. Dates in the file are moved by (today - the root's Today) days at load.
-// Run: mono stubs/CloudStandIn/bin/Debug/net48/CloudStandIn.exe <port> [path]   (path defaults to /GroupService5_4_0.asmx)
+// Run: mono stubs/CloudStandIn/bin/Debug/net48/CloudStandIn.exe <port> [path]   (path defaults to /GroupService5_4_0.asmx;
+// it runs until stopped)
 // and point the service at it: appSettings CloudUrl=http://127.0.0.1:<port>, CloudWebService=<path>.
 using System;
 using System.Collections;
@@ -59,21 +60,13 @@ namespace CloudStandIn
         public static void Main(string[] args)
         {
             string url = "http://127.0.0.1:" + args[0] + (args.Length > 1 ? args[1] : "/GroupService5_4_0.asmx");
-            using (ServiceHost host = Start(url, AppDomain.CurrentDomain.BaseDirectory))
-            {
-                Console.WriteLine("Head-office cloud stand-in on {0}; Enter stops it.", url);
-                Console.ReadLine();
-            }
-        }
-
-        public static ServiceHost Start(string url, string dir)
-        {
             BasicHttpBinding binding = new BasicHttpBinding { MaxReceivedMessageSize = 65536000, MaxBufferSize = 65536000 };
             binding.ReaderQuotas.MaxStringContentLength = 819200000;
-            ServiceHost host = new ServiceHost(new Program(dir));
+            ServiceHost host = new ServiceHost(new Program(AppDomain.CurrentDomain.BaseDirectory));
             host.AddServiceEndpoint(typeof(IAnyOperation), binding, url);
             host.Open();
-            return host;
+            Console.WriteLine("Head-office cloud stand-in on {0}; it runs until stopped.", url);
+            System.Threading.Thread.Sleep(System.Threading.Timeout.Infinite);
         }
 
         public Program(string dir)
@@ -144,9 +137,10 @@ namespace CloudStandIn
             return Rows(typeof(T)).Cast<T>();
         }
 
-        private int NextId(Type type)
+        /// <summary>Dishes and set meals share one range of ids, as they share the till's dish table.</summary>
+        private int NextDishId()
         {
-            return Rows(type).Select(o => (int)((dynamic)o).Id).DefaultIfEmpty(0).Max() + 1;
+            return Rows(typeof(Simple)).Concat(Rows(typeof(Complex))).Concat(Rows(typeof(PackageFood))).Select(o => (int)((dynamic)o).Id).DefaultIfEmpty(0).Max() + 1;
         }
 
         /// <summary>A list becomes the array the message declares, a single object stands for itself or the first of a list.</summary>
@@ -255,7 +249,7 @@ namespace CloudStandIn
             {
                 foreach (Simple s in c["simpleList"])
                 {
-                    s.Id = NextId(typeof(Simple));
+                    s.Id = NextDishId();
                     SyncDishCategory category = Rows<SyncDishCategory>().FirstOrDefault(x => x.Id == s.CategoryId);
                     s.SearchPath = (category != null ? category.SearchPath : "") + s.Id + "/";
                     Rows(typeof(Simple)).Add(s);
@@ -268,7 +262,7 @@ namespace CloudStandIn
                 foreach (PackageFood p in c["packageFoods"])
                 {
                     p.OldId = p.Id;
-                    p.Id = Math.Max(NextId(typeof(PackageFood)), NextId(typeof(Simple)));
+                    p.Id = NextDishId();
                     SyncPackageCategory category = Rows<SyncPackageCategory>().FirstOrDefault(x => x.Id == p.CategoryId);
                     p.SearchPath = (category != null ? category.SearchPath : "") + p.Id + "/";
                     foreach (PackageComponent pc in p.PackageComponents ?? new PackageComponent[0])
@@ -474,7 +468,7 @@ namespace CloudStandIn
                 if (g == null || g.Status != "发卡") return 9;
                 if (member.Id == 0 || !Rows<GroupMember>().Any(m => m.Id == member.Id))
                 {
-                    member.Id = member.Id == 0 ? NextId(typeof(GroupMember)) : member.Id;
+                    member.Id = member.Id == 0 ? Rows<GroupMember>().Select(m => m.Id).DefaultIfEmpty(0).Max() + 1 : member.Id;
                     Rows(typeof(GroupMember)).Add(member);
                 }
                 g.MemberId = member.Id;
