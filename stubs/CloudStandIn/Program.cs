@@ -4,7 +4,8 @@
 // operations CloudRepository calls; an operation the code never calls (and DownloadBill/DownloadBillWithTotal, reached only
 // from dead code) gets a SOAP fault.
 // Data is kept in memory, one list per WSCloud type, seeded from cloud-data.xml beside the program: each child of its root
-// is one object, named by its type. Dates in the file are moved by (today - the root's Today) days at load.
+// is one object, named by its type. Dates in the file are moved by (today - the root's Today) days at load. Images and pad
+// skins are the files of the folder files/ beside the program (a missing file is answered with null).
 // Run: mono stubs/CloudStandIn/bin/Debug/net48/CloudStandIn.exe <port> [path]   (path defaults to /GroupService5_4_0.asmx;
 // it runs until stopped)
 // and point the service at it: appSettings CloudUrl=http://127.0.0.1:<port>, CloudWebService=<path>.
