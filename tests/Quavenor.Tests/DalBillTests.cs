@@ -15,7 +15,7 @@ namespace Quavenor.Tests
         [Fact]
         public void BillRepository_Insert_WritesBillDishesAndPaymentsInOneTransaction()
         {
-            File.Delete(new SQLiteConnectionStringBuilder(SQLConfig.ConnectionString).DataSource);
+            TestDatabase.Reset();
             DateTime start = new DateTime(2026, 12, 1, 12, 30, 0);
             Bill bill = new Bill { Id = 501, TableName = "A1", State = 6, StartTime = start, Payment = 58.5m };
             List<BillDish> dishes = new List<BillDish>

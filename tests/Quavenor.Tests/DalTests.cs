@@ -18,7 +18,7 @@ namespace Quavenor.Tests
         public void DatabaseHelper_CreatesMissingDatabaseFromSchema()
         {
             string file = new SQLiteConnectionStringBuilder(SQLConfig.ConnectionString).DataSource;
-            File.Delete(file);
+            TestDatabase.Reset();
             using (DatabaseHelper dbHelper = new DatabaseHelper())
             {
                 Assert.Equal(49L, dbHelper.ExecuteScalar("SELECT COUNT(*) FROM sqlite_master WHERE type='table' AND name LIKE 't!_%' ESCAPE '!'"));
@@ -53,7 +53,7 @@ namespace Quavenor.Tests
         [Fact]
         public void BillDishUpdateAndInsert_UpdatesDishesWithIdAndInsertsTheRest()
         {
-            File.Delete(new SQLiteConnectionStringBuilder(SQLConfig.ConnectionString).DataSource);
+            TestDatabase.Reset();
             BillDishRepository repository = new BillDishRepository();
             BillDish soup = repository.UpdateAndInsert(new List<BillDish> { new BillDish { BillId = 77, DishName = "Soup", Number = 1 } })[0];
             soup.Number = 3;

@@ -15,7 +15,7 @@ namespace Quavenor.Tests
     {
         public PosServiceTests()
         {
-            File.Delete(new SQLiteConnectionStringBuilder(SQLConfig.ConnectionString).DataSource);
+            TestDatabase.Reset();
         }
 
         [Fact]
