@@ -3,12 +3,14 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Net;
 using System.Net.NetworkInformation;
+using System.ServiceModel;
 using System.Text;
 using Quavenor.Common;
 using Quavenor.Contracts;
 
 namespace Quavenor.Services
 {
+    [ServiceBehavior(InstanceContextMode = InstanceContextMode.Single, ConcurrencyMode = ConcurrencyMode.Multiple)]
     public partial class PosService : IPosService
     {
         private bool isWarning = false;
@@ -463,7 +465,12 @@ namespace Quavenor.Services
                     // last.
                     string requestString = string.Format("{3}/api/polling?token={0}&ip={1}&messageMd5={2}", token, ip, messageMd5, url);
 
-                    byte[] pageData = webClient.DownloadData(requestString);
+                    // One PosService serves every call (ServiceBehavior above) and WebClient takes one request at a time.
+                    byte[] pageData;
+                    lock (webClient)
+                    {
+                        pageData = webClient.DownloadData(requestString);
+                    }
                     Encoding enc = Encoding.GetEncoding("utf-8");
                     string s = enc.GetString(pageData);
 
