@@ -81,6 +81,29 @@ namespace EldeNia
         }
 
         /// <summary>
+        /// The kinds of data the wireless ordering program reads, each written by WxProcessHelper.CreateTypeData
+        /// into a file named after its value.
+        /// </summary>
+        public static class WxDataType
+        {
+            public const string HotelName = "酒店名称";
+            public const string BaseStation = "基站";
+            public const string Assistant = "点菜机";
+            public const string Dish = "菜品表";
+            public const string DishCategory = "菜品类别表";
+            public const string PackageDish = "菜品套餐表";
+            public const string PackageDetail = "菜品套餐内容表";
+            public const string RecommendDish = "推荐菜品表";
+            public const string RecommendDetail = "推荐菜品内容表";
+            public const string Customise = "客户要求表";
+            public const string Retreat = "退菜理由表";
+            public const string Message = "短信息表";
+            public const string Table = "包房名称表";
+            public const string TableCategory = "包房类别表";
+            public const string RealTimeDish = "新改菜品表";
+        }
+
+        /// <summary>
         /// The sector of the M1 cards that holds the card's data (0 to 15; 0 unless set).
         /// </summary>
         public static int GetSection()

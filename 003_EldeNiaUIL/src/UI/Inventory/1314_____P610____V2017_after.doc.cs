@@ -10,7 +10,7 @@ using System.Windows.Media.Animation;
 using System.Windows.Navigation;
 using Quavenor.Common;
 using Quavenor.Contracts;
-using Quavenor.Contracts.QuavenorEnums;
+using static Quavenor.Contracts.QuavenorEnums;
 using Quavenor.Contracts.ViewEntry;
 using EldeNia.UIL.UI.UC;
 

@@ -53,7 +53,7 @@ namespace EldeNia.UIL.UI.Inventory
             this.isRequestion = isRequestion;
             this.isReturn = isReturn;
             this.isPur = isPur;
-            MathKeyBoard.Content = new UC.UCWhiteMathKeyBoard(this, 0, true);
+            MathKeyBoard.Content = new UC.UCNumberKeyboard(this, 0, true);
             /*********页面事件*********/
             this.KeyDown += new KeyEventHandler(DialogFillMaterial_KeyDown);
             this.Loaded += DialogFillMaterial_Loaded;

@@ -1,6 +1,4 @@
-using EldeNia.Func;
 using Quavenor.Contracts.ViewEntry;
-using Quavenor.Contracts.ViewModel;
 using System.Collections.Generic;
 using System.Windows;
 using System.Windows.Controls;

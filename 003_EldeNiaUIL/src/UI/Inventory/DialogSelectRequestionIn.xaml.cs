@@ -9,9 +9,6 @@ using System.Windows.Media.Animation;
 using Quavenor.Contracts.ViewEntry;
 using EldeNia.UIL.UI.UC;
 using EldeNia.UIL.UI.Dialog;
-using Quavenor.Contracts.InOut;
-using Quavenor.Common.Enum;
-using Quavenor.Common.Utils;
 using EldeNia.WCFPosService;
 
 namespace EldeNia.UIL.UI.Inventory

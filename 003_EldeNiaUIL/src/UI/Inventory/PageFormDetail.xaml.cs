@@ -2,7 +2,7 @@ namespace EldeNia.UIL.UI.Inventory
 {
     using Quavenor.Contracts;
     using Quavenor.Contracts.Entry;
-    using Quavenor.Contracts.QuavenorEnums;
+    using static Quavenor.Contracts.QuavenorEnums;
     using Quavenor.Contracts.ViewEntry;
     using System;
     using System.Collections.Generic;
@@ -498,8 +498,8 @@ namespace EldeNia.UIL.UI.Inventory
         {
             try
             {
-                int employeeId = EldeNia.UIL.PosClient.LoginedEmployee.Id;
-                int branchId = EldeNia.UIL.PosClient.CurrentBranch.Id;
+                int employeeId = PosClient.LoginedEmployee.Id;
+                int branchId = PosClient.CurrentBranch.Id;
                 
                 bool executeResult = false;
 
@@ -530,7 +530,7 @@ namespace EldeNia.UIL.UI.Inventory
                     }
 
                     this.headerEdit.Lines = viewLineCollection.ToList();
-                    executeResult = EldeNia.UIL.PosClient.PosService.Inventory_EditPurchaseRequisition(out this.message, this.headerEdit);
+                    executeResult = PosClient.PosService.Inventory_EditPurchaseRequisition(out this.message, this.headerEdit);
                 }
                 else if (this.action == ActionEnum.Add)
                 {
@@ -552,7 +552,7 @@ namespace EldeNia.UIL.UI.Inventory
                     };
 
                     newHeader.Lines = viewLineCollection.ToList();
-                    executeResult = EldeNia.UIL.PosClient.PosService.Inventory_AddPurchaseRequisition(out this.message, newHeader);
+                    executeResult = PosClient.PosService.Inventory_AddPurchaseRequisition(out this.message, newHeader);
                 }
 
                 if (executeResult)

@@ -9,10 +9,8 @@ using System.Windows.Media;
 using System.Windows.Media.Animation;
 using Quavenor.Contracts.Entry;
 using Quavenor.Contracts.ViewEntry;
-using EldeNia.UIL.Manager;
 using EldeNia.UIL.UI.UC;
-using EldeNia.UIL.UI.UC.ControlHint;
-using UILPos.Manage;
+using static EldeNia.UIL.UI.UC.ControlHint;
 
 namespace EldeNia.UIL.UI.Inventory {
     /// <summary>
@@ -190,9 +188,9 @@ namespace EldeNia.UIL.UI.Inventory {
                     {
                         int totalCount = 0;
                         //获得该仓库该物料的数量
-                        var query = PosClient.PosService.Inventory_GetMaterialStock(out message, out totalCount, fillMaterial.WharehouseId, currentMaterial.CategoryId, currentMaterial.Name, 1, 10);
+                        var stock = PosClient.PosService.Inventory_GetMaterialStock(out message, out totalCount, fillMaterial.WharehouseId, currentMaterial.CategoryId, currentMaterial.Name, 1, 10);
                         CheckedMaterial(currentMaterial, fillMaterial.Number, fillMaterial.Memo, fillMaterial.IsUrgent,
-                            fillMaterial.Price, fillMaterial.WharehouseId, fillMaterial.WarehouseName,(query!=null&&query.Count>0)?query.FirstOrDefault().Quantity:fillMaterial.StockQuantity);
+                            fillMaterial.Price, fillMaterial.WharehouseId, fillMaterial.WarehouseName,(stock!=null&&stock.Count>0)?stock.FirstOrDefault().Quantity:fillMaterial.StockQuantity);
                     
                     }
                     // Clearing the selection lets the same tile be picked again. Without it a

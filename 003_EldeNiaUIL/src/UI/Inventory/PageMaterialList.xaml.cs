@@ -9,7 +9,7 @@ using System.Windows.Input;
 
 using Quavenor.Contracts;
 using Quavenor.Contracts.ViewEntry;
-using PosClient;
+using static EldeNia.PosClient;
 
 namespace EldeNia.UIL.UI.Inventory
 {

@@ -6,11 +6,10 @@ using System.Windows;
 using System.Windows.Controls;
 using Quavenor.Common;
 using Quavenor.Contracts;
-using Quavenor.Contracts.QuavenorEnums;
+using static Quavenor.Contracts.QuavenorEnums;
 using Quavenor.Contracts.ViewEntry;
 using EldeNia.UIL.UI.Dialog;
 using EldeNia.UIL.UI.UC;
-using EldeNia.UIL.VM;
 using System.Windows.Input;
 using System.Windows.Media;
 using System.Windows.Media.Animation;
@@ -278,17 +277,12 @@ namespace EldeNia.UIL.UI.Inventory
 
             if (isDishList)
             {
-                var isDistribute = true;
-
-                obj = new PageMaterialList(isAdd: true, isNewOpen: false, isDistribute: isDistribute, isPrice: false);
+                obj = new PageMaterialList(isPur: true);
                 (obj as PageMaterialList).CheckedMaterialEvent += PagePurchaseDetail_CheckedMaterialEvent;
             }
             else
             {
-                var isNumber = true;
-                var isPrice = true;
-
-                obj = new PageMaterialGraphics(isAdd: true, isNumber: isNumber, isNewOpen: false, isPrice: isPrice);
+                obj = new PageMaterialGraphics(isPur: true);
                 (obj as PageMaterialGraphics).CheckedMaterialEvent += PagePurchaseDetail_CheckedMaterialEvent;
                 (obj as PageMaterialGraphics).OperateMaterialEvent += this.PageFormDetail_OperateMaterialEvent;
             }

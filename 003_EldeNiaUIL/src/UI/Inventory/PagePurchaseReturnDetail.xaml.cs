@@ -11,7 +11,7 @@ using System.Windows.Media.Animation;
 using System.Windows.Navigation;
 using Quavenor.Contracts;
 using Quavenor.Contracts.ViewEntry;
-using Quavenor.Contracts.QuavenorEnums;
+using static Quavenor.Contracts.QuavenorEnums;
 using EldeNia.UIL.UI.UC;
 
 namespace EldeNia.UIL.UI.Inventory

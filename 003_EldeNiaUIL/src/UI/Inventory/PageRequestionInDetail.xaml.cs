@@ -12,8 +12,7 @@ using System.Windows.Media;
 using System.Windows.Media.Animation;
 using System.Windows.Navigation;
 using Quavenor.Common;
-using Quavenor.Contracts.QuavenorEnums;
-using Quavenor.Contracts.ServiceContracts;
+using static Quavenor.Contracts.QuavenorEnums;
 using Quavenor.Contracts.ViewEntry;
 using EldeNia.UIL.UI.Dialog;
 

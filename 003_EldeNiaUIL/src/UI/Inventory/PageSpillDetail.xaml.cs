@@ -1,9 +1,8 @@
-using EldeNia.Localization;
 using EldeNia.UIL.UI.UC;
 using EldeNia.UIL.UI.Dialog;
 using Quavenor.Common;
 using Quavenor.Contracts;
-using Quavenor.Contracts.QuavenorEnums;
+using static Quavenor.Contracts.QuavenorEnums;
 using Quavenor.Contracts.ViewEntry;
 using System;
 using System.Collections.Generic;

@@ -8,9 +8,6 @@ using System.Windows.Input;
 using Quavenor.Contracts.ViewEntry;
 using EldeNia.UIL.UI.UC;
 using EldeNia.UIL.UI.Dialog;
-using Quavenor.Common.Utils;
-using Quavenor.Contracts.InOut;
-using Quavenor.Common.Enum;
 
 namespace EldeNia.UIL.UI.Member
 {
@@ -39,7 +36,7 @@ namespace EldeNia.UIL.UI.Member
         {
             // Built on Loaded, after InitializeComponent, so the number pad writes into a
             // txtAddInvoiceMoney that already exists.
-            this.MathKeyBoard.Content = new UCWhiteMathKeyBoard(this.txtAddInvoiceMoney, 0, true);
+            this.MathKeyBoard.Content = new UCNumberKeyboard(this.txtAddInvoiceMoney, 0, true);
             this.tbCardNumber.Text = card.CardNumber;
             // Shows the amount already invoiced on the card. The new amount is entered separately.
             this.tbInvoiceMoney.Text = card.InvoiceToal.ToString();

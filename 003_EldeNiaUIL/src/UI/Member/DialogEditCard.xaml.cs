@@ -304,7 +304,7 @@ namespace EldeNia.UIL.UI.Member
             {
                 double Top = -5.0;
                 bool isActiveHandle = true;
-                KeyboardUtils.StartKeyboardHelper(this, KeyboardUtils.EnumConfiguration.FullKeyboard, KeyboardUtils.EnumDirection.Bottom, isActiveHandle: isActiveHandle, verticalOffSetPx: Top, isInput: false);
+                KeyboardUtils.StartKeyboardHelper(this, KeyboardUtils.EnumConfiguration.FullKeyboard, KeyboardUtils.EnumDirection.Bottom, isFullWidth: isActiveHandle, topExcursion: Top, inParentCenter: false);
             }
         }
 

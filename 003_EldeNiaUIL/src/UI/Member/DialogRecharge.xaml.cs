@@ -11,7 +11,6 @@ using System.Windows.Input;
 using System.Windows.Media;
 using System.Windows.Media.Animation;
 using EldeNia.UIL.Custom;
-using EldeNia.UIL.Custom.ValidationRule;
 using Quavenor.Common;
 using EldeNia.UIL.UI.Dialog;
 using EldeNia.UIL.UI.UC;
@@ -120,7 +119,7 @@ namespace EldeNia.UIL.UI.Member
         /// <param name="e"></param>
         void DialogRecharge_Loaded(object sender, RoutedEventArgs e)
         {
-            MathKeyBoard.Content = new UCWhiteMathKeyBoard(this, 0, true);
+            MathKeyBoard.Content = new UCNumberKeyboard(this, 0, true);
             this.txtRealMoney.Focus();
         }
         /// <summary>

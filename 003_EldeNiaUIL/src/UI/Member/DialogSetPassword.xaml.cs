@@ -9,7 +9,6 @@ using System.Windows.Media;
 using System.Windows.Media.Animation;
 using EldeNia.UIL.Custom;
 using Quavenor.Common;
-using EldeNia.UIL.Custom.ValidationRule;
 using EldeNia.UIL.UI.Dialog;
 using EldeNia.UIL.UI.UC;
 

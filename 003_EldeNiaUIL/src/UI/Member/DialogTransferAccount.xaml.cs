@@ -151,7 +151,7 @@ namespace EldeNia.UIL.UI.Member
 
         private void Window_Loaded(object sender, RoutedEventArgs e)
         {
-           this.MathKeyBoard.Content = new UCWhiteMathKeyBoard(this, 0, true);
+           this.MathKeyBoard.Content = new UCNumberKeyboard(this, 0, true);
             // PreviewKeyDown catches Enter and Escape before the focused TextBox handles them.
             this.PreviewKeyDown += new KeyEventHandler(DialogTransferAccount_KeyDown);
             this.txtToCardNumber.Focus();

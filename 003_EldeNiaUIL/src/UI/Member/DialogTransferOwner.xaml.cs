@@ -61,7 +61,7 @@ namespace EldeNia.UIL.UI.Member
         {
             // The on-screen number pad types into txtPhone, while the card field takes focus
             // first.
-            this.MathKeyBoard.Content = new UC.UCWhiteMathKeyBoard(txtPhone, 0, true);
+            this.MathKeyBoard.Content = new UC.UCNumberKeyboard(txtPhone, 0, true);
             this.tbCardMember.Text = currentCard.MemberName;
             this.tbCardNumber.Text = currentCard.CardNumber;
             this.tbCardPhone.Text = currentCard.MemberPhone;

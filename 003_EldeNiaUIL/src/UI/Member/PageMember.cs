@@ -3,7 +3,6 @@ namespace EldeNia.UIL.UI.Member
     using Quavenor.Contracts;
     using Quavenor.Contracts.ViewEntry;
     using EldeNia.UIL.Custom;
-    using EldeNia.UIL.UI.Base;
     using EldeNia.UIL.UI.Dialog;
     using EldeNia.UIL.UI.UC;
     using System;

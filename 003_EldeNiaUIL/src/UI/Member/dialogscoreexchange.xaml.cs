@@ -1,8 +1,6 @@
 using Quavenor.Contracts.Entry;
 using Quavenor.Contracts.ViewEntry;
 using EldeNia.UIL.Custom;
-using EldeNia.UIL.UI.RTReport;
-using EldeNia.UIL.UI.Sale;
 using EldeNia.UIL.UI.UC;
 using System;
 using System.Collections.Generic;

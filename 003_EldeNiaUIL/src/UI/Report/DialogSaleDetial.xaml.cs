@@ -2,7 +2,6 @@ using System.Collections.ObjectModel;
 using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
-using Microsoft.Practices.ServiceLocation;
 using Quavenor.Contracts;
 using Quavenor.Contracts.ViewEntry;
 using EldeNia.UIL.UI.Dialog;

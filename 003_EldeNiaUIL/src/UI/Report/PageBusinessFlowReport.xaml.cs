@@ -6,12 +6,13 @@ using System.Windows.Documents;
 using System.Windows.Media;
 using System.Windows.Media.Animation;
 using EldeNia.UIL.UI.Dialog;
+using Quavenor.Contracts;
 using Quavenor.Contracts.Entry;
-using Quavenor.Contracts.QuavenorEnums;
+using static Quavenor.Contracts.QuavenorEnums;
 using Quavenor.Contracts.ViewEntry;
 using EldeNia.UIL.Custom;
 using Quavenor.Common;
-using EldeNia.UIL.UI.UC.ControlHint;
+using static EldeNia.UIL.UI.UC.ControlHint;
 using EldeNia.UIL.UI.UC;
 using EldeNia.Custom;
 

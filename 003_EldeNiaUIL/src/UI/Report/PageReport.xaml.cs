@@ -7,21 +7,14 @@ using System.Windows.Media.Effects;
 using System.Windows.Threading;
 using System.Windows.Controls.Primitives;
 using EldeNia.UIL.Custom;
-using PosClient=EldeNia.UIL.Custom.PosClient;
+using PosClient=EldeNia.PosClient;
 using Quavenor.Contracts.Entry;
 using Quavenor.Contracts.ViewEntry;
-using Quavenor.Contracts.IPosService;
 using EldeNia.UIL.UI.Dialog;
-using Quavenor.Contracts.ServiceArgument;
 using Quavenor.Contracts;
 using Quavenor;
-using PrintingReceipt;
-using Quavenor.Contracts.ServiceArgument.Klpos;
 using EldeNia.UIL.UI.UC;
 using System.Windows.Media.Animation;
-using EldeNia.UIL.Custom.Commons;
-using EldeNia.UIL.Custom.Constants;
-using Quavenor.Contracts.IPrintService;
 
 namespace EldeNia.UIL.UI.Report
 {

@@ -8,7 +8,6 @@ using System.Windows.Media;
 using Quavenor.Common;
 using Quavenor.Contracts;
 using Quavenor.Contracts.Entry;
-using EldeNia.Common;
 using EldeNia.UIL.UI.UC;
 
 namespace EldeNia.UIL.UI.Setting

@@ -12,7 +12,7 @@ using System.Windows.Media.Animation;
 using EldeNia.UIL.UI.Dialog;
 using Quavenor.Contracts.Entry;
 using Quavenor.Common;
-using Quavenor.Contracts.QuavenorEnums;
+using static Quavenor.Contracts.QuavenorEnums;
 using EldeNia.UIL.Custom;
 using EldeNia.UIL.UI.UC;
 

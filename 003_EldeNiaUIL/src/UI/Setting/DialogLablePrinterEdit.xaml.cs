@@ -2,16 +2,11 @@ using Microsoft.Win32;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using Quavenor.Common;
-using Quavenor.Contracts.Enums;
-using Quavenor.Contracts.EntityModels;
-using Quavenor.Contracts.Interfaces;
 using Quavenor.Contracts.ViewEntry;
 using Quavenor.Services;
 using Quavenor.Services.Printer;
 using EldeNia.UIL;
-using EldeNia.UIL.Core.DataAccess;
 using EldeNia.UIL.Custom;
-using EldeNia.UIL.ExceptionIL;
 using EldeNia.UIL.UI.Dialog;
 using EldeNia.UIL.UI.UC;
 using System;
@@ -23,7 +18,6 @@ using System.Windows.Documents;
 using System.Windows.Input;
 using System.Windows.Media.Animation;
 using System.Windows.Threading;
-using WIN32API;
 
 namespace EldeNia.UIL.UI.Setting
 {

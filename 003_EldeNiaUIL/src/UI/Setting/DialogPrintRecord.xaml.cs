@@ -9,7 +9,6 @@ using System.Windows.Input;
 using System.Windows.Media.Animation;
 
 using EldeNia.UIL.UI.Dialog;
-using EldeNia.UIL.UI.Table;
 using EldeNia.UIL.UI.Member;
 
 using EldeNia.UIL.UI.UC;

@@ -3,7 +3,6 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
 using EldeNia.UIL.Custom;
-using EldeNia.Resources.Languages;
 using System.Windows.Threading;
 
 namespace EldeNia.UIL.UI.Setting

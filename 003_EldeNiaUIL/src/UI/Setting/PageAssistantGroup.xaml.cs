@@ -1,10 +1,6 @@
 using Quavenor.Contracts;
 using Quavenor.Contracts.Entry;
-using EldeNia.BLL;
-using EldeNia.UIL.Common;
 using EldeNia.UIL.Converter;
-using EldeNia.UIL.Service;
-using EldeNia.UIL.UI.Business;
 using EldeNia.UIL.UI.Dialog;
 using EldeNia.UIL.UI.UC;
 using System;

@@ -5,8 +5,6 @@ using System.Windows.Controls;
 using System.Windows.Input;
 using Quavenor.Contracts.Entry;
 using Quavenor.Contracts.ViewEntry;
-using EldeNia.Common;
-using EldeNia.UIL.DA;
 
 namespace EldeNia.UIL.UI.Setting
 {

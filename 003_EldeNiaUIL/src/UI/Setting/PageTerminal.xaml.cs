@@ -1,4 +1,3 @@
-using AppConfig;
 using Quavenor.Common;
 using Quavenor.Contracts;
 using EldeNia.UIL.Custom;
