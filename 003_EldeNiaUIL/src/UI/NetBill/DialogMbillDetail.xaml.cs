@@ -12,7 +12,7 @@ using EldeNia.UIL.Custom;
 using EldeNia.UIL.UI.Dialog;
 using EldeNia.UIL.UI.UC;
 using Quavenor.Contracts;
-using Quavenor.Contracts.QuavenorEnums;
+using static Quavenor.Contracts.QuavenorEnums;
 using Quavenor.Contracts.ViewEntry;
 using Quavenor.Contracts.Entry;
 

@@ -1,6 +1,6 @@
 using Quavenor.Contracts;
 using Quavenor.Contracts.Entry;
-using Quavenor.Contracts.QuavenorEnums;
+using static Quavenor.Contracts.QuavenorEnums;
 using Quavenor.Contracts.ViewEntry;
 
 using System;
@@ -13,12 +13,8 @@ using System.Windows.Documents;
 using System.Windows.Media;
 using System.Windows.Media.Animation;
 using Quavenor.Common;
-using Quavenor.Contracts.ExceptionHandling;
-using Quavenor.Services.PosService;
-using Quavenor.Contracts.ServiceContracts;
 
 using System.Windows.Controls.Primitives;
-using EldeNia.UIL.UI.PopupOrder;
 using EldeNia.UIL.UI.Dialog;
 using EldeNia.UIL.UI.UC;
 using EldeNia.UIL.Custom;

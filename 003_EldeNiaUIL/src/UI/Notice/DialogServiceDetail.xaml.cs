@@ -1,6 +1,6 @@
 using Quavenor.Contracts;
 using Quavenor.Contracts.ViewEntry;
-using Quavenor.Contracts.QuavenorEnums;
+using static Quavenor.Contracts.QuavenorEnums;
 using EldeNia.UIL.UI.Dialog;
 using EldeNia.UIL.UI.UC;
 using System;

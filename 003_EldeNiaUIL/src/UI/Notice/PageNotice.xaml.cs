@@ -1,6 +1,5 @@
 using Quavenor.Common;
 using EldeNia.UIL.UI.Notice;
-using EldeNia.UIL.UI.Promotion;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;

@@ -3,7 +3,7 @@ using System.Windows.Controls;
 using System.Windows;
 using Quavenor.Contracts.ViewEntry;
 using Quavenor.Common;
-using Quavenor.Contracts.QuavenorEnums;
+using static Quavenor.Contracts.QuavenorEnums;
 using EldeNia.UIL.Custom;
 using System.Windows.Input;
 using System.Windows.Media.Animation;

@@ -8,7 +8,6 @@ using Quavenor.Common;
 using Quavenor.Contracts.Entry;
 using EldeNia.UIL.Custom;
 using DelegateMessageTrigger = EldeNia.UIL.UI.UC.ControlHint.DelegateMessageTrigger;
-using PosClient;
 
 namespace EldeNia.UIL.UI.Order
 {

@@ -1,9 +1,9 @@
 using Quavenor.Contracts.Entry;
-using Quavenor.Contracts.QuavenorEnums;
+using static Quavenor.Contracts.QuavenorEnums;
 using EldeNia.UIL.Custom;
 using EldeNia.UIL.UI.Dialog;
 using EldeNia.UIL.UI.UC;
-using EldeNia.UIL.UI.UC.ControlHint;
+using static EldeNia.UIL.UI.UC.ControlHint;
 using System;
 using System.Windows;
 using System.Windows.Controls;

@@ -10,7 +10,6 @@ using EldeNia.UIL.UI.Dialog;
 using Quavenor.Contracts.Entry;
 using EldeNia.UIL.Custom;
 using Quavenor.Contracts.ViewEntry;
-using Quavenor.Contracts.ServiceArgument;
 using System.Windows.Media.Animation;
 using EldeNia.UIL.UI.UC;
 

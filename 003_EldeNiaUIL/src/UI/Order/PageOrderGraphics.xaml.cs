@@ -9,7 +9,6 @@ using Quavenor.Contracts.Entry;
 using Quavenor.Contracts.ViewEntry;
 using EldeNia.UIL.Custom;
 using EldeNia.UIL.UI.UC;
-using Quavenor.Common.Log;
 
 namespace EldeNia.UIL.UI.Order
 {

@@ -1,10 +1,8 @@
 namespace EldeNia.UIL.UI.Order
 {
     using Quavenor.Contracts;
-    using Quavenor.Contracts.Common;
     using Quavenor.Contracts.Entry;
     using Quavenor.Contracts.ViewEntry;
-    using EldeNia.Logical;
     using EldeNia.UIL.UI.Dialog;
     using EldeNia.UIL.UI.UC;
     using System;

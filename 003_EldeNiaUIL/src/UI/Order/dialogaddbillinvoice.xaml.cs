@@ -1,8 +1,6 @@
 using Quavenor.Contracts.Entry;
-using EldeNia.ModelEntity.LocalDataModels;
 using EldeNia.UIL.Custom;
 using EldeNia.UIL.UI.UC;
-using EldeNia.UIL.ViewModel.Order;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;

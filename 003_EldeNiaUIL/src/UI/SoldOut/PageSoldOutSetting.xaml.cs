@@ -1,7 +1,6 @@
 using Quavenor.Contracts.Entry;
 using Quavenor.Contracts.ViewEntry;
 using EldeNia.UIL.UI.Dialog;
-using EldeNia.UIL.UI.Waiter;
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;

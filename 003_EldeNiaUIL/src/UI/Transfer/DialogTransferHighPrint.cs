@@ -6,8 +6,6 @@ using System.Windows.Controls;
 using System.Windows.Controls.Primitives;
 using System.Windows.Documents;
 using System.Windows.Media.Animation;
-using ECommon.Extensions;
-using ECommon.Utilities;
 using EldeNia.UIL.UI.Dialog;
 using EldeNia.UIL.UI.UC;
 using Quavenor.Contracts.Entry;

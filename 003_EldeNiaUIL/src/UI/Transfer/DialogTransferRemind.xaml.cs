@@ -2,13 +2,9 @@ using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Linq;
-using EldeNia.Common.Entity.Other.Transfer;
 using Quavenor.Contracts.Entry;
-using EldeNia.UIL.Navigator;
 using Quavenor.Contracts.ViewEntry;
 using System.Windows.Media;
-using EldeNia.Common;
-using EldeNia.Common.Utils;
 
 namespace EldeNia.UIL.UI.Transfer
 {
