@@ -142,10 +142,10 @@ namespace EldeNia.UIL.UI.Transfer
             cbEndMinsTime.ItemsSource = cbStartMinsTime.ItemsSource = list;
 
             //次日 0-1
-            List<ec<int, string>> items = new[]
+            List<KeyValuePair<int, string>> items = new[]
             {
-                new ec<int, string>(0, "同日"),
-                new ec<int, string>(1, "次日")
+                new KeyValuePair<int, string>(0, "同日"),
+                new KeyValuePair<int, string>(1, "次日")
             }.Select(b => b).ToList();
             cbTransferDayType.ItemsSource = items;
             cbTransferDayType.SelectedIndex = 0;
