@@ -920,7 +920,7 @@ namespace EldeNia.UIL.UI.Order
                 // Without a new table, the split bill stays on this table and setBillId stays 0.
                 if (isNewTable)
                 {
-                    var dialogST = new DialogChoosedTable(setViewBill, "拆单", isOnlyTableFree: true);
+                    var dialogST = new DialogChoosedTable(setViewBill, "拆单", isCheckFree: true);
                     dialogST.Owner = Application.Current.MainWindow;
                     dialogST.ShowDialog();
 
@@ -2561,7 +2561,7 @@ namespace EldeNia.UIL.UI.Order
                 {
                     number = dialogGB.DishNumber;
 
-                    var dialogCT = new DialogChoosedTable(currentViewBill, "菜品转台", isOnlyTableFree: true);
+                    var dialogCT = new DialogChoosedTable(currentViewBill, "菜品转台", isCheckFree: true);
                     dialogCT.Owner = Application.Current.MainWindow;
                     dialogCT.ShowDialog();
 
@@ -2649,7 +2649,7 @@ namespace EldeNia.UIL.UI.Order
                 float? remainNumber = DistantBillDishNumber
                     (viewBillDishCollection, viewBillDish);
                 var dialogTB = new DialogSetViewBillDish(currentViewBillDish, "退菜", remainNumber ?? 1
-                    , remainNumber, JustRemainNumber: true, isReturnDish: true);
+                    , remainNumber, hasResion: true, isChecked: true);
                 dialogTB.Owner = Application.Current.MainWindow;
                 dialogTB.ShowDialog();
 
@@ -3296,9 +3296,9 @@ namespace EldeNia.UIL.UI.Order
                         dialogAT.PackageDishCollection.ToList();
 
                     var dishList = new List<Dish>();
-                    foreach (ViewDish viewDish in packageDishList)
+                    foreach (ViewDish packageDish in packageDishList)
                     {
-                        dishList.Add(ViewDish.CopyToDish(viewDish));
+                        dishList.Add(ViewDish.CopyToDish(packageDish));
                     }
 
                     var tempDish = PosClient.PosService.OrderAddTempDish

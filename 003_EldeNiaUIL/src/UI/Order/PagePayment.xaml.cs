@@ -1395,7 +1395,7 @@ namespace EldeNia.UIL.UI.Order
 
         private void Keyboard()
         {
-            MathKeyBoard.Content = new UCWhiteMathKeyBoardOther(txtInputMoney, 0, true);
+            MathKeyBoard.Content = new UCNumberKeyboard(txtInputMoney, 0, true);
         }
         #endregion
 

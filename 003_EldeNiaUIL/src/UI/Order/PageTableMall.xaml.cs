@@ -1,5 +1,6 @@
 namespace EldeNia.UIL.UI.Order
 {
+    using Quavenor.Common;
     using Quavenor.Contracts;
     using Quavenor.Contracts.Entry;
     using Quavenor.Contracts.ViewEntry;
@@ -695,7 +696,7 @@ namespace EldeNia.UIL.UI.Order
                 string tableMemo = dialog.BillMemo;
 
                 var posService = PosClient.PosService;
-                var bill = posService.TableOpen(table.Id, table.Name, PosClient.LoginedEmployee.Id, PosClient.LoginedEmployee.Name,customer, tableMemo);
+                var bill = posService.TableOpen(table.Id, table.Name, PosClient.LoginedEmployee.Id, PosClient.LoginedEmployee.Name,customer, tableMemo, (int)QuavenorEnums.EnumBillSource.CashRegister, (int)QuavenorEnums.PayBillState.NotPaid, string.Empty, 0m);
                 if (bill == null)
                 {
                     this.MessageInfoShow("新开台失败！");
@@ -762,7 +763,7 @@ namespace EldeNia.UIL.UI.Order
                 {
                     // 预订转换开台不成功，生成实体台开台。
                     var posService = PosClient.PosService;
-                    var bill = posService.TableOpen(table.Id, table.Name, PosClient.LoginedEmployee.Id, PosClient.LoginedEmployee.Name,customer, tableMemo);
+                    var bill = posService.TableOpen(table.Id, table.Name, PosClient.LoginedEmployee.Id, PosClient.LoginedEmployee.Name,customer, tableMemo, (int)QuavenorEnums.EnumBillSource.CashRegister, (int)QuavenorEnums.PayBillState.NotPaid, string.Empty, 0m);
                     if (bill == null)
                     {
                         this.MessageInfoShow("新开台失败！");

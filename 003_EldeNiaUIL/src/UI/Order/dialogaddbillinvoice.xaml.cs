@@ -34,7 +34,7 @@ namespace EldeNia.UIL.UI.Order
             tbDiscountPrice.Text = currentBill.DiscountPayment.ToString();
             tbShouldPayment.Text = currentBill.ShouldPayment.ToString();
             tbPayment.Text = currentBill.Payment.ToString();
-            MathKeyBoard.Content = new UCWhiteMathKeyBoard(this, 0, true);
+            MathKeyBoard.Content = new UCNumberKeyboard(this, 0, true);
         }
 
         void DialogAddBillInvoice_KeyDown(object sender, KeyEventArgs e)
