@@ -17,6 +17,8 @@ using System.Collections.Specialized;
 using Newtonsoft.Json;
 using Quavenor.Services.Managers;
 using Quavenor.Services.WSCloud;
+using PackageDish = Quavenor.Contracts.Entry.PackageDish;
+using PackageComponent = Quavenor.Contracts.Entry.PackageComponent;
 
 namespace Quavenor.Services
 {
