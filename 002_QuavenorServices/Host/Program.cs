@@ -46,9 +46,6 @@ namespace Quavenor.Host
             AssignPrinterTask.Start();
 
             ServiceHost posHost = new ServiceHost(posService, new Uri(string.Format("http://{0}:{1}/", address, posPort)));
-            ServiceBehaviorAttribute behavior = posHost.Description.Behaviors.Find<ServiceBehaviorAttribute>();
-            behavior.InstanceContextMode = InstanceContextMode.Single;
-            behavior.ConcurrencyMode = ConcurrencyMode.Multiple;
             WSHttpBinding binding = new WSHttpBinding(SecurityMode.None);
             binding.MaxReceivedMessageSize = 12000000L;
             binding.ReaderQuotas.MaxStringContentLength = int.MaxValue;
@@ -58,7 +55,8 @@ namespace Quavenor.Host
             OpenWebHost(typeof(MobileService), typeof(IMobileService), string.Format("http://{0}:{1}/MobileService", address, mobilePort));
             OpenWebHost(typeof(MobileService2), typeof(IMobileService2), string.Format("http://{0}:{1}/MobileService2", address, mobile2Port));
 
-            StartThread(() => AnswerDiscovery(address, posPort));
+            UdpClient udp = new UdpClient(new IPEndPoint(IPAddress.Any, DISCOVERY_PORT));
+            StartThread(() => AnswerDiscovery(udp, address, posPort));
 
             posService.Cloud_InitCloud(cloudUrl);
             Repeat(posService.Cloud_UpdateCloudState);
@@ -79,28 +77,25 @@ namespace Quavenor.Host
         /// <summary>
         /// 收到收银端广播 "syveza" 后，连回其6666端口，发送 PosService 的端口号
         /// </summary>
-        private static void AnswerDiscovery(string address, int posPort)
+        private static void AnswerDiscovery(UdpClient udp, string address, int posPort)
         {
-            using (UdpClient udp = new UdpClient(new IPEndPoint(IPAddress.Any, DISCOVERY_PORT)))
+            byte[] reply = Encoding.UTF8.GetBytes(posPort.ToString());
+            while (true)
             {
-                byte[] reply = Encoding.UTF8.GetBytes(posPort.ToString());
-                while (true)
+                try
                 {
-                    try
+                    IPEndPoint asker = new IPEndPoint(IPAddress.Any, 0);
+                    if (Encoding.UTF8.GetString(udp.Receive(ref asker)) != DISCOVERY_MESSAGE)
+                        continue;
+                    using (TcpClient tcp = new TcpClient(new IPEndPoint(IPAddress.Parse(address), 0)))
                     {
-                        IPEndPoint asker = new IPEndPoint(IPAddress.Any, 0);
-                        if (Encoding.UTF8.GetString(udp.Receive(ref asker)) != DISCOVERY_MESSAGE)
-                            continue;
-                        using (TcpClient tcp = new TcpClient(new IPEndPoint(IPAddress.Parse(address), 0)))
-                        {
-                            tcp.Connect(asker.Address, CLIENT_PORT);
-                            tcp.GetStream().Write(reply, 0, reply.Length);
-                        }
+                        tcp.Connect(asker.Address, CLIENT_PORT);
+                        tcp.GetStream().Write(reply, 0, reply.Length);
                     }
-                    catch (Exception ex)
-                    {
-                        LogHelper.Error("应答查找服务器失败:" + ex.Message);
-                    }
+                }
+                catch (Exception ex)
+                {
+                    LogHelper.Error("应答查找服务器失败:" + ex.Message);
                 }
             }
         }
