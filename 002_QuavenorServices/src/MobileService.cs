@@ -1639,7 +1639,7 @@ namespace Quavenor.Services
             int i;
             if (int.TryParse(id, out i))
             {
-                Bill bill = posService.GetBillById(i);
+                Bill bill = DALContext.BillRepository.Get(i);
                 if (bill == null)
                 {
                     return DALContext.SessionIdRepository.FinishSessionID(sid, (int)QuavenorEnums.EnumResultCode.NotOperate);
@@ -1683,7 +1683,7 @@ namespace Quavenor.Services
             int i;
             if (int.TryParse(id, out i))
             {
-                Bill bill = posService.GetBillById(i);
+                Bill bill = DALContext.BillRepository.Get(i);
                 if (bill == null)
                 {
                     return DALContext.SessionIdRepository.FinishSessionID(sid, (int)QuavenorEnums.EnumResultCode.NotOperate);
@@ -1721,7 +1721,7 @@ namespace Quavenor.Services
                     return (int)QuavenorEnums.EnumResultCode.SyntaxError;
                 }
 
-                Bill bill = posService.GetBillById(i);
+                Bill bill = DALContext.BillRepository.Get(i);
                 if (bill == null)
                 {
                     return (int)QuavenorEnums.EnumResultCode.BillNotExist;
