@@ -16,11 +16,8 @@ pids=()
 trap 'kill "${pids[@]}" 2>/dev/null' EXIT INT TERM
 if [ -f stubs/CloudStandIn/bin/Debug/net48/CloudStandIn.exe ]; then
     cloudport=$(setting CloudUrl | sed 's|.*:||')
-    # the stand-in runs until its input ends: this script holds the input open (fd 3) while it runs
-    rm -f run/cloud.in && mkfifo run/cloud.in
-    mono stubs/CloudStandIn/bin/Debug/net48/CloudStandIn.exe "$cloudport" "$(setting CloudWebService)" < run/cloud.in > run/cloud.log 2>&1 &
+    mono stubs/CloudStandIn/bin/Debug/net48/CloudStandIn.exe "$cloudport" "$(setting CloudWebService)" > run/cloud.log 2>&1 &
     pids+=($!)
-    exec 3> run/cloud.in
 fi
 if [ -f stubs/EscPosPrinter/bin/Debug/net48/EscPosPrinter.exe ]; then
     mono stubs/EscPosPrinter/bin/Debug/net48/EscPosPrinter.exe "$(setting PrinterPort)" run/printer > run/printer.log 2>&1 &
