@@ -11,10 +11,25 @@ using Quavenor.Contracts;
 using Quavenor.Contracts.Entry;
 using Quavenor.Services;
 using Xunit;
+using Xunit.Abstractions;
 using static Quavenor.Contracts.QuavenorEnums;
+
+[assembly: TestCollectionOrderer("Quavenor.Tests.ServiceTestsLast", "Quavenor.Tests")]
 
 namespace Quavenor.Tests
 {
+    /// <summary>
+    /// The host that ServiceTests starts keeps its threads (print dispatch, cloud refreshers) for the rest of the run,
+    /// so ServiceTests run after the other classes, whose database and printer queue it would otherwise share.
+    /// </summary>
+    public class ServiceTestsLast : ITestCollectionOrderer
+    {
+        public IEnumerable<ITestCollection> OrderTestCollections(IEnumerable<ITestCollection> testCollections)
+        {
+            return testCollections.OrderBy(c => c.DisplayName.EndsWith("." + nameof(ServiceTests)));
+        }
+    }
+
     /// <summary>
     /// The program's start on free ports of 127.0.0.1, called as the till calls it: a WCF client of IPosService.
     /// </summary>
@@ -22,12 +37,13 @@ namespace Quavenor.Tests
     {
         public class RunningHost
         {
+            public readonly int PosPort = FreePort();
             public readonly int MobilePort = FreePort();
             public ChannelFactory<IPosService> PosFactory;
 
             public RunningHost()
             {
-                int posPort = FreePort();
+                int posPort = PosPort;
                 WSHttpBinding binding = new WSHttpBinding(SecurityMode.None);
                 binding.MaxReceivedMessageSize = 12000000L;
                 binding.ReaderQuotas.MaxStringContentLength = int.MaxValue;
@@ -93,6 +109,31 @@ namespace Quavenor.Tests
             DALContext.TableRepository.Insert(new Table { Name = "J01" });
             Assert.Equal(EnumCache.Table, Assert.Single(pos.GetUpdatedCacheKey(new Dictionary<EnumCache, string> { { EnumCache.Table, fingerprint } })));
             Assert.Contains(pos.GetTableList(), t => t.Name == "J01");
+        }
+
+        [Fact]
+        public void ServerSearch_ConnectsBackWithThePosServicePort()
+        {
+            // as the till's ScanProgress: a broadcast "syveza" to UDP 8888, then the answer on TCP 6666
+            TcpListener listener = new TcpListener(IPAddress.Loopback, 6666);
+            listener.Start();
+            try
+            {
+                System.Threading.Tasks.Task<TcpClient> accept = listener.AcceptTcpClientAsync();
+                using (UdpClient udp = new UdpClient())
+                {
+                    udp.Send(System.Text.Encoding.UTF8.GetBytes("syveza"), 6, "127.0.0.1", 8888);
+                }
+                Assert.True(accept.Wait(10000));
+                using (TcpClient answer = accept.Result)
+                {
+                    Assert.Equal(host.PosPort.ToString(), new System.IO.StreamReader(answer.GetStream()).ReadToEnd());
+                }
+            }
+            finally
+            {
+                listener.Stop();
+            }
         }
 
         [Fact]
