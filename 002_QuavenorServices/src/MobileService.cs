@@ -17,6 +17,8 @@ using System.Collections.Specialized;
 using Newtonsoft.Json;
 using Quavenor.Services.Managers;
 using Quavenor.Services.WSCloud;
+using PackageDish = Quavenor.Contracts.Entry.PackageDish;
+using PackageComponent = Quavenor.Contracts.Entry.PackageComponent;
 
 namespace Quavenor.Services
 {
@@ -1637,7 +1639,7 @@ namespace Quavenor.Services
             int i;
             if (int.TryParse(id, out i))
             {
-                Bill bill = posService.GetBillById(i);
+                Bill bill = DALContext.BillRepository.Get(i);
                 if (bill == null)
                 {
                     return DALContext.SessionIdRepository.FinishSessionID(sid, (int)QuavenorEnums.EnumResultCode.NotOperate);
@@ -1681,7 +1683,7 @@ namespace Quavenor.Services
             int i;
             if (int.TryParse(id, out i))
             {
-                Bill bill = posService.GetBillById(i);
+                Bill bill = DALContext.BillRepository.Get(i);
                 if (bill == null)
                 {
                     return DALContext.SessionIdRepository.FinishSessionID(sid, (int)QuavenorEnums.EnumResultCode.NotOperate);
@@ -1719,7 +1721,7 @@ namespace Quavenor.Services
                     return (int)QuavenorEnums.EnumResultCode.SyntaxError;
                 }
 
-                Bill bill = posService.GetBillById(i);
+                Bill bill = DALContext.BillRepository.Get(i);
                 if (bill == null)
                 {
                     return (int)QuavenorEnums.EnumResultCode.BillNotExist;
@@ -2121,7 +2123,7 @@ namespace Quavenor.Services
         {
             var updateVersion = new UpdateVersion();
             int foodVersion = DALContext.VersionControlRepository.GetByVersionType(QuavenorEnums.EnumVersionType.RecommandedDish.ToString()) == null ? -1 : DALContext.VersionControlRepository.GetByVersionType(QuavenorEnums.EnumVersionType.RecommandedDish.ToString()).VersionNumber;
-            int foodCategoryVersion = DALContext.VersionControlRepository.GetByVersionType(QuavenorEnums.EnumVersionType.RecommandedDish.ToString()) == null ? -1 : DALContext.VersionControlRepository.GetByVersionType(QuavenorEnums.EnumVersionType.RecommandedDish.ToString()).VersionNumber;
+            int foodCategoryVersion = DALContext.VersionControlRepository.GetByVersionType(QuavenorEnums.EnumVersionType.DishCategoryInfo.ToString()) == null ? -1 : DALContext.VersionControlRepository.GetByVersionType(QuavenorEnums.EnumVersionType.DishCategoryInfo.ToString()).VersionNumber;
             int foodPageVersion = DALContext.VersionControlRepository.GetByVersionType(QuavenorEnums.EnumVersionType.MenuList.ToString()) == null ? -1 : DALContext.VersionControlRepository.GetByVersionType(QuavenorEnums.EnumVersionType.MenuList.ToString()).VersionNumber + foodVersion + DALContext.VersionControlRepository.GetByVersionType(QuavenorEnums.EnumVersionType.Package.ToString()).VersionNumber;
             int employeeVersion = DALContext.VersionControlRepository.GetByVersionType(QuavenorEnums.EnumVersionType.Employee.ToString()) == null ? -1 : DALContext.VersionControlRepository.GetByVersionType(QuavenorEnums.EnumVersionType.Employee.ToString()).VersionNumber;
             int spaceVersion = DALContext.VersionControlRepository.GetByVersionType(QuavenorEnums.EnumVersionType.Space.ToString()) == null ? -1 : DALContext.VersionControlRepository.GetByVersionType(QuavenorEnums.EnumVersionType.Space.ToString()).VersionNumber;
