@@ -61,13 +61,20 @@ namespace CloudStandIn
         public static void Main(string[] args)
         {
             string url = "http://127.0.0.1:" + args[0] + (args.Length > 1 ? args[1] : "/GroupService5_4_0.asmx");
-            BasicHttpBinding binding = new BasicHttpBinding { MaxReceivedMessageSize = 65536000, MaxBufferSize = 65536000 };
-            binding.ReaderQuotas.MaxStringContentLength = 819200000;
-            ServiceHost host = new ServiceHost(new Program(AppDomain.CurrentDomain.BaseDirectory));
-            host.AddServiceEndpoint(typeof(IAnyOperation), binding, url);
-            host.Open();
+            Start(url, AppDomain.CurrentDomain.BaseDirectory);
             Console.WriteLine("Head-office cloud stand-in on {0}; it runs until stopped.", url);
             System.Threading.Thread.Sleep(System.Threading.Timeout.Infinite);
+        }
+
+        /// <summary>Serves the stand-in at url, seeded from dir's cloud-data.xml.</summary>
+        public static ServiceHost Start(string url, string dir)
+        {
+            BasicHttpBinding binding = new BasicHttpBinding { MaxReceivedMessageSize = 65536000, MaxBufferSize = 65536000 };
+            binding.ReaderQuotas.MaxStringContentLength = 819200000;
+            ServiceHost host = new ServiceHost(new Program(dir));
+            host.AddServiceEndpoint(typeof(IAnyOperation), binding, url);
+            host.Open();
+            return host;
         }
 
         public Program(string dir)

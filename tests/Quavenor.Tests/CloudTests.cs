@@ -1,6 +1,7 @@
 using System.Net;
 using System.Net.Sockets;
 using System.ServiceModel;
+using Quavenor.Common;
 using Quavenor.Services.DAL.Repository;
 using Quavenor.Services.WSCloud;
 using Xunit;
@@ -43,11 +44,12 @@ namespace Quavenor.Tests
         {
             TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
             probe.Start();
-            string url = "http://127.0.0.1:" + ((IPEndPoint)probe.LocalEndpoint).Port + "/GroupService.asmx";
+            string url = "http://127.0.0.1:" + ((IPEndPoint)probe.LocalEndpoint).Port;
             probe.Stop();
             using (ServiceHost host = new ServiceHost(typeof(HeadOffice)))
             {
-                host.AddServiceEndpoint(typeof(IRegistration), new BasicHttpBinding(), url);
+                // the client appends the web service path of CloudHelper's setting to the URL it is given
+                host.AddServiceEndpoint(typeof(IRegistration), new BasicHttpBinding(), url + CloudHelper.GetCurrentWebService());
                 host.Open();
                 CloudRepository cloud = new CloudRepository { Url = url };
                 Assert.Equal("guid-7", cloud.RegisterBranch("K-1"));

@@ -14,69 +14,21 @@ using Xunit;
 using Xunit.Abstractions;
 using static Quavenor.Contracts.QuavenorEnums;
 
-[assembly: TestCollectionOrderer("Quavenor.Tests.ServiceTestsLast", "Quavenor.Tests")]
-
 namespace Quavenor.Tests
 {
     /// <summary>
-    /// The host that ServiceTests starts keeps its threads (print dispatch, cloud refreshers) for the rest of the run,
-    /// so ServiceTests run after the other classes, whose database and printer queue it would otherwise share.
+    /// The program's start, called as the till calls it: a WCF client of IPosService.
     /// </summary>
-    public class ServiceTestsLast : ITestCollectionOrderer
+    [Collection(RunningService.Collection)]
+    public class ServiceTests
     {
-        public IEnumerable<ITestCollection> OrderTestCollections(IEnumerable<ITestCollection> testCollections)
-        {
-            return testCollections.OrderBy(c => c.DisplayName.EndsWith("." + nameof(ServiceTests)));
-        }
-    }
-
-    /// <summary>
-    /// The program's start on free ports of 127.0.0.1, called as the till calls it: a WCF client of IPosService.
-    /// </summary>
-    public class ServiceTests : IClassFixture<ServiceTests.RunningHost>
-    {
-        public class RunningHost
-        {
-            public readonly int PosPort = FreePort();
-            public readonly int MobilePort = FreePort();
-            public ChannelFactory<IPosService> PosFactory;
-
-            public RunningHost()
-            {
-                int posPort = PosPort;
-                WSHttpBinding binding = new WSHttpBinding(SecurityMode.None);
-                binding.MaxReceivedMessageSize = 12000000L;
-                binding.ReaderQuotas.MaxStringContentLength = int.MaxValue;
-                PosFactory = new ChannelFactory<IPosService>(binding, string.Format("http://127.0.0.1:{0}/PosService", posPort));
-                // Mono's WCF leaves an ambient transaction on the thread that opens a service host or a channel
-                // factory, and the repositories' connections would enlist in it: both open on a thread of their own.
-                // The cloud URL points at a closed port: the cloud is offline.
-                Thread start = new Thread(() =>
-                {
-                    Quavenor.Host.Program.Start("127.0.0.1", posPort, MobilePort, FreePort(), "http://127.0.0.1:" + FreePort());
-                    PosFactory.Open();
-                });
-                start.Start();
-                start.Join();
-            }
-
-            private static int FreePort()
-            {
-                TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
-                probe.Start();
-                int port = ((IPEndPoint)probe.LocalEndpoint).Port;
-                probe.Stop();
-                return port;
-            }
-        }
-
-        private readonly RunningHost host;
+        private readonly RunningService host;
         private readonly IPosService pos;
 
-        public ServiceTests(RunningHost host)
+        public ServiceTests(RunningService host)
         {
             this.host = host;
-            pos = host.PosFactory.CreateChannel();
+            pos = host.Pos();
         }
 
         [Fact]
