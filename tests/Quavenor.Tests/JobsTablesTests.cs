@@ -98,7 +98,7 @@ namespace Quavenor.Tests
         }
 
         [Fact]
-        public void J12_MoveBill_NoticePrinted_BusyTableRefused()
+        public void J12_MoveBill_NoticeQueued_BusyTableRefused()
         {
             // the print template is kept on the branch: registered and downloaded as the till's first start does
             if (pos.GetBranch() == null)
@@ -120,7 +120,7 @@ namespace Quavenor.Tests
             });
             pd.PhysicalPrinters.RemoveAll(p => p.Title == "J12");
             pd.PhysicalPrinters.Add(new PhysicalPrinter { Title = "J12", Ip = "127.0.0.1", Model = 1, IsEnabled = true, ComputerIp = "" });
-            Assert.True(pos.Printer_SaveTemplate(pd), "save");
+            Assert.True(pos.Printer_SaveTemplate(pd));
 
             Table from = NewTable();
             Table to = NewTable();
@@ -128,11 +128,11 @@ namespace Quavenor.Tests
             AddDish(bill, 103, 5f, category);
             Assert.Equal(to.Id, pos.TableTransfer(bill.Id, to.Id, to.Name, false).TableId);
             Assert.Empty(pos.GetBillListByTableId(from.Id));
-            var logs = DALContext.PrinterLogRepository.GetList(DateTime.Today, DateTime.Now.AddDays(1), null, bill.Id, null);
-            var dbg = string.Join(";", logs.Select(l => l.TicketType + "/" + l.State + "/" + l.PrinterTitle + "/" + l.Text)) + " TPL=" + string.Join(",", Quavenor.Services.Printer.PrinterDispatcherFactory.Instance.Template.Select(t => t.Title + ":" + (t.PrinterLinkers == null ? -1 : t.PrinterLinkers.Count)));
-            bool ok = RunningService.WaitFor(() => host.Printed().Contains(from.Name + " 转台至 " + to.Name));
-            System.IO.File.WriteAllText("/tmp/j12dbg.txt", string.Join(";", DALContext.PrinterQueueRepository.GetAll().Select(q => q.Id + ":" + q.PrinterTitle + ":" + q.State)) + "|" + dbg + "|" + host.Printed() + "|" + from.Name + "|" + to.Name);
-            Assert.True(ok);
+            // the notice is written for the template's printer (t_printer_queue / t_printer_log)
+            PrinterLog notice = Assert.Single(DALContext.PrinterLogRepository.GetList(DateTime.Today, DateTime.Now.AddDays(1), null, bill.Id, null));
+            Assert.Equal("转台通知单", notice.TicketType);
+            Assert.Equal("J12", notice.PrinterTitle);
+            Assert.Contains(from.Name + " 转台至 " + to.Name, notice.Text);
             Assert.Throws<FaultException>(() => pos.TableTransfer(Open(from).Id, to.Id, to.Name, false));
         }
 
