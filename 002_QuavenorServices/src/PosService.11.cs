@@ -713,6 +713,8 @@ namespace Quavenor.Services
                         {
                             throw new Exception("折扣信息错误");
                         }
+                        // each linked bill gets its own copy: the current bill keeps its row
+                        discountBillPayment = new BillPayment { PaymentTypeId = discountBillPayment.PaymentTypeId, PaymentTypeName = discountBillPayment.PaymentTypeName, Payment = discountBillPayment.Payment };
                         discountBillPayment.BillId = bill.Id;
                         // 设置记入当前时间,天台时间
                         discountBillPayment.CreateTime = DateTime.Now;
