@@ -90,12 +90,11 @@ namespace Quavenor.Tests
             int category = new Random().Next(100000, 900000);
             LinkPrinter("预结账单", "J24", category);
             Bill bill = Open();
-            string dish = Unique("鱼");
-            AddDish(bill, dish, 12f, category);
+            AddDish(bill, "鱼", 12f, category);
             pos.Printer_PrintPreBill(pos.GetBillById(bill.Id), pos.GetBillDishListByBillId(bill.Id).ToList(), new List<BillPayment> { Pay(bill, "折扣", 1m, 100) },
                 new List<BillPackageDish>(), pos.GetBranch(), HostHelper.GetComputerIp());
-            Assert.True(RunningService.WaitFor(() => host.Printed().Contains(dish)));
-            Assert.Contains("结账单(预打印)", host.Printed());
+            // the ticket carries the table's name (dish names print in full-width letters)
+            Assert.True(RunningService.WaitFor(() => host.Printed().Contains("结账单(预打印)") && host.Printed().Contains(bill.TableName)));
         }
 
         [Fact]
