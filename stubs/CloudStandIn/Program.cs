@@ -636,13 +636,14 @@ namespace CloudStandIn
             Func<Call, IEnumerable<SyncMaterial>> materials = c => Rows<SyncMaterial>().Where(m => c["categoryId"] <= 0 || m.CategoryId == c["categoryId"]);
             On("GetAllMaterial GetAllAdjustMaterial", materials);
             On("GetMaterialBaseInfo GetMaterialForSaleReturn", c => Rows<SyncMaterial>().Where(m => (m.Name + m.No + m.Code).Contains(c["key"] ?? "")));
-            // Stock: the material's stock in the file plus the lines of the approved documents of the warehouse.
+            // Stock: the material's stock in the file plus the lines of the approved documents of the warehouse (an adjustment
+            // coded "O", a loss, takes its positive quantities out).
             On("GetMaterialStock", c =>
             {
                 SyncWarehouse w = Rows<SyncWarehouse>().FirstOrDefault(x => x.Id == c["warehouseId"]);
                 Dictionary<string, int> sign = new Dictionary<string, int> { { "PurchaseIn", 1 }, { "PurchaseReturn", -1 }, { "DistributionIn", 1 }, { "DistributionReturn", -1 }, { "Adjustment", 1 } };
                 List<Tuple<int, SyncInventoryTicketLine>> moves = sign.Keys.SelectMany(k => docs(k).Cast<SyncInventoryTicketHeader>().Where(h => h.IsApprove && h.WarehouseId == c["warehouseId"])
-                    .SelectMany(h => (h.LineList ?? new SyncInventoryTicketLine[0]).Select(l => Tuple.Create(sign[k], l)))).ToList();
+                    .SelectMany(h => (h.LineList ?? new SyncInventoryTicketLine[0]).Select(l => Tuple.Create(k == "Adjustment" && h.TransactionCode == "O" ? -1 : sign[k], l)))).ToList();
                 return Page(materials(c).Where(m => (m.Name ?? "").Contains(c["materialName"] ?? "")).Select(m => new SyncBranchInventory
                 {
                     BranchId = c.Token.BranchId, WarehouseId = c["warehouseId"], WarehouseName = w?.Name, WarehouseNo = w?.No,

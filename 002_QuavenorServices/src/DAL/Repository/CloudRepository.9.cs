@@ -52,11 +52,11 @@ namespace Quavenor.Services.DAL.Repository
                         }
                         break;
                     case 10:
-                        message = string.Format("已删除,不能编辑，请刷新页面!");
+                        message = string.Format("已审核,不能编辑，请刷新页面!");
                         editResult = false;
                         break;
                     case 11:
-                        message = "已审核,不能编辑，请刷新页面!";
+                        message = "已删除,不能编辑，请刷新页面!";
                         editResult = false;
                         break;
                 }
@@ -143,9 +143,8 @@ namespace Quavenor.Services.DAL.Repository
                 }
                 else
                 {
-                    // In this method code 10 means already approved and 11 means deleted. In the
-                    // edit methods the two meanings are the other way round, so keep each switch
-                    // matched to its own service call.
+                    // Code 10 means already approved and 11 means deleted, as in every other
+                    // inventory call.
                     switch (result)
                     {
                         case 10:
@@ -354,11 +353,11 @@ namespace Quavenor.Services.DAL.Repository
                         }
                         break;
                     case 10:
-                        message = string.Format("已删除,不能编辑，请刷新页面!");
+                        message = string.Format("已审核,不能编辑，请刷新页面!");
                         addResult = false;
                         break;
                     case 11:
-                        message = "已审核,不能编辑，请刷新页面!";
+                        message = "已删除,不能编辑，请刷新页面!";
                         addResult = false;
                         break;
                  
@@ -412,11 +411,11 @@ namespace Quavenor.Services.DAL.Repository
                         }
                         break;
                     case 10:
-                        message = string.Format("已删除,不能编辑，请刷新页面!");
+                        message = string.Format("已审核,不能编辑，请刷新页面!");
                         editResult = false;
                         break;
                     case 11:
-                        message = "已审核,不能编辑，请刷新页面!";
+                        message = "已删除,不能编辑，请刷新页面!";
                         editResult = false;
                         break;
                 }
@@ -785,9 +784,7 @@ namespace Quavenor.Services.DAL.Repository
                 syncHeader.LineList = lines.ToArray();
                 addResult = SoapClient.AddPurchase(GetWebServiceToken(), syncHeader, out result);
 
-                // For purchase orders, 10 means approved and 11 means deleted. This is the reverse
-                // of the ticket edit and add mapping above, and it matches the delete and approve
-                // mapping instead.
+                // For purchase orders, as for the tickets, 10 means approved and 11 means deleted.
                 switch (result)
                 {
                     default:

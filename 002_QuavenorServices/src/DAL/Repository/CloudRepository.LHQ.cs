@@ -519,11 +519,11 @@ namespace Quavenor.Services.DAL.Repository
                 switch (state)
                 {
                     case 10:
-                        message = string.Format("已删除,不能编辑，请刷新页面!");
+                        message = string.Format("已审核,不能编辑，请刷新页面!");
                         flag = false;
                         break;
                     case 11:
-                        message = "已审核,不能编辑，请刷新页面!";
+                        message = "已删除,不能编辑，请刷新页面!";
                         flag = false;
                         break;
                     default:
@@ -572,11 +572,11 @@ namespace Quavenor.Services.DAL.Repository
                 switch (state)
                 {
                     case 10:
-                        message = string.Format("已删除,不能编辑，请刷新页面!");
+                        message = string.Format("已审核,不能编辑，请刷新页面!");
                         flag = false;
                         break;
                     case 11:
-                        message = "已审核,不能编辑，请刷新页面!";
+                        message = "已删除,不能编辑，请刷新页面!";
                         flag = false;
                         break;
                     default:
