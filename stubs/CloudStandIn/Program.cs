@@ -556,12 +556,16 @@ namespace CloudStandIn
             });
         }
 
-        // Inventory: documents of seven kinds, each a list of headers (with their lines) kept by id.
+        // Inventory: documents of seven kinds, each a list of headers (with their lines) kept by id. The five kinds of ticket
+        // (SyncInventoryTicketHeader, told apart by TicketTypeId) are one table with one range of ids, and a ticket is read
+        // by its id whichever getter asks (the till reads a purchase-in or return through another kind's getter).
         private void DefineInventory()
         {
             string[] kinds = { "PurchaseIn", "PurchaseReturn", "DistributionIn", "DistributionReturn", "Adjustment", "PurchaseRequisition", "Purchase" };
             Func<string, List<object>> docs = kind => documents.ContainsKey(kind) ? documents[kind] : (documents[kind] = new List<object>());
-            Func<List<object>, int, dynamic> find = (list, id) => list.FirstOrDefault(d => ((dynamic)d).Id == id);
+            Func<IEnumerable<object>, int, dynamic> find = (list, id) => list.FirstOrDefault(d => ((dynamic)d).Id == id);
+            Func<string, IEnumerable<object>> table = kind => kind == "PurchaseRequisition" || kind == "Purchase" ? docs(kind)
+                : kinds.Where(x => x != "PurchaseRequisition" && x != "Purchase").SelectMany(docs);
             foreach (string kind in kinds)
             {
                 string k = kind, list = kind == "PurchaseReturn" ? "ReturnGoods" : kind;
@@ -572,7 +576,7 @@ namespace CloudStandIn
                     dynamic old = find(docs(k), h.Id);
                     if (old != null && old.IsApprove) { c.Out["messageCode"] = (int)AppEnum.BackNo.已审核; return false; }
                     if (old == null && c.Request.GetType().Name.StartsWith("Edit")) { c.Out["messageCode"] = (int)AppEnum.BackNo.已删除; return false; }
-                    if (old == null) h.Id = docs(k).Select(d => (int)((dynamic)d).Id).DefaultIfEmpty(0).Max() + 1;
+                    if (old == null) h.Id = table(k).Select(d => (int)((dynamic)d).Id).DefaultIfEmpty(0).Max() + 1;
                     docs(k).Remove(old);
                     int lineId = 0;
                     foreach (dynamic line in h.LineList ?? new object[0]) { line.HeaderId = h.Id; line.Id = ++lineId; }
@@ -607,7 +611,7 @@ namespace CloudStandIn
                     h.ReverseDate = c["time"];
                     return true;
                 });
-                On("Get" + list, c => find(docs(k), c["headerId"]));
+                On("Get" + list, c => find(table(k), c["headerId"]));
                 On("Get" + list + "List", c =>
                 {
                     DateTime? from = ticket ? c["TransactionDate"] : c["RequestDate"], to = ticket ? c["TransactionDateTo"] : c["RequestDateTo"];
@@ -636,13 +640,13 @@ namespace CloudStandIn
             Func<Call, IEnumerable<SyncMaterial>> materials = c => Rows<SyncMaterial>().Where(m => c["categoryId"] <= 0 || m.CategoryId == c["categoryId"]);
             On("GetAllMaterial GetAllAdjustMaterial", materials);
             On("GetMaterialBaseInfo GetMaterialForSaleReturn", c => Rows<SyncMaterial>().Where(m => (m.Name + m.No + m.Code).Contains(c["key"] ?? "")));
-            // Stock: the material's stock in the file plus the lines of the approved documents of the warehouse (an adjustment
+            // Stock: the material's stock in the file plus the lines of the approved documents of the warehouse (of all, for 0; an adjustment
             // coded "O", a loss, takes its positive quantities out).
             On("GetMaterialStock", c =>
             {
                 SyncWarehouse w = Rows<SyncWarehouse>().FirstOrDefault(x => x.Id == c["warehouseId"]);
                 Dictionary<string, int> sign = new Dictionary<string, int> { { "PurchaseIn", 1 }, { "PurchaseReturn", -1 }, { "DistributionIn", 1 }, { "DistributionReturn", -1 }, { "Adjustment", 1 } };
-                List<Tuple<int, SyncInventoryTicketLine>> moves = sign.Keys.SelectMany(k => docs(k).Cast<SyncInventoryTicketHeader>().Where(h => h.IsApprove && h.WarehouseId == c["warehouseId"])
+                List<Tuple<int, SyncInventoryTicketLine>> moves = sign.Keys.SelectMany(k => docs(k).Cast<SyncInventoryTicketHeader>().Where(h => h.IsApprove && (c["warehouseId"] <= 0 || h.WarehouseId == c["warehouseId"]))
                     .SelectMany(h => (h.LineList ?? new SyncInventoryTicketLine[0]).Select(l => Tuple.Create(k == "Adjustment" && h.TransactionCode == "O" ? -1 : sign[k], l)))).ToList();
                 return Page(materials(c).Where(m => (m.Name ?? "").Contains(c["materialName"] ?? "")).Select(m => new SyncBranchInventory
                 {

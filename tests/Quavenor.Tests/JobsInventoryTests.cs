@@ -93,7 +93,8 @@ namespace Quavenor.Tests
             InventoryTicketHeader added = Added(pos.Inventory_GetPurchaseInList(null, null, out msg, out total, 1, 1000), receipt);
             added.Lines[0].Quantity = 7m;
             Assert.True(pos.Inventory_EditPurchaseIn(added, out msg), msg);
-            Assert.Equal(7m, Assert.Single(pos.Inventory_GetPurchaseIn(added.Id, out msg).Lines).Quantity);
+            // PagePurchaseInDetail reloads a receipt's lines through the distribution-return getter: tickets share one table
+            Assert.Equal(7m, Assert.Single(pos.Inventory_GetDistributionReturn(added.Id, out msg).Lines).Quantity);
             Assert.True(pos.Inventory_ApprovePurchaseIn(added.Id, 1, DateTime.Now, out msg), msg);
             Assert.Equal(before + 7m, Stock(2));
             Assert.False(pos.Inventory_ApprovePurchaseIn(added.Id, 1, DateTime.Now, out msg));

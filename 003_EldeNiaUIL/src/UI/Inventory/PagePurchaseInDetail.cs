@@ -255,7 +255,7 @@ namespace EldeNia.UIL.UI.Inventory {
             if (headerEdit == null) {
                 return;
             }
-            InventoryTicketHeader header = PosClient.PosService.Inventory_GetPurchaseIn(out message, headerEdit.Id);
+            InventoryTicketHeader header = PosClient.PosService.Inventory_GetDistributionReturn(out message, headerEdit.Id);
             if (header == null) {
                 return;
             }

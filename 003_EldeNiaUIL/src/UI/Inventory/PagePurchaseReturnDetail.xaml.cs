@@ -242,7 +242,7 @@ namespace EldeNia.UIL.UI.Inventory
             if (headerEdit == null) return;
             // Reloads the lines from the service by the header Id. With no header or a null reply,
             // the list stays as it is. The returned line objects are shown and edited directly.
-            var head = PosClient.PosService.Inventory_GetReturnGoods(out message, headerEdit.Id);
+            var head = PosClient.PosService.Inventory_GetDistributionReturn(out message, headerEdit.Id);
             if (head == null)
                 return;
             viewLineCollection.Clear();
