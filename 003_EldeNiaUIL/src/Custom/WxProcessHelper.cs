@@ -1159,16 +1159,16 @@ namespace EldeNia.UIL.Custom
                     {
                         int id = mapResourete.Key;
                         int valueMapId = mapResourete.Value;
-                        bool existing = false;
+                        AssistantMap existing = null;
                         if (PosClient.CurrentAssistantMaps == null)
                         {
                             PosClient.CurrentAssistantMaps = new ObservableCollection<AssistantMap>();
                         }
                         else
                         {
-                            existing = PosClient.CurrentAssistantMaps.Any(e => e.ResourceId.Equals(id) && e.MapType.Equals(mapType));
+                            existing = PosClient.CurrentAssistantMaps.FirstOrDefault(e => e.ResourceId.Equals(id) && e.MapType.Equals(mapType));
                         }
-                        if (!existing)
+                        if (existing == null)
                         {
                             int totalMapId = 0;
                             //如果指定映射编号
@@ -1202,6 +1202,7 @@ namespace EldeNia.UIL.Custom
                         {
                             updateMaps.Add(new AssistantMap()
                             {
+                                Id = existing.Id,
                                 ResourceId = id,
                                 MapingId = valueMapId,    //避免查看映射列表导致修改生成的架位出现错误
                                 MapType = mapType,
