@@ -150,7 +150,10 @@ namespace Quavenor.Tests
                 Assert.True(pos.Cloud_FreshNoticeCache());
                 Assert.Equal(unread - 1, pos.Cloud_GetNoticeUnReadCount());
             }
-            Assert.Contains("鱼香肉丝即日起上市。", string.Concat(pos.GetNoticePrintString(notice)));
+            // PageNoticeCenter prints the joined parts to the counter's printer
+            string printer = Unique("Counter");
+            pos.Printer_PrintTranfer(printer, string.Concat(pos.GetNoticePrintString(notice)), "127.0.0.1");
+            Assert.Contains("鱼香肉丝即日起上市。", pos.Printer_GetPrinterLogList(DateTime.Today, "", 0, "").Single(l => l.PrinterTitle == printer).Text);
             Assert.False(pos.Cloud_UpdateNoticeRead(999));
         }
 

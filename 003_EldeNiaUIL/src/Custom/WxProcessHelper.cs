@@ -99,7 +99,7 @@ namespace EldeNia.UIL.Custom
 
                     switch (table.Key)
                     {
-                        case "BranchInfo":
+                        case "Branch":
                             UpdateAssistantMaps(maps, "Employee");
                             UpdateAssistantMaps(maps, "TableCategory");
                             UpdateAssistantMaps(maps, "Table");
@@ -108,16 +108,16 @@ namespace EldeNia.UIL.Custom
                             UpdateAssistantMaps(maps, "DishCategory");
                             break;
 
-                        case "EmployeeInfo":
-                            if (dicts.ContainsKey("BranchInfo"))
+                        case "Employee":
+                            if (dicts.ContainsKey("Branch"))
                             {
                                 continue;
                             }
                             UpdateAssistantMaps(maps, "Employee");
                             break;
 
-                        case "SpaceInfo":
-                            if (dicts.ContainsKey("BranchInfo"))
+                        case "TableInfo":
+                            if (dicts.ContainsKey("Branch"))
                             {
                                 continue;
                             }
@@ -125,8 +125,8 @@ namespace EldeNia.UIL.Custom
                             UpdateAssistantMaps(maps, "Table");
                             break;
 
-                        case "DishInfo":
-                            if (dicts.ContainsKey("BranchInfo"))
+                        case "Dish":
+                            if (dicts.ContainsKey("Branch"))
                             {
                                 continue;
                             }
@@ -134,7 +134,7 @@ namespace EldeNia.UIL.Custom
                             UpdateAssistantMaps(maps, "PackageDish");
                             break;
                         case "DishCategoryInfo":
-                            if (dicts.ContainsKey("BranchInfo"))
+                            if (dicts.ContainsKey("Branch"))
                             {
                                 continue;
                             }
@@ -1446,7 +1446,7 @@ namespace EldeNia.UIL.Custom
                         throw new Exception(msg);
                     }
 
-                    if (currentAssistants.First().State.Equals(AssistantState.Invalid))
+                    if (currentAssistants.First().State.Equals((int)AssistantState.Invalid))
                     {
                         msg = string.Format("编号为{0}设备状态不可用!", strAssistantId);
                         throw new Exception(msg);
