@@ -107,12 +107,13 @@ namespace Quavenor.Services
 
                 foreach (var item in billDishList)
                 {
-                    // Match rule: for lines whose OrderModel is 3, only CopyCode and Price must
-                    // equal the merged dish, whatever the name; for any other model, name and
-                    // Price must match and CopyCode is ignored. The first such line whose CopyCode
-                    // is not yet queued is repriced whole and the loop stops, so the split and
-                    // remainder branches below run only when no line matches.
-                    var selectBillDish = billDishList.FirstOrDefault(b => b.CopyCode == (item.OrderModel.Equals(3) ? mergeDish.CopyCode : b.CopyCode) &&
+                    // Match rule: a line of exactly the given count; for lines whose OrderModel is 3,
+                    // CopyCode and Price must also equal the merged dish, whatever the name; for any
+                    // other model, name and Price must match and CopyCode is ignored. The first such
+                    // line whose CopyCode is not yet queued is repriced whole and the loop stops, so
+                    // the split and remainder branches below run only when no line matches.
+                    var selectBillDish = billDishList.FirstOrDefault(b => b.Number.Equals(givenCount) &&
+                                                                        b.CopyCode == (item.OrderModel.Equals(3) ? mergeDish.CopyCode : b.CopyCode) &&
                                                                         b.Price.Equals(mergeDish.Price) &&
                                                                         b.DishName == (item.OrderModel.Equals(3) ? b.DishName : mergeDish.DishName));
                     if (selectBillDish != null && !updateAndInsertList.Any(n => n.CopyCode == selectBillDish.CopyCode))

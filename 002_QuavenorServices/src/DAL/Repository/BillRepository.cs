@@ -1079,6 +1079,7 @@ namespace Quavenor.Services.DAL.Repository
 
         public bool Update(Bill o)
         {
+            Common.CacheHelper.Remove("Bill");
             return billDao.Update(o);
         }
 
@@ -1103,6 +1104,7 @@ namespace Quavenor.Services.DAL.Repository
 
         public Bill Insert(Bill o)
         {
+            Common.CacheHelper.Remove("Bill");
             return billDao.Insert(o);
         }
 
