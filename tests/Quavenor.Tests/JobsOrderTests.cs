@@ -66,7 +66,7 @@ namespace Quavenor.Tests
             }
             PrinterDispatcher pd = pos.Printer_GetTemplate();
             pd.PhysicalPrinters.Add(new PhysicalPrinter { Title = printerTitle, Ip = "127.0.0.1", Model = 1, IsEnabled = true, ComputerIp = "" });
-            foreach (Template t in pd.Template.Where(t => new[] { "传菜单", "备菜单", "起菜单", "催菜单", "备菜加菜单", "传菜加菜单", "退菜单", "传菜退菜单" }.Contains(t.Title)))
+            foreach (Template t in pd.Template.Where(t => new[] { "传菜单", "备菜单", "起菜单", "起菜通知单", "厨房起菜通知单", "催菜单", "备菜加菜单", "传菜加菜单", "起菜加菜单", "退菜单", "传菜退菜单" }.Contains(t.Title)))
             {
                 t.PrinterLinkers.Add(new PrinterLinker { PrinterTitle = printerTitle, Filters = new List<Filter> { new Filter { Expression = "Cat[" + category.Id + "]" } } });
             }
@@ -76,7 +76,9 @@ namespace Quavenor.Tests
         private Dish NewDish(float price)
         {
             int id = NewId();
-            return DALContext.DishRepository.Insert(new Dish { Id = id, CategoryId = category.Id, Name = "菜" + id, Unit = "份", Price = price, RemainNumber = -1 }, null, null, null);
+            // tickets print large text in full-width characters: the name holds none that change
+            string name = "菜" + string.Concat(id.ToString().Select(c => "零一二三四五六七八九"[c - '0']));
+            return DALContext.DishRepository.Insert(new Dish { Id = id, CategoryId = category.Id, Name = name, Unit = "份", Price = price, RemainNumber = -1 }, null, null, null);
         }
 
         private Bill Open()
@@ -103,7 +105,7 @@ namespace Quavenor.Tests
             IList<PrinterLog> logs = null;
             RunningService.WaitFor(() =>
             {
-                logs = pos.Printer_GetPrinterLogList(DateTime.Today, null, bill.Id, null).Where(l => l.TicketType == ticketType).ToList();
+                logs = pos.Printer_GetPrinterLogList(DateTime.Today, null, bill.Id, null).Where(l => l.TicketType == ticketType && l.PrinterTitle == printerTitle).ToList();
                 return logs.Count >= count && logs.All(l => l.State == 0 || l.State == 3);
             });
             return logs;
@@ -196,6 +198,8 @@ namespace Quavenor.Tests
         {
             Dish dish = NewDish(2);
             Bill bill = Open();
+            // lines of a bill not yet sent to the kitchen are the till's own (state 0) and come back unsaved
+            pos.TablePrepare(bill.Id);
             Order(bill, Line(dish, 3));
             BillDish line = pos.GetBillDishListByBillId(bill.Id).Single();
             IList<BillDish> given = pos.OrderGivenBillDish(line, 1, 1, true);
