@@ -181,16 +181,22 @@ namespace Quavenor.Tests
         }
 
         [Fact]
-        public void J18_ReturnDish_TooManyRefused()
+        public void J18_ReturnDish_TicketPrinted_TooManyRefused()
         {
             Dish dish = NewDish(5);
             Bill bill = Open();
             Order(bill, Line(dish, 2));
+            pos.TablePrepare(bill.Id);
+            // as the till's print settings page: returned dishes are printed
+            Assert.True(pos.Printer_SavePrintSetting("PrintSettingIsPrintReturn", "1"));
             BillDish line = pos.GetBillDishListByBillId(bill.Id).Single();
-            Assert.Throws<FaultException>(() => pos.OrderReturnBillDish(line, 1, "Ann", 5, "wrong", false));
-            BillDish returned = pos.OrderReturnBillDish(line, 1, "Ann", 1, "wrong", false);
+            Assert.Throws<FaultException>(() => pos.OrderReturnBillDish(line, 1, "Ann", 5, "wrong", true));
+            BillDish returned = pos.OrderReturnBillDish(line, 1, "Ann", 1, "wrong", true);
             Assert.Equal(-1, returned.Number);
             Assert.Equal(1, pos.GetBillDishListByBillId(bill.Id).Sum(l => l.Number));
+            PrinterLog log = Logs(bill, "退菜单", 1).Single();
+            Assert.Equal(3, log.State);
+            Assert.Contains(dish.Name, log.Text);
         }
 
         [Fact]
