@@ -218,7 +218,7 @@ namespace Quavenor.Tests
         }
 
         [Fact]
-        public void J20_WeighDishAndMarketPrice()
+        public void J20_WeighDishAndMarketPrice_UnknownLineRefused()
         {
             Dish dish = NewDish(40);
             Bill bill = Open();
@@ -226,6 +226,7 @@ namespace Quavenor.Tests
             BillDish line = pos.GetBillDishListByBillId(bill.Id).Single();
             Assert.Equal(1.35f, pos.OrderModifyBillDishNumber(line.Id, 1, 1.35f).Number);
             Assert.Equal(1.35f, pos.GetBillDishListByBillId(bill.Id).Single().Number);
+            Assert.Throws<FaultException>(() => pos.OrderModifyBillDishNumber(-1, 1, 1.35f));
             Assert.True(pos.UpdateRealTimePrice(new Dictionary<int, float> { { dish.Id, 58 } }));
             Assert.Equal(58, pos.GetDish(dish.Id).Price);
         }
@@ -267,6 +268,7 @@ namespace Quavenor.Tests
             Assert.Contains(pos.GetUnFinishedBillList(), b => b.Id == parked.Id);
             // Recalled as DialogChooseBillRest/PageOrderDefault do: the parked bill is cleared, its lines loaded by id.
             Assert.NotNull(pos.TableClear(parked.Id));
+            Assert.Throws<FaultException>(() => pos.TableClear(-1));
             Assert.DoesNotContain(pos.GetUnFinishedBillList(), b => b.Id == parked.Id);
             Assert.Equal(dish.Id, pos.GetBillDishListByBillId(parked.Id).Single().DishId);
         }

@@ -3960,7 +3960,7 @@ namespace EldeNia.UIL.Custom
                     updateFoods.Add(food);
                     tsb.Append(string.Format("{0}{1}{2}", FileHelper.PadString(food.DishName, 8, true, ' '), FileHelper.PadString(dishWeight.ToString(), 4, false, ' '), food.Unit));
                     tsb.Append(Environment.NewLine);
-                    PosClient.PosService.OrderModifyBillDishNumber(food.DishId, user.Id, dishWeight);
+                    PosClient.PosService.OrderModifyBillDishNumber(food.Id, user.Id, dishWeight);
                 }
                 #endregion
 
@@ -4098,7 +4098,7 @@ namespace EldeNia.UIL.Custom
                     tsb.Append(Environment.NewLine);
                     sb.Append("标记已上成功!");
                     tsb.Append(Environment.NewLine);
-                    PosClient.PosService.OrderBeenOnBillDish(food.DishId, user.Id, user.Name);
+                    PosClient.PosService.OrderBeenOnBillDish(food.Id, user.Id, user.Name);
                 }
                 sb.AppendFormat("桌台{0}划菜成功!", bill.TableName);
                 sb.Append(Environment.NewLine);
