@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.ServiceModel;
 using System.Threading;
-using Quavenor.Common;
 using Quavenor.Contracts;
 using Quavenor.Contracts.Entry;
 using Quavenor.Contracts.ViewEntry;
