@@ -43,17 +43,16 @@ namespace Quavenor.Tests
 
             public RunningHost()
             {
-                int posPort = PosPort;
                 WSHttpBinding binding = new WSHttpBinding(SecurityMode.None);
                 binding.MaxReceivedMessageSize = 12000000L;
                 binding.ReaderQuotas.MaxStringContentLength = int.MaxValue;
-                PosFactory = new ChannelFactory<IPosService>(binding, string.Format("http://127.0.0.1:{0}/PosService", posPort));
+                PosFactory = new ChannelFactory<IPosService>(binding, string.Format("http://127.0.0.1:{0}/PosService", PosPort));
                 // Mono's WCF leaves an ambient transaction on the thread that opens a service host or a channel
                 // factory, and the repositories' connections would enlist in it: both open on a thread of their own.
                 // The cloud URL points at a closed port: the cloud is offline.
                 Thread start = new Thread(() =>
                 {
-                    Quavenor.Host.Program.Start("127.0.0.1", posPort, MobilePort, FreePort(), "http://127.0.0.1:" + FreePort());
+                    Quavenor.Host.Program.Start("127.0.0.1", PosPort, MobilePort, FreePort(), "http://127.0.0.1:" + FreePort());
                     PosFactory.Open();
                 });
                 start.Start();
