@@ -11,7 +11,6 @@ using System.Windows.Controls.Primitives;
 using System.Windows.Documents;
 using System.Windows.Input;
 using System.Windows.Media;
-using Microsoft.Practices.ServiceLocation;
 using EldeNia.Strategy;
 using EldeNia.UIL.UI.Dialog;
 using EldeNia.UIL.UI.Order;
@@ -20,9 +19,8 @@ using EldeNia.UIL.Custom;
 using Quavenor.Contracts.Entry;
 using Quavenor.Contracts.ViewEntry;
 using Quavenor.Common;
-using Quavenor.Contracts.QuavenorEnums;
+using static Quavenor.Contracts.QuavenorEnums;
 using EldeNia.UIL.UI.UC;
-using EldeNia.Language;
 using Quavenor.Contracts;
 using EldeNia.WCFPosService;
 using System.Collections.ObjectModel;
@@ -1397,7 +1395,7 @@ namespace EldeNia.UIL.UI.Order
 
         private void Keyboard()
         {
-            MathKeyBoard.Content = new UCWhiteMathKeyBoardOther(txtInputMoney, 0, true);
+            MathKeyBoard.Content = new UCNumberKeyboard(txtInputMoney, 0, true);
         }
         #endregion
 
