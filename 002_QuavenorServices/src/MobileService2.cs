@@ -52,7 +52,7 @@ namespace Quavenor.Services
 
         public Stream GetAndroidApp(string sysVersion, string screenSize, string appType)
         {
-            String version = this.GetAndroidVersion(sysVersion, screenSize, appType).ToString();
+            String version = this.GetAndroidVersion(sysVersion, screenSize, appType)?.ToString();
 
             if(string.IsNullOrWhiteSpace(_apkName))
                 return null;
