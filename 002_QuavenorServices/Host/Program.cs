@@ -38,12 +38,16 @@ namespace Quavenor.Host
 
         public static void Start(string address, int posPort, int mobilePort, int mobile2Port, string cloudUrl)
         {
+            // Mono 的 HttpUtility 初次取编码器时读网站配置，ConfigurationManager 随之改读网站配置（appSettings 变空）：先定默认编码器
+            System.Web.Util.HttpEncoder.Current = new System.Web.Util.HttpEncoder();
             // 数据库文件不存在时按 Schema.sql 创建
             new DatabaseHelper().Dispose();
             PosService posService = new PosService();
             posService.CreateIndex();
             PrintWrite.Worker();
             AssignPrinterTask.Start();
+            // 打印模板目录：Printer_SaveTemplate 新建此目录时所设的 Windows 访问权限在 Mono 下不可用
+            System.IO.Directory.CreateDirectory(System.IO.Path.Combine(System.IO.Path.GetDirectoryName(typeof(PosService).Assembly.Location), "PrintTemplate"));
 
             ServiceHost posHost = new ServiceHost(posService, new Uri(string.Format("http://{0}:{1}/", address, posPort)));
             WSHttpBinding binding = new WSHttpBinding(SecurityMode.None);

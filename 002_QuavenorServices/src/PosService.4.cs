@@ -28,9 +28,8 @@ namespace Quavenor.Services
             {
                 Branch branch = GetBranch();
                 string printTemplateXmlString = DALContext.BranchRepository.GetPrintTemplate(branch.Id);
-                // Whitespace-only stored text also falls back to the default. A null from the
-                // repository makes Trim throw, which ends in the catch.
-                if (string.IsNullOrEmpty(printTemplateXmlString.Trim()))
+                // Whitespace-only or missing (null) stored text falls back to the default.
+                if (string.IsNullOrWhiteSpace(printTemplateXmlString))
                 {
                     // This default set is kept in the same escaped form the database holds: markup
                     // as HTML entities, line breaks as &#13;&#10; and every backslash doubled.
