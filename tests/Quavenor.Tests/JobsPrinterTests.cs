@@ -54,7 +54,8 @@ namespace Quavenor.Tests
             pd.PhysicalPrinters.Add(new PhysicalPrinter { Title = title, Ip = Ip, Model = 1, IsEnabled = true, ComputerIp = "" });
             foreach (string template in templates)
             {
-                pd.Template.First(t => t.Title == template).PrinterLinkers.Add(new PrinterLinker { PrinterTitle = title, Filters = new List<Filter>() });
+                // a linker prints only with a filter (PagePrintSetting's checked zones); this test's tables have no zone
+                pd.Template.First(t => t.Title == template).PrinterLinkers.Add(new PrinterLinker { PrinterTitle = title, Filters = new List<Filter> { new Filter { Expression = Filter.FILTER_PREFIX_TABLE_CATEGORY + "[0]" } } });
             }
             Assert.True(pos.Printer_SaveTemplate(pd));
             return title;

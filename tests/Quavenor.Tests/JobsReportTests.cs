@@ -110,7 +110,7 @@ namespace Quavenor.Tests
 
             pos.Printer_PrintBill(bill, pos.GetBillDishListByBillId(bill.Id).ToList(), pos.GetBillPaymentList(bill.Id),
                 pos.GetBillPackageDishList(bill.Id, -1, null).ToList(), pos.GetBranch(), "127.0.0.1");
-            Assert.True(RunningService.WaitFor(() => host.Printed().Contains(bill.TableName)), string.Join(";", pos.Printer_GetPrinterLogList(DateTime.Now, null, bill.Id, null).Select(l => l.State + ":" + l.PrinterTitle + ":" + l.Text)) + "|" + printer);
+            Assert.True(RunningService.WaitFor(() => host.Printed().Contains(bill.TableName)));
             // a table nobody used finds no bill
             Assert.Empty(pos.GetBillFlowReport(today, tomorrow, 2, "no-such-table", 20, 1, out pages));
         }
