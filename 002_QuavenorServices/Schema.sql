@@ -2,6 +2,7 @@
 -- Applied by DatabaseHelper when the database file does not exist yet.
 -- Value columns are NOT NULL with a default (rows are read by position with Convert.ToXxx); text columns take NULL.
 -- The bill tables use AUTOINCREMENT: their repositories write sqlite_sequence.
+-- t_printer_queue too: a print log keeps its queue row's Id after the row is deleted (reprint, give up), so an Id is never reused.
 
 CREATE TABLE [t_bill] (
     [Id] INTEGER PRIMARY KEY AUTOINCREMENT,
@@ -782,7 +783,7 @@ CREATE TABLE [t_printer_log] (
 );
 
 CREATE TABLE [t_printer_queue] (
-    [Id] INTEGER PRIMARY KEY,
+    [Id] INTEGER PRIMARY KEY AUTOINCREMENT,
     [Text] TEXT,
     [PrinterTitle] TEXT,
     [ComputerIp] TEXT,

@@ -721,10 +721,10 @@ namespace Quavenor.Services
                         List<TranferPrinter> tranferPrinters = null;
                         try
                         {
-                            // If the stored value cannot be parsed, or parses to null, the whole
-                            // setting is rebuilt below from this ip and printer alone. Entries for
-                            // every other terminal are then dropped.
-                            tranferPrinters = ParseTranferPrinters(dicSetting[settingName]);
+                            // The stored value is undone as Printer_GetTransferPrintSetting undoes
+                            // it. If it cannot be parsed, or parses to null, the whole setting is
+                            // rebuilt below from this ip and printer alone.
+                            tranferPrinters = ParseTranferPrinters(HttpUtility.HtmlDecode(dicSetting[settingName]).Replace(@"\\", @"\"));
                         }
                         catch (Exception)
                         {

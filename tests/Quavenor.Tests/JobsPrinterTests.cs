@@ -86,5 +86,90 @@ namespace Quavenor.Tests
             Assert.True(pos.Printer_SaveTemplate(pd));
             Assert.DoesNotContain(pos.Printer_GetTemplate().PhysicalPrinters, p => p.Title == label);
         }
+            [Fact]
+        public void J50_PrintSwitchesTemplatesAndTerminalPrinters()
+        {
+            EnsureBranch();
+            Assert.True(pos.Printer_SavePrintSetting("PrintSettingIsPrintReturn", "1"));
+            Assert.Equal("1", pos.Printer_GetPrintSetting("PrintSettingIsPrintReturn"));
+            Assert.True(pos.Printer_SavePrintSetting("PrintSettingIsPrintReturn", "0"));
+            Assert.Equal("0", pos.Printer_GetPrintSetting("PrintSettingIsPrintReturn"));
+            // a setting never saved reads empty
+            Assert.Equal("", pos.Printer_GetPrintSetting("PrintSetting" + Guid.NewGuid().ToString("N")));
+
+            // each terminal its own counter printer (PageTransferSetting)
+            string first = AddPrinter(pos), second = AddPrinter(pos);
+            Assert.True(pos.Printer_SaveTransferPrintSetting("PrintSettingCounter", "192.0.2.1", first));
+            Assert.True(pos.Printer_SaveTransferPrintSetting("PrintSettingCounter", "192.0.2.2", second));
+            Assert.Equal(first, pos.Printer_GetTransferPrintSetting("PrintSettingCounter", "192.0.2.1"));
+            Assert.Equal(second, pos.Printer_GetTransferPrintSetting("PrintSettingCounter", "192.0.2.2"));
+
+            // a template's text (PageTemplateSetting), put back afterwards
+            PrinterDispatcher pd = pos.Printer_GetTemplate();
+            Template queue = pd.Template.First(t => t.Title == "排队单");
+            string format = queue.PrintFormat;
+            queue.PrintFormat = format + "J50";
+            Assert.True(pos.Printer_SaveTemplate(pd));
+            Assert.Equal(format + "J50", pos.Printer_GetTemplate().Template.First(t => t.Title == "排队单").PrintFormat);
+            queue.PrintFormat = format;
+            Assert.True(pos.Printer_SaveTemplate(pd));
+        }
+
+        [Fact]
+        public void J51_PrinterConfig_UploadedAndDownloadedWithHeadOffice()
+        {
+            pos.Cloud_RegisterBranch("KEY1");
+            string printer = AddPrinter(pos);
+            Assert.True(pos.Printer_Upload());
+            Assert.Contains(printer, pos.Printer_Download(""));
+            Assert.True(pos.Printer_SavePrintSetting("PrintSettingIsPrintReturn", "1"));
+            Assert.True(pos.Printer_UploadPrintSetting());
+        }
+
+        [Fact]
+        public void J52_PrintFailure_ShowsAsError_ReprintedOrGivenUp()
+        {
+            string printer = AddPrinter(pos);
+            string reprint = "J52-" + Guid.NewGuid().ToString("N"), giveUp = "J52-" + Guid.NewGuid().ToString("N");
+            PrinterLog failed, dropped;
+            host.Printer.Stop();
+            try
+            {
+                pos.Printer_PrintTranfer(printer, reprint + "\n", Ip);
+                pos.Printer_PrintTranfer(printer, giveUp + "\n", Ip);
+                failed = WaitForLog(reprint, (int)PrinterLogState.PrintError);
+                dropped = WaitForLog(giveUp, (int)PrinterLogState.PrintError);
+                Assert.True(pos.Printer_IsPrintError());
+            }
+            finally
+            {
+                host.Printer.Start();
+            }
+
+            // DialogPrintRecord: a job no longer queued is sent again, or given up
+            Assert.Null(pos.Printer_GetPrinterQueue(failed.PrinterQueueId));
+            Assert.True(pos.Printer_ReJoinPrintQueue(failed.PrinterQueueId));
+            Assert.True(pos.Printer_UpdatePrinterLogStateByQueueId(failed.PrinterQueueId, 1));
+            WaitForLog(reprint, (int)EnumPrinterLogState.Printed);
+            Assert.Contains(reprint, host.Printed());
+            Assert.True(pos.Printer_UpdatePrinterLogStateByQueueId(dropped.PrinterQueueId, (int)PrinterLogState.Stop));
+            Assert.DoesNotContain(pos.Printer_GetPrinterLogListByState((int)PrinterLogState.PrintError), l => l.Id == dropped.Id || l.Id == failed.Id);
+            // a queue id that was never used can't be sent again
+            Assert.False(pos.Printer_ReJoinPrintQueue(int.MaxValue));
+        }
+
+        /// <summary>
+        /// Today's log row of the text, once it is in the given state.
+        /// </summary>
+        private PrinterLog WaitForLog(string text, int state)
+        {
+            PrinterLog log = null;
+            Assert.True(RunningService.WaitFor(() =>
+            {
+                log = pos.Printer_GetPrinterLogList(DateTime.Now, null, 0, null).FirstOrDefault(l => l.Text.StartsWith(text));
+                return log != null && log.State == state;
+            }), text + " " + (log == null ? "no log" : log.State.ToString()));
+            return log;
+        }
     }
 }
