@@ -90,13 +90,14 @@ namespace Quavenor.Tests
             ViewBillDishReport row = Assert.Single(pos.GetBillDishsReport(today, tomorrow), r => r.DishId == rice.Id);
             Assert.Equal(3f, row.SalesVolume);
             Assert.Equal(6f, row.SalesAmount);
-            // an empty period (yesterday) does not have it
+            // an earlier period does not have it
             Assert.DoesNotContain(pos.GetBillDishsReport(today.AddDays(-2), today.AddDays(-1)), r => r.DishId == rice.Id);
         }
+
         [Fact]
         public void J40_BillHistory_FindDetailInvoiceAndReprint()
         {
-            string printer = JobsPrinterTests.AddPrinter(pos, "结账单");
+            JobsPrinterTests.AddPrinter(pos, "结账单");
             Bill bill = Settle(NewEmployee(), NewDish(), 2, 2m, 4);
             int pages;
             Assert.Contains(pos.GetBillFlowReport(today, tomorrow, 2, bill.TableName, 20, 1, out pages), b => b.Id == bill.Id);
