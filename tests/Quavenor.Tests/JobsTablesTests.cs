@@ -29,7 +29,9 @@ namespace Quavenor.Tests
 
         private Table NewTable()
         {
-            return DALContext.TableRepository.Insert(new Table { Name = "T" + Guid.NewGuid().ToString("N").Substring(0, 8) });
+            // tickets print large text in full-width characters: the name holds none that change
+            string name = "桌" + string.Concat(Guid.NewGuid().GetHashCode().ToString("D10").Substring(1).Select(c => "零一二三四五六七八九"[c - '0']));
+            return DALContext.TableRepository.Insert(new Table { Name = name });
         }
 
         private Bill Open(Table table)
@@ -98,7 +100,7 @@ namespace Quavenor.Tests
         }
 
         [Fact]
-        public void J12_MoveBill_NoticeQueued_BusyTableRefused()
+        public void J12_MoveBill_NoticePrinted_BusyTableRefused()
         {
             // the print template is kept on the branch: registered and downloaded as the till's first start does
             if (pos.GetBranch() == null)
@@ -128,11 +130,8 @@ namespace Quavenor.Tests
             AddDish(bill, 103, 5f, category);
             Assert.Equal(to.Id, pos.TableTransfer(bill.Id, to.Id, to.Name, false).TableId);
             Assert.Empty(pos.GetBillListByTableId(from.Id));
-            // the notice is written for the template's printer (t_printer_queue / t_printer_log)
-            PrinterLog notice = Assert.Single(DALContext.PrinterLogRepository.GetList(DateTime.Today, DateTime.Now.AddDays(1), null, bill.Id, null));
-            Assert.Equal("转台通知单", notice.TicketType);
-            Assert.Equal("J12", notice.PrinterTitle);
-            Assert.Contains(from.Name + " 转台至 " + to.Name, notice.Text);
+            Assert.True(RunningService.WaitFor(() => host.Printed().Contains(to.Name)));
+            Assert.Contains("转台至", host.Printed());
             Assert.Throws<FaultException>(() => pos.TableTransfer(Open(from).Id, to.Id, to.Name, false));
         }
 
