@@ -15,6 +15,10 @@ namespace Quavenor.Common
         private const int DEFAULT_PORT = 9100;
         private const int TIMEOUT = 3000;
 
+        // read once: under Mono a WCF operation that calls System.Web's HttpUtility swaps the
+        // configuration system, after which appSettings read empty in the whole process
+        private static readonly int Port = GetPort();
+
         private TcpClient client;
         private NetworkStream stream;
 
@@ -27,7 +31,7 @@ namespace Quavenor.Common
         private static TcpClient Connect(string ip)
         {
             TcpClient tcp = new TcpClient();
-            IAsyncResult ar = tcp.BeginConnect(ip, GetPort(), null, null);
+            IAsyncResult ar = tcp.BeginConnect(ip, Port, null, null);
             if (!ar.AsyncWaitHandle.WaitOne(TIMEOUT) || !tcp.Connected)
             {
                 tcp.Close();

@@ -1196,6 +1196,8 @@ namespace Quavenor.Services
                 if (ps != null)
                 {
                     DALContext.BranchRepository.DeleteAndInsert(ps);
+                    // GetBranch keeps the branch it read first (null before any download).
+                    CacheHelper.Remove("CurrentBranch");
                     // Each call rescans the image folder, so the second image sees the first one
                     // if it was just saved.
                     DownloadImage(ps.ImgUrl, GetImageFileList());

@@ -293,6 +293,7 @@ namespace CloudStandIn
         }
 
         // Member cards: balances, scores, passwords and states; every change leaves a record (CardRecordReport, the fullest shape).
+        // InvoiceToal is what is left to invoice (the slip's 发票余额): a recharge adds to it, an invoice or a transfer out takes from it.
         private void DefineCards()
         {
             Func<GroupCard, GroupCard> card = sent => sent == null ? null : Rows<GroupCard>().FirstOrDefault(x => x.Id == sent.Id || (sent.Id == 0 && x.CardNumber == sent.CardNumber));
@@ -391,7 +392,8 @@ namespace CloudStandIn
             });
             On("CardScoreConsume", c =>
             {
-                CardScore[] scores = c["cards"];
+                // Each line of one exchange carries the same card with the exchange's whole PayScore: taken once per card.
+                CardScore[] scores = ((CardScore[])c["cards"]).GroupBy(s => s.SCard.Id).Select(g => g.First()).ToArray();
                 foreach (CardScore s in scores)
                 {
                     GroupCard g = Rows<GroupCard>().FirstOrDefault(x => x.Id == s.SCard.Id);
@@ -415,6 +417,7 @@ namespace CloudStandIn
                 if (k != null && c["money"] < k.MinRecharge) return 1;
                 g.RechargeAmount += c["money"];
                 g.RechargeTotal += c["money"];
+                g.InvoiceToal += c["money"];
                 g.ExtraAmount += c["faceMoney"] - c["money"];
                 g.ExtraTotal += c["faceMoney"] - c["money"];
                 record(g, c, "充值", c["money"], 0, 0);
@@ -453,7 +456,7 @@ namespace CloudStandIn
             {
                 GroupCard g = card(c["memberCard"]);
                 if (g == null) return 39;
-                g.InvoiceToal += c["amount"];
+                g.InvoiceToal -= c["amount"];
                 record(g, c, "补开发票", c["amount"], 0, 0);
                 return 0;
             });

@@ -988,7 +988,7 @@ namespace Quavenor.Services.DAL.Repository
         public Member GetMember(string name, string phone)
         {
             int code = 0;
-            var m = soapClient.GetByNameAndPhone(GetWebServiceToken(), name, phone, out code);
+            var m = SoapClient.GetByNameAndPhone(GetWebServiceToken(), name, phone, out code);
             Member member = new Member();
             if (m == null)
             {
@@ -1011,7 +1011,7 @@ namespace Quavenor.Services.DAL.Repository
             int code = 0;
             // Returns null when the service has no member with this Id. Exceptions propagate to
             // the caller.
-            var m = soapClient.GetMemberById(GetWebServiceToken(), memberID, out  code);
+            var m = SoapClient.GetMemberById(GetWebServiceToken(), memberID, out  code);
             Member member = new Member();
             if (m == null)
             {
@@ -1032,7 +1032,7 @@ namespace Quavenor.Services.DAL.Repository
             int code = 0;
             // Returns null when the service returns null, and an empty list when it returns an
             // empty array.
-            var m = soapClient.CheckMemberByPhone(GetWebServiceToken(), phone, out code);
+            var m = SoapClient.CheckMemberByPhone(GetWebServiceToken(), phone, out code);
             List<Member> member = new List<Member>();
             if (m == null)
             {
@@ -1063,7 +1063,7 @@ namespace Quavenor.Services.DAL.Repository
             {
                 GroupCard wsCard = ConvertClass.ToObject<GroupCard>(card);
                 // Code 39 is shown as "card not in service period".
-                int rCode = soapClient.ClearPassword(GetWebServiceToken(), wsCard, employeeId, out code);
+                int rCode = SoapClient.ClearPassword(GetWebServiceToken(), wsCard, employeeId, out code);
                 switch (rCode)
                 {
                     case 39:
@@ -1098,7 +1098,7 @@ namespace Quavenor.Services.DAL.Repository
             int code = -1;
             try
             {
-                GroupCardCategory wsCategory = soapClient.GetGroupCardCategoryById(GetWebServiceToken(), id, out code);
+                GroupCardCategory wsCategory = SoapClient.GetGroupCardCategoryById(GetWebServiceToken(), id, out code);
                 CardCategory category = Contracts.ViewEntry.ConvertClass.ToObject<CardCategory>(wsCategory);
                 return category;
             }
@@ -1120,7 +1120,7 @@ namespace Quavenor.Services.DAL.Repository
             int code = -1;
             msg = string.Empty;
 
-            List<string> paymentType = soapClient.GetPaymentType(GetWebServiceToken(), out code).ToList();
+            List<string> paymentType = SoapClient.GetPaymentType(GetWebServiceToken(), out code).ToList();
             return paymentType;
         }
         /// <summary>

@@ -289,7 +289,7 @@ namespace EldeNia.UIL.UI.Member
 
                     if (!string.IsNullOrWhiteSpace(oldPsw))
                     {
-                        oldPsw = CryptUtil.Encrypt(oldPsw, "CRYPT_KEY_PLACEHOLDER");
+                        oldPsw = CryptUtil.Encrypt(oldPsw, "ENCRYPTION_KEY_PLACEHOLDER");
                     }
                     else
                     {
@@ -366,7 +366,7 @@ namespace EldeNia.UIL.UI.Member
                 newPsw = this.txtNewPsw.Password.Trim();
                 if (!string.IsNullOrWhiteSpace(oldPsw))
                 {
-                    oldPsw = CryptUtil.Encrypt(oldPsw, "CRYPT_KEY_PLACEHOLDER");
+                    oldPsw = CryptUtil.Encrypt(oldPsw, "ENCRYPTION_KEY_PLACEHOLDER");
                 }
                 if (newPsw == string.Empty)
                 {
@@ -385,7 +385,7 @@ namespace EldeNia.UIL.UI.Member
                     message = "输入的新密码与确认密码不一致！";
                     return false;
                 }
-                newPsw = CryptUtil.Encrypt(newPsw, "CRYPT_KEY_PLACEHOLDER");
+                newPsw = CryptUtil.Encrypt(newPsw, "ENCRYPTION_KEY_PLACEHOLDER");
                 return true;
             }
             catch (Exception ex)
