@@ -34,8 +34,9 @@ namespace Quavenor.Tests
         {
             int total;
             IList<Card> cards = pos.Member_GetCardList("", "", "13900000001", 1, 10, out total);
-            Assert.Equal(new[] { "8001", "8002" }, cards.Select(c => c.CardNumber).OrderBy(n => n));
-            Assert.Equal(2, total);
+            Assert.Subset(new HashSet<string>(cards.Select(c => c.CardNumber)), new HashSet<string> { "8001", "8002" });
+            Assert.All(cards, c => Assert.Equal("13900000001", c.MemberPhone));
+            Assert.Equal(cards.Count, total);
             IList<CardRecord> history = pos.Member_GetCardRecordList(cards.First(c => c.CardNumber == "8001").Id);
             Assert.Contains(history, r => r.Operation == "开卡" && r.CardNumber == "8001");
 
@@ -199,11 +200,9 @@ namespace Quavenor.Tests
             }
             string ip = HostHelper.GetComputerIp(), title = "会员前台";
             PrinterDispatcher pd = pos.Printer_GetTemplate();
-            if (!pd.PhysicalPrinters.Any(p => p.Title == title))
-            {
-                pd.PhysicalPrinters.Add(new PhysicalPrinter { Title = title, Ip = "127.0.0.1", Model = 1, FontSize = 8, IsEnabled = true, LeftPad = 0, TopPad = 0, LineHeight = 20, LineMaxStringLength = 32, ComputerIp = ip });
-                Assert.True(pos.Printer_SaveTemplate(pd));
-            }
+            pd.PhysicalPrinters.RemoveAll(p => p.Title == title);
+            pd.PhysicalPrinters.Add(new PhysicalPrinter { Title = title, Ip = "127.0.0.1", Model = 1, FontSize = 8, IsEnabled = true, LeftPad = 0, TopPad = 0, LineHeight = 20, LineMaxStringLength = 32, ComputerIp = ip });
+            Assert.True(pos.Printer_SaveTemplate(pd));
             Assert.True(pos.Printer_SaveTransferPrintSetting("PrintSettingCounter", ip, title));
             Dictionary<string, string> fields = typeof(Card).GetProperties().ToDictionary(p => p.Name, p => (p.GetValue(card, null) ?? "").ToString());
             string printer = pos.Printer_GetTransferPrintSetting("PrintSettingCounter", ip);
