@@ -28,9 +28,8 @@ namespace Quavenor.Services
             {
                 Branch branch = GetBranch();
                 string printTemplateXmlString = DALContext.BranchRepository.GetPrintTemplate(branch.Id);
-                // Whitespace-only stored text also falls back to the default. A null from the
-                // repository makes Trim throw, which ends in the catch.
-                if (string.IsNullOrEmpty(printTemplateXmlString.Trim()))
+                // Whitespace-only or missing (null) stored text falls back to the default.
+                if (string.IsNullOrWhiteSpace(printTemplateXmlString))
                 {
                     // This default set is kept in the same escaped form the database holds: markup
                     // as HTML entities, line breaks as &#13;&#10; and every backslash doubled.
@@ -722,10 +721,10 @@ namespace Quavenor.Services
                         List<TranferPrinter> tranferPrinters = null;
                         try
                         {
-                            // If the stored value cannot be parsed, or parses to null, the whole
-                            // setting is rebuilt below from this ip and printer alone. Entries for
-                            // every other terminal are then dropped.
-                            tranferPrinters = ParseTranferPrinters(dicSetting[settingName]);
+                            // The stored value is undone as Printer_GetTransferPrintSetting undoes
+                            // it. If it cannot be parsed, or parses to null, the whole setting is
+                            // rebuilt below from this ip and printer alone.
+                            tranferPrinters = ParseTranferPrinters(HttpUtility.HtmlDecode(dicSetting[settingName]).Replace(@"\\", @"\"));
                         }
                         catch (Exception)
                         {
