@@ -1127,11 +1127,7 @@ namespace Quavenor.Services
                     DALContext.CloudRepository.UploadCustomBillPrintReocrdList(list, branchId, branchName);
                 }
                 // The watermark advances even when no records were found.
-                DALContext.DictionaryRepository.Update(new Quavenor.Contracts.Entry.Dictionary
-                {
-                    DictKey = "UploadCustomPrintBill",
-                    DictValue = now.ToString("yyyy-MM-dd HH:mm:ss")
-                });
+                DALContext.DictionaryRepository.InsertOrUpdate("UploadCustomPrintBill", now.ToString("yyyy-MM-dd HH:mm:ss"));
                 return true;
             }
             catch (System.Exception ex)

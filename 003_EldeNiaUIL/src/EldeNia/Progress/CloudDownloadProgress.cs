@@ -164,16 +164,16 @@ namespace EldeNia.Progress
                 UpdateMsg(clearMsg);
                 switch (key)
                 {
-                    case "BranchInfo":
+                    case "Branch":
                         PosClient.UpdateBranch();
                         break;
-                    case "EmployeeInfo":
+                    case "Employee":
                         RefreshLoginedEmployee();
                         break;
-                    case "SpaceInfo":
+                    case "TableInfo":
                         PosClient.NoticeUpdateTable();
                         break;
-                    case "DishInfo":
+                    case "Dish":
                         //清除所有沾清的菜品
                         PosClient.DishSoldoutList.Clear();
                         PosClient.UpdateDishList();
@@ -184,13 +184,13 @@ namespace EldeNia.Progress
                         PosClient.UpdateDishCategoryList();
                         PosClient.NoticeUpdatePractice();
                         break;
-                    case "BusinessHoursInfo":
+                    case "BusinessHours":
                         PosClient.UpdateBusinessHoursList();
                         break;
-                    case "VersionPractice":
+                    case "Practice":
                         PosClient.UpdatePracticeList();
                         break;
-                    case "VersionTaste":
+                    case "Taste":
                         PosClient.UpdateTasteList();
                         break;
 
