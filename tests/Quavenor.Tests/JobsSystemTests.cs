@@ -35,7 +35,7 @@ namespace Quavenor.Tests
             bool noGroupVersion;
             foreach (KeyValuePair<string, int> version in pos.Cloud_GetUpdatedVersionControlList(out noGroupVersion))
             {
-                pos.Cloud_Download(version.Key, version.Value);
+                Assert.DoesNotContain("失败", pos.Cloud_Download(version.Key, version.Value));
             }
         }
 
