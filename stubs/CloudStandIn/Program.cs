@@ -258,6 +258,7 @@ namespace CloudStandIn
                 foreach (Simple s in c["simpleList"])
                 {
                     s.Id = NextDishId();
+                    s.SYNC = true; // now a head-office dish: a download gives it as synced, not as one more to upload
                     SyncDishCategory category = Rows<SyncDishCategory>().FirstOrDefault(x => x.Id == s.CategoryId);
                     s.SearchPath = (category != null ? category.SearchPath : "") + s.Id + "/";
                     Rows(typeof(Simple)).Add(s);

@@ -93,12 +93,7 @@ namespace Quavenor.Tests
             RegisterAndDownload();
             bool noGroupVersion;
             Assert.False(pos.Cloud_NeedDownload(out noGroupVersion));
-            Assert.Contains(pos.GetDishList(0), d => d.Id == 102 && d.Name == "宫保鸡丁");
             Assert.Contains(pos.GetTableList(), t => t.Name == "A1");
-            string image = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Images", "101.png");
-            File.Delete(image);
-            Assert.True(pos.GetDishImage(pos.GetDishList(0).Single(d => d.Id == 101).ImageName));
-            Assert.True(File.Exists(image));
 
             // head office moved the dishes on: only they are fetched again
             VersionControl dish = DALContext.VersionControlRepository.GetByVersionType("Dish");
@@ -108,6 +103,12 @@ namespace Quavenor.Tests
             Assert.Equal("Dish", changed.Key);
             Assert.Equal("下载菜品完成", pos.Cloud_Download(changed.Key, changed.Value));
             Assert.False(pos.Cloud_NeedDownload(out noGroupVersion));
+            Assert.Contains(pos.GetDishList(0), d => d.Id == 102 && d.Name == "宫保鸡丁");
+            // then the till fetches each dish's image
+            string image = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Images", "101.png");
+            File.Delete(image);
+            Assert.True(pos.GetDishImage(pos.GetDishList(0).Single(d => d.Id == 101).ImageName));
+            Assert.True(File.Exists(image));
             Assert.Equal("版本信息有误:Nothing在本地不存在", pos.Cloud_Download("Nothing", 1));
         }
 
@@ -132,6 +133,8 @@ namespace Quavenor.Tests
             CustomBillPrintRecord banquet = DALContext.CustomBillPrintRecordRepository.Insert(new CustomBillPrintRecord { BillId = comp, TableName = "J06", PrintContent = "J06", CreateTime = DateTime.Now });
 
             Assert.True(pos.Cloud_Upload());
+            // head office's own dishes are not sent back as temporary ones (which would give them new ids)
+            Assert.Contains(pos.GetDishList(0), d => d.Id == 101);
             Assert.True(DALContext.BillRepository.Get(comp).Sync);
             Assert.True(DALContext.BillRepository.Get(account).Sync);
             Assert.DoesNotContain(DALContext.BillFreeRepository.GetList(false, int.MaxValue), f => f.BillId == comp);
