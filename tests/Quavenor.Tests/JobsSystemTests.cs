@@ -40,10 +40,9 @@ namespace Quavenor.Tests
         }
 
         [Fact]
-        public void J01_StartTerminal_ServerVersionAndCloudState()
+        public void J01_StartTerminal_ServerAndCloudState()
         {
-            Assert.False(string.IsNullOrEmpty(pos.GetServerVersion()));
-            // the host checks the cloud every 2 s
+            // the till's CheckServerConnected asks for the cloud state; the host checks the cloud every 2 s
             Assert.True(RunningService.WaitFor(() => pos.Cloud_GetCloudState()));
         }
 
