@@ -5,4 +5,20 @@ cd "$(dirname "$0")"
 export MONO_IOMAP=all
 dotnet build Quavenor.sln -nologo -v q
 runner="${NUGET_PACKAGES:-$HOME/.nuget/packages}/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe"
-mono "$runner" tests/Quavenor.Tests/bin/Debug/net48/Quavenor.Tests.dll -noshadow -parallel none "$@"
+log=$(mktemp)
+mono "$runner" tests/Quavenor.Tests/bin/Debug/net48/Quavenor.Tests.dll -noshadow -parallel none "$@" > "$log" 2>&1 &
+pid=$!
+tail -f --pid=$pid "$log" &
+# Under Mono the test domain's unload can wait for ever on threads blocked in socket calls (the running service's
+# listeners): once the summary is out, the runner gets 30 s to exit, and the summary decides.
+while kill -0 $pid 2>/dev/null; do
+    if grep -q "=== TEST EXECUTION SUMMARY ===" "$log"; then
+        for i in $(seq 30); do kill -0 $pid 2>/dev/null && sleep 1; done
+        kill -9 $pid 2>/dev/null || true
+        break
+    fi
+    sleep 1
+done
+wait $pid 2>/dev/null || true
+sleep 1
+grep -Eq "Total: [0-9]+, Errors: 0, Failed: 0," "$log"
