@@ -14,14 +14,21 @@ namespace EldeNia.Strategy
     public class DiscuountStraytegy : IDiscountStrategy
     {
         private float discountRate = 1f;
+        private EnumDiscountType discountType;
         private float discountPrice = 0;
         private float minimumConsumptionPrice = 0;
         private bool applyToAll;
         private IList<ViewBillDish> billDishList = new List<ViewBillDish>();
 
         public DiscuountStraytegy(bool isMinimum, IList<ViewBillDish> billDishList, DiscountRule discountRule)
+            : this(billDishList, discountRule, discountRule.DiscountRate / 100, EnumDiscountType.StrategyDicount)
         {
-            this.discountRate = discountRule.DiscountRate / 100;
+        }
+
+        protected DiscuountStraytegy(IList<ViewBillDish> billDishList, DiscountRule discountRule, float discountRate, EnumDiscountType discountType)
+        {
+            this.discountRate = discountRate;
+            this.discountType = discountType;
             this.applyToAll = discountRule.ApplyToAll;
             this.billDishList = billDishList;
             Discount();
@@ -78,7 +85,7 @@ namespace EldeNia.Strategy
                 {
                     billDish.Price = billDish.PriceDiscountBefore * discountRate;
                     billDish.DiscountRate = discountRate;
-                    billDish.DiscountRateType = (int)EnumDiscountType.StrategyDicount;
+                    billDish.DiscountRateType = (int)discountType;
                 }
                 else
                 {

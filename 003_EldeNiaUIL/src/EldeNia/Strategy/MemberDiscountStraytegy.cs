@@ -1,9 +1,6 @@
-using Quavenor.Common;
-using System.Linq;
 using Quavenor.Contracts.Entry;
 using Quavenor.Contracts.ViewEntry;
 using System.Collections.Generic;
-using System;
 using static Quavenor.Contracts.QuavenorEnums;
 
 namespace EldeNia.Strategy
@@ -11,102 +8,11 @@ namespace EldeNia.Strategy
     /// <summary>
     /// A member card's discount: the member's rate (a fraction) where one is given, else the rule's rate (a percentage, 85 for 0.85).
     /// </summary>
-    public class MemberDiscountStraytegy : IDiscountStrategy
+    public class MemberDiscountStraytegy : DiscuountStraytegy
     {
-        private float discountRate = 1f;
-        private float discountPrice = 0;
-        private float minimumConsumptionPrice = 0;
-        private bool applyToAll;
-        private IList<ViewBillDish> billDishList = new List<ViewBillDish>();
-
         public MemberDiscountStraytegy(IList<ViewBillDish> billDishList, DiscountRule discountRule, float memberDiscountRate)
+            : base(billDishList, discountRule, memberDiscountRate.Equals(0) ? discountRule.DiscountRate / 100 : memberDiscountRate, EnumDiscountType.MemberDiscount)
         {
-            this.discountRate = memberDiscountRate.Equals(0) ? discountRule.DiscountRate / 100 : memberDiscountRate;
-            this.applyToAll = discountRule.ApplyToAll;
-            this.billDishList = billDishList;
-            Discount();
-        }
-
-        private void CheckData()
-        {
-            if (billDishList == null || !billDishList.Any())
-            {
-                throw new Exception("无折扣菜品");
-            }
-
-            if (discountRate > 1f || discountRate < 0F)
-            {
-                throw new Exception("折扣率错误");
-            }
-        }
-
-        /// <summary>
-        /// Sets Price, DiscountRate and DiscountRateType on each bill dish the rule reaches (every
-        /// dish when it applies to all, else those whose category or dish allows a discount), and
-        /// adds up the totals. Dishes with their own discount (types 1 and 2) or already paid keep
-        /// their undiscounted price.
-        /// </summary>
-        private void Discount()
-        {
-            CheckData();
-            var dishCatlList = PosClient.DishCategoryList;
-            var dishList = PosClient.DishList;
-            foreach (var billDish in billDishList)
-            {
-                if (billDish.DiscountRateType == (int)EnumDiscountType.SignleAppointPrice ||
-                    billDish.DiscountRateType == (int)EnumDiscountType.SignleDiscount ||
-                    billDish.PayState.Equals(1))
-                {
-                    AddPrice(billDish, billDish.PriceDiscountBefore * billDish.Number);
-                    continue;
-                }
-
-                bool isDiscount = applyToAll;
-                if (!isDiscount)
-                {
-                    var dishCatl = dishCatlList.Where(c => SearchPathBuilder.CheckSearchPath(c.SearchPath, billDish.CategoryId.ToString()))
-                        .OrderBy(d => d.SearchPath).FirstOrDefault();
-                    isDiscount = dishCatl != null && dishCatl.IsDiscount;
-                }
-                if (!isDiscount)
-                {
-                    var dishPreModel = dishList.FirstOrDefault(d => d.Id.Equals(billDish.DishId));
-                    isDiscount = dishPreModel != null && dishPreModel.IsDiscount;
-                }
-
-                if (isDiscount)
-                {
-                    billDish.Price = billDish.PriceDiscountBefore * discountRate;
-                    billDish.DiscountRate = discountRate;
-                    billDish.DiscountRateType = (int)EnumDiscountType.MemberDiscount;
-                }
-                else
-                {
-                    billDish.Price = billDish.PriceDiscountBefore;
-                    billDish.DiscountRateType = (int)EnumDiscountType.NullDiscount;
-                    billDish.DiscountRate = 1;
-                }
-                AddPrice(billDish, billDish.Price * billDish.Number);
-            }
-        }
-
-        private void AddPrice(ViewBillDish billDish, float price)
-        {
-            discountPrice += price;
-            if (billDish.IsMinimumConsumption)
-            {
-                minimumConsumptionPrice += price;
-            }
-        }
-
-        public float GetDiscountPrice()
-        {
-            return this.discountPrice;
-        }
-
-        public float GetMinimumConsumptionPrice()
-        {
-            return this.minimumConsumptionPrice;
         }
     }
 }
