@@ -9,6 +9,7 @@ using System.Reflection;
 using System.Data;
 using System.IO;
 using System.Xml;
+using System.Configuration;
 
 namespace Quavenor.Services
 {
@@ -18,9 +19,17 @@ namespace Quavenor.Services
         private static string _lastVersion = null;
         private static string _apkName = null;
 
+        /// <summary>
+        /// 平板程序的下载地址（appSettings "AndroidDownloadUrl"，以 / 结尾）
+        /// </summary>
+        private static string DownloadUrl
+        {
+            get { return ConfigurationManager.AppSettings["AndroidDownloadUrl"] ?? string.Empty; }
+        }
+
         public Stream GetAndroidVersion(string sysVersion, string screenSize, string appType)
         {
-            string url = "http://downloads.example/QuavenorMenu/QuavenorMenu.xml";
+            string url = DownloadUrl + "QuavenorMenu.xml";
             if (string.IsNullOrEmpty(_lastVersion) || (DateTime.Now - _lastCheckTime).TotalMinutes>2)
             {
                 try
@@ -57,7 +66,7 @@ namespace Quavenor.Services
             if(string.IsNullOrWhiteSpace(_apkName))
                 return null;
 
-            string url = string.Format("http://downloads.example/QuavenorMenu/{0}.apk", _apkName);
+            string url = string.Format("{0}{1}.apk", DownloadUrl, _apkName);
 
             try
             {

@@ -53,6 +53,11 @@ namespace Quavenor.Tests
 
         public RunningService()
         {
+            // In an AppDomain other than the first (the xunit runner's), Mono's System.Web takes the first HttpUtility call
+            // (the tablet services parse their forms with it) for ASP.NET: its encoder is read from a web configuration,
+            // which replaces the configuration system, and the appSettings of the test assembly (PrinterPort,
+            // AndroidDownloadUrl) are no longer found. An encoder set beforehand needs no configuration.
+            System.Web.Util.HttpEncoder.Current = new System.Web.Util.HttpEncoder();
             WSHttpBinding binding = new WSHttpBinding(SecurityMode.None);
             binding.MaxReceivedMessageSize = 12000000L;
             binding.ReaderQuotas.MaxStringContentLength = int.MaxValue;

@@ -1,0 +1,222 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Text;
+using System.Threading;
+using Newtonsoft.Json;
+using Newtonsoft.Json.Linq;
+using Quavenor.Contracts;
+using Quavenor.Contracts.Entry;
+using Quavenor.Services;
+using Quavenor.Services.DAL.Dao;
+using Xunit;
+using static Quavenor.Contracts.QuavenorEnums;
+
+namespace Quavenor.Tests
+{
+    /// <summary>
+    /// Step 18 (J61-J67): the ordering tablets, as the tablet app calls MobileService and MobileService2 over HTTP.
+    /// </summary>
+    [Collection(RunningService.Collection)]
+    public class JobsMobileTests
+    {
+        private readonly RunningService host;
+        private readonly IPosService pos;
+
+        public JobsMobileTests(RunningService host)
+        {
+            this.host = host;
+            pos = host.Pos();
+        }
+
+        private string Get(string operation)
+        {
+            return new WebClient { Encoding = Encoding.UTF8 }.DownloadString(string.Format("http://127.0.0.1:{0}/MobileService/{1}", host.MobilePort, operation));
+        }
+
+        private string Post(string operation, string form = "")
+        {
+            WebClient client = new WebClient { Encoding = Encoding.UTF8 };
+            client.Headers[HttpRequestHeader.ContentType] = "application/x-www-form-urlencoded";
+            return client.UploadString(string.Format("http://127.0.0.1:{0}/MobileService/{1}", host.MobilePort, operation), form);
+        }
+
+        /// <summary>A bill as the tablet sends it to CreateBill, under a session of its own.</summary>
+        private JObject CreateBill(int sessionId, object bill)
+        {
+            return JObject.Parse(Post("CreateBill", "bill=" + Uri.EscapeDataString(JsonConvert.SerializeObject(bill)) + "&uid=" + sessionId));
+        }
+
+        private int SessionId()
+        {
+            return int.Parse(Get("GetSessionId"));
+        }
+
+        private Table NewTable()
+        {
+            return DALContext.TableRepository.Insert(new Table { Name = "Pad" + Guid.NewGuid().ToString("N").Substring(0, 6) });
+        }
+
+        /// <summary>Dish 101 of the cloud stand-in, downloaded as the till's update does.</summary>
+        private void DownloadDishes()
+        {
+            bool noGroupVersion;
+            int version;
+            if (pos.Cloud_GetUpdatedVersionControlList(out noGroupVersion).TryGetValue("Dish", out version))
+                Assert.DoesNotContain("失败", pos.Cloud_Download("Dish", version));
+        }
+
+        /// <summary>Opens a new table from the tablet with two of dish 101; the bill opened.</summary>
+        private Bill OpenFromPad(Table table)
+        {
+            DownloadDishes();
+            var bill = new { id = 0, spaceId = table.Id, spaceTitle = table.Name, employeeId = 1, employeeTitle = "Ann", customerNumber = 2, state = "开台",
+                billFoods = new[] { new { foodId = 101, billFoodCount = 2f, state = "开台" } }, billPackageDishs = new object[0] };
+            Assert.Equal(0, (int)CreateBill(SessionId(), bill)["responseCode"]);
+            return Assert.Single(pos.GetBillListByTableId(table.Id));
+        }
+
+        [Fact]
+        public void J61_DownloadMenuAndImage_MissingImageIsEmpty()
+        {
+            DownloadDishes();
+            Assert.Contains(JArray.Parse(Get("GetAllDish")), d => (int)d["id"] == 101);
+            string images = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Images");
+            Directory.CreateDirectory(images);
+            File.WriteAllBytes(Path.Combine(images, "pad61.jpg"), new byte[] { 1, 2, 3 });
+            WebClient client = new WebClient();
+            Assert.Equal(new byte[] { 1, 2, 3 }, client.DownloadData(string.Format("http://127.0.0.1:{0}/MobileService/GetImage/pad61.jpg", host.MobilePort)));
+            // no such file: a null stream (Mono's web host writes it as a nil element)
+            Assert.Contains("nil=\"true\"", client.DownloadString(string.Format("http://127.0.0.1:{0}/MobileService/GetImage/none61.jpg", host.MobilePort)));
+        }
+
+        [Fact]
+        public void J62_OpenTableShowsBusyWithItsDishes()
+        {
+            Table table = NewTable();
+            Bill bill = OpenFromPad(table);
+            Assert.Contains(JArray.Parse(Get("GetTableStates")), s => (int)s["spaceId"] == table.Id && (int)s["billId"] == bill.Id);
+            JObject shown = (JObject)Assert.Single(JArray.Parse(Get("GetBillsInTable?tableId=" + table.Id)));
+            Assert.Equal(2f, shown["billFoods"].Where(d => (int)d["foodId"] == 101).Sum(d => (float)d["billFoodCount"]));
+        }
+
+        [Fact]
+        public void J63_OpenAddAndQueue_ResentRequestOrdersOnce()
+        {
+            Table table = NewTable();
+            DownloadDishes();
+            int sid = SessionId();
+            var open = new { id = 0, spaceId = table.Id, spaceTitle = table.Name, employeeId = 1, employeeTitle = "Ann", customerNumber = 2, state = "开台",
+                billFoods = new[] { new { foodId = 101, billFoodCount = 2f, state = "开台" } }, billPackageDishs = new object[0] };
+            Assert.Equal(0, (int)CreateBill(sid, open)["responseCode"]);
+            Assert.True((bool)JObject.Parse(Get("GetSession?sessionId=" + sid))["isFinished"]);
+            Assert.Equal(0, (int)CreateBill(sid, open)["responseCode"]);
+            Bill bill = Assert.Single(pos.GetBillListByTableId(table.Id));
+
+            var add = new { id = bill.Id, spaceId = table.Id, spaceTitle = table.Name, employeeId = 1, employeeTitle = "Ann", customerNumber = 3, state = "开台",
+                billFoods = new[] { new { foodId = 101, billFoodCount = 1f, state = "开台" } }, billPackageDishs = new object[0] };
+            Assert.Equal(0, (int)CreateBill(SessionId(), add)["responseCode"]);
+            Assert.Equal(3f, pos.GetBillDishListByBillId(bill.Id).Where(d => d.DishId == 101).Sum(d => d.Number));
+
+            string phone = Guid.NewGuid().ToString("N").Substring(0, 11);
+            var queue = new { id = -1, customerNumber = 4, employeeId = 1, state = "\"Li\",\"" + phone + "\"", billFoods = new object[0], billPackageDishs = new object[0] };
+            Assert.Equal(0, (int)CreateBill(SessionId(), queue)["responseCode"]);
+            using (DatabaseHelper db = new DatabaseHelper())
+            {
+                db.AddParameter("@Phone", phone);
+                Assert.Equal(4L, db.ExecuteScalar("SELECT Number FROM t_queue WHERE Phone = @Phone"));
+            }
+
+            JObject unknown = CreateBill(SessionId(), new { id = 0, spaceId = table.Id, billFoods = new[] { new { foodId = 999999, billFoodCount = 1f } }, billPackageDishs = new object[0] });
+            Assert.Equal((int)EnumResultCode.BillDishSoldOut, (int)unknown["responseCode"]);
+            Assert.Equal(-2f, (float)unknown["errorList"].Single()["foodValue"]);
+        }
+
+        [Fact]
+        public void J64_ReturnPrepareRequireAndMove_WrongCodeRefused()
+        {
+            DALContext.DictionaryRepository.InsertOrUpdate("AUTHORITY_CODE_ABORT_FOOD", "1234");
+            Bill bill = OpenFromPad(NewTable());
+            BillDish line = pos.GetBillDishListByBillId(bill.Id).First(d => d.DishId == 101);
+            string remove = string.Format("RemoveFood/{0}/{1}/1/cold/{{0}}/{{1}}?employeeId=1", bill.Id, line.Id);
+            Assert.Equal((int)EnumResultCode.AuthorityCodeError, int.Parse(Post(string.Format(remove, "9999", SessionId()))));
+            Assert.Equal(0, int.Parse(Post(string.Format(remove, "1234", SessionId()))));
+            Assert.Equal(1f, pos.GetBillDishListByBillId(bill.Id).Where(d => d.DishId == 101).Sum(d => d.Number));
+
+            Assert.Equal(0, int.Parse(Post(string.Format("PrepareBill/{0}/{1}", bill.Id, SessionId()))));
+            Assert.Equal((int)EnumBillState.Prepared, pos.GetBillById(bill.Id).State);
+            Assert.Equal(0, int.Parse(Post(string.Format("RequireBill/{0}/{1}", bill.Id, SessionId()))));
+            Assert.Equal((int)EnumBillState.Required, pos.GetBillById(bill.Id).State);
+
+            Table busy = NewTable();
+            OpenFromPad(busy);
+            Assert.Equal((int)EnumResultCode.TableNotFree, int.Parse(Post(string.Format("ExchangeBillTable/{0}/{1}", bill.Id, busy.Id))));
+            Table free = NewTable();
+            Assert.Equal(0, int.Parse(Post(string.Format("ExchangeBillTable/{0}/{1}", bill.Id, free.Id))));
+            Assert.Equal(free.Id, pos.GetBillById(bill.Id).TableId);
+        }
+
+        [Fact]
+        public void J65_AcceptOnlineOrder_UnknownOrderRefused()
+        {
+            // the stand-in's online order 1 (two of dish 101 at table 1)
+            DownloadDishes();
+            Assert.True(RunningService.WaitFor(() => { pos.Cloud_UpdateCloudState(); return pos.Cloud_GetCloudState(); }));
+            pos.MBill_ReloadMBill();
+            Assert.Contains(JArray.Parse(Get("GetMBillListByState?tableZoneId=0&state=1&page=1&size=40")).Concat(JArray.Parse(Get("GetMBillListByState?tableZoneId=0&state=2&page=1&size=40"))), m => (int)m["id"] == 1);
+            JObject result = JObject.Parse(Post("OrderMBill?id=1&employeeId=1"));
+            Assert.True(0 == (int)result["ret"], (string)result["msg"]);
+            Assert.Contains(pos.GetBillListByTableId(1), b => pos.GetBillDishListByBillId(b.Id).Any(d => d.DishId == 101));
+            Assert.Equal(1, (int)JObject.Parse(Post("OrderMBill?id=999999&employeeId=1"))["ret"]);
+        }
+
+        [Fact]
+        public void J66_SurveyAndLogUpload_BadInputRefused()
+        {
+            string survey = JsonConvert.SerializeObject(new { surveyId = 1, personName = "Li", personPhone = "13900000000", result = "5" });
+            Assert.Equal(0, int.Parse(Post("CreateSurveyResult", "surveyResult=" + Uri.EscapeDataString(survey))));
+            Assert.Equal(1, int.Parse(Post("CreateSurveyResult", "surveyResult=" + Uri.EscapeDataString("{bad"))));
+            Assert.True(bool.Parse(Post("WriteLogBatch", "log=" + Uri.EscapeDataString("pad66 hi"))));
+            Assert.False(bool.Parse(Post("WriteLogBatch", "nolog=1")));
+        }
+
+        [Fact]
+        public void J67_AppVersionAndPackage_FromTheDownloadHost()
+        {
+            // the download host of App.config's AndroidDownloadUrl
+            HttpListener listener = new HttpListener();
+            listener.Prefixes.Add("http://127.0.0.1:39180/QuavenorMenu/");
+            listener.Start();
+            Thread serve = new Thread(() =>
+            {
+                while (listener.IsListening)
+                {
+                    HttpListenerContext context;
+                    try { context = listener.GetContext(); } catch (HttpListenerException) { return; }
+                    string file = context.Request.Url.AbsolutePath;
+                    byte[] body = file.EndsWith("/QuavenorMenu.xml") ? Encoding.UTF8.GetBytes("<update><version>2.6.7</version><apkname>pad67</apkname></update>")
+                        : file.EndsWith("/pad67.apk") ? new byte[] { 80, 75, 3, 4 } : null;
+                    context.Response.StatusCode = body == null ? 404 : 200;
+                    if (body != null)
+                        context.Response.OutputStream.Write(body, 0, body.Length);
+                    context.Response.Close();
+                }
+            });
+            serve.Start();
+            try
+            {
+                WebClient client = new WebClient();
+                string mobile2 = string.Format("http://127.0.0.1:{0}/MobileService2/", host.Mobile2Port);
+                Assert.Equal("2.6.7", client.DownloadString(mobile2 + "GetAndroidVersion/7.0/10/1"));
+                Assert.Equal(new byte[] { 80, 75, 3, 4 }, client.DownloadData(mobile2 + "GetAndroidApp/7.0/10/1"));
+            }
+            finally
+            {
+                listener.Stop();
+            }
+            // the version is kept for 2 minutes; the package can't be fetched with the host gone
+            Assert.Contains("nil=\"true\"", new WebClient().DownloadString(string.Format("http://127.0.0.1:{0}/MobileService2/GetAndroidApp/7.0/10/1", host.Mobile2Port)));
+        }
+    }
+}
