@@ -1221,7 +1221,7 @@ namespace Quavenor.Services
                         return cbError;
                     }
 
-                    Bill billSaved = new Bill();
+                    Bill billSaved = posService.TableAddNewBill(0, string.Empty, billSended.employeeId, billSended.employeeTitle, billSended.customerNumber, billSended.memo, 3);
 
                     if (billSaved == null)
                     {

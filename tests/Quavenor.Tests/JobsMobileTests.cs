@@ -53,24 +53,29 @@ namespace Quavenor.Tests
             return int.Parse(Get("GetSessionId"));
         }
 
+        /// <summary>A free table: the cloud's table download deletes the tables added here, and a new one may get the id of an old one with bills.</summary>
         private Table NewTable()
         {
-            return DALContext.TableRepository.Insert(new Table { Name = "Pad" + Guid.NewGuid().ToString("N").Substring(0, 6) });
+            Table table;
+            do
+                table = DALContext.TableRepository.Insert(new Table { Name = "Pad" + Guid.NewGuid().ToString("N").Substring(0, 6) });
+            while (pos.GetBillListByTableId(table.Id).Any());
+            return table;
         }
 
-        /// <summary>Dish 101 of the cloud stand-in, downloaded as the till's update does.</summary>
-        private void DownloadDishes()
+        /// <summary>The master data of one kind from the cloud stand-in, downloaded as the till's update does.</summary>
+        private void Download(string versionType)
         {
             bool noGroupVersion;
             int version;
-            if (pos.Cloud_GetUpdatedVersionControlList(out noGroupVersion).TryGetValue("Dish", out version))
-                Assert.DoesNotContain("失败", pos.Cloud_Download("Dish", version));
+            if (pos.Cloud_GetUpdatedVersionControlList(out noGroupVersion).TryGetValue(versionType, out version))
+                Assert.DoesNotContain("失败", pos.Cloud_Download(versionType, version));
         }
 
         /// <summary>Opens a new table from the tablet with two of dish 101; the bill opened.</summary>
         private Bill OpenFromPad(Table table)
         {
-            DownloadDishes();
+            Download("Dish");
             var bill = new { id = 0, spaceId = table.Id, spaceTitle = table.Name, employeeId = 1, employeeTitle = "Ann", customerNumber = 2, state = "开台",
                 billFoods = new[] { new { foodId = 101, billFoodCount = 2f, state = "开台" } }, billPackageDishs = new object[0] };
             Assert.Equal(0, (int)CreateBill(SessionId(), bill)["responseCode"]);
@@ -80,7 +85,7 @@ namespace Quavenor.Tests
         [Fact]
         public void J61_DownloadMenuAndImage_MissingImageIsEmpty()
         {
-            DownloadDishes();
+            Download("Dish");
             Assert.Contains(JArray.Parse(Get("GetAllDish")), d => (int)d["id"] == 101);
             string images = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Images");
             Directory.CreateDirectory(images);
@@ -94,6 +99,7 @@ namespace Quavenor.Tests
         [Fact]
         public void J62_OpenTableShowsBusyWithItsDishes()
         {
+            Download("BusinessHours");
             Table table = NewTable();
             Bill bill = OpenFromPad(table);
             Assert.Contains(JArray.Parse(Get("GetTableStates")), s => (int)s["spaceId"] == table.Id && (int)s["billId"] == bill.Id);
@@ -105,7 +111,7 @@ namespace Quavenor.Tests
         public void J63_OpenAddAndQueue_ResentRequestOrdersOnce()
         {
             Table table = NewTable();
-            DownloadDishes();
+            Download("Dish");
             int sid = SessionId();
             var open = new { id = 0, spaceId = table.Id, spaceTitle = table.Name, employeeId = 1, employeeTitle = "Ann", customerNumber = 2, state = "开台",
                 billFoods = new[] { new { foodId = 101, billFoodCount = 2f, state = "开台" } }, billPackageDishs = new object[0] };
@@ -160,14 +166,20 @@ namespace Quavenor.Tests
         [Fact]
         public void J65_AcceptOnlineOrder_UnknownOrderRefused()
         {
-            // the stand-in's online order 1 (two of dish 101 at table 1)
-            DownloadDishes();
+            // the stand-in's online order 2: three of dish 101 at table 3 (A3)
+            Download("Dish");
+            Download("TableInfo");
             Assert.True(RunningService.WaitFor(() => { pos.Cloud_UpdateCloudState(); return pos.Cloud_GetCloudState(); }));
             pos.MBill_ReloadMBill();
-            Assert.Contains(JArray.Parse(Get("GetMBillListByState?tableZoneId=0&state=1&page=1&size=40")).Concat(JArray.Parse(Get("GetMBillListByState?tableZoneId=0&state=2&page=1&size=40"))), m => (int)m["id"] == 1);
-            JObject result = JObject.Parse(Post("OrderMBill?id=1&employeeId=1"));
+            Assert.Contains(JArray.Parse(Get("GetMBillListByState?tableZoneId=0&state=1&page=1&size=40")), m => (int)m["id"] == 2);
+            // an open bill at A3, which the online order joins
+            if (!pos.GetBillListByTableId(3).Any())
+                OpenFromPad(DALContext.TableRepository.Get(3));
+            Func<float> onTable = () => pos.GetBillListByTableId(3).Sum(b => pos.GetBillDishListByBillId(b.Id).Where(d => d.DishId == 101).Sum(d => d.Number));
+            float before = onTable();
+            JObject result = JObject.Parse(Post("OrderMBill?id=2&employeeId=1"));
             Assert.True(0 == (int)result["ret"], (string)result["msg"]);
-            Assert.Contains(pos.GetBillListByTableId(1), b => pos.GetBillDishListByBillId(b.Id).Any(d => d.DishId == 101));
+            Assert.Equal(before + 3, onTable());
             Assert.Equal(1, (int)JObject.Parse(Post("OrderMBill?id=999999&employeeId=1"))["ret"]);
         }
 

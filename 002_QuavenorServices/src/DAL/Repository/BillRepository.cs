@@ -229,6 +229,9 @@ namespace Quavenor.Services.DAL.Repository
                     case EnumBillSource.PDA:
                         p.Add("IsFromPDA", true);
                         break;
+                    // An unknown source (a cloud order) has no column: nothing to change, as in UpdateBillSourceAndMPay.
+                    default:
+                        return true;
                 }
                 return Update(billId, p);
             }
