@@ -1082,6 +1082,7 @@ namespace Quavenor.Services.DAL.Repository
 
         public bool Update(Bill o)
         {
+            Common.CacheHelper.Remove("Bill");
             return billDao.Update(o);
         }
 
@@ -1106,6 +1107,7 @@ namespace Quavenor.Services.DAL.Repository
 
         public Bill Insert(Bill o)
         {
+            Common.CacheHelper.Remove("Bill");
             return billDao.Insert(o);
         }
 
