@@ -134,6 +134,16 @@ namespace Quavenor.Tests
                 Assert.Equal(4L, db.ExecuteScalar("SELECT Number FROM t_queue WHERE Phone = @Phone"));
             }
 
+            // the stand-in's booking 8: two guests at A2 tonight, seated from the tablet
+            Download("BusinessHours");
+            Download("TableInfo");
+            Assert.True(RunningService.WaitFor(() => { pos.Cloud_UpdateCloudState(); return pos.Cloud_GetCloudState(); }));
+            pos.ReloadBook();
+            var seat = new { id = -2, spaceId = 2, spaceTitle = "A2", employeeId = 1, employeeTitle = "Ann", customerNumber = 2, state = "开台", billFoods = new object[0], billPackageDishs = new object[0] };
+            Assert.Equal(0, (int)CreateBill(SessionId(), seat)["responseCode"]);
+            pos.ReloadBook();
+            Assert.Equal(2, pos.GetViewBook(8).State);
+
             JObject unknown = CreateBill(SessionId(), new { id = 0, spaceId = table.Id, billFoods = new[] { new { foodId = 999999, billFoodCount = 1f } }, billPackageDishs = new object[0] });
             Assert.Equal((int)EnumResultCode.BillDishSoldOut, (int)unknown["responseCode"]);
             Assert.Equal(-2f, (float)unknown["errorList"].Single()["foodValue"]);
@@ -198,7 +208,7 @@ namespace Quavenor.Tests
         {
             // the download host of App.config's AndroidDownloadUrl
             HttpListener listener = new HttpListener();
-            listener.Prefixes.Add("http://127.0.0.1:39180/QuavenorMenu/");
+            listener.Prefixes.Add("http://127.0.0.1:19180/QuavenorMenu/");
             listener.Start();
             Thread serve = new Thread(() =>
             {
