@@ -3,6 +3,7 @@ using System.Configuration;
 using System.Net;
 using System.Net.Sockets;
 using System.ServiceModel;
+using System.ServiceModel.Description;
 using System.ServiceModel.Web;
 using System.Text;
 using System.Threading;
@@ -54,6 +55,11 @@ namespace Quavenor.Host
             binding.MaxReceivedMessageSize = 12000000L;
             binding.ReaderQuotas.MaxStringContentLength = int.MaxValue;
             posHost.AddServiceEndpoint(typeof(IPosService), binding, "PosService");
+            // 收银端显示服务端拒绝的原因（exp.Message），故错误信息随 FaultException 传回
+            ServiceDebugBehavior debug = posHost.Description.Behaviors.Find<ServiceDebugBehavior>();
+            if (debug == null)
+                posHost.Description.Behaviors.Add(debug = new ServiceDebugBehavior());
+            debug.IncludeExceptionDetailInFaults = true;
             posHost.Open();
 
             OpenWebHost(typeof(MobileService), typeof(IMobileService), string.Format("http://{0}:{1}/MobileService", address, mobilePort));
@@ -66,6 +72,8 @@ namespace Quavenor.Host
             Repeat(posService.Cloud_UpdateCloudState);
             Repeat(() => posService.Cloud_FreshNoticeCache());
             Repeat(posService.NetBill_RefreshAll);
+            // 营业数据（账单、免单、挂账、宴会打印记录、反结账、临时菜）分批上传云端，未传完的留待下一轮
+            Repeat(() => posService.Cloud_Upload());
         }
 
         private static void OpenWebHost(Type service, Type contract, string url)

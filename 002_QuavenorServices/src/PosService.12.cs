@@ -77,10 +77,10 @@ namespace Quavenor.Services
                     // Payment rows already stored for every joined bill are gathered here so they
                     // can be merged with the incoming rows further down.
                     var connectBillList = DALContext.BillPaymentRepository.GetListByBillId(connectBillId);
-                    // Once more than one stored payment row has been collected, currentBillId is
-                    // moved to the joined bill being read. The "main bill" comparison further down
-                    // uses whatever id is left here after the loop.
-                    if (currentBillPaymentList.Count > 1)
+                    // The bill that took an earlier stage holds more than one stored payment row (a
+                    // joined bill holds only its 联台结账 折扣 row): it stays the "main bill" that the
+                    // comparison further down uses.
+                    if (connectBillList.Count > 1)
                     {
                         currentBillId = connectBillId;
                     }

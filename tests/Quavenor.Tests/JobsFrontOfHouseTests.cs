@@ -133,7 +133,7 @@ namespace Quavenor.Tests
             Assert.Contains(pos.GetBillListByTableId(1), b => b.Id == bill.Id);
             pos.ReloadBook();
             Assert.Equal(2, pos.GetViewBook(7).State);
-            Assert.Throws<FaultException>(() => pos.OrderBook(70000, 1, 1, "Ann", "", 4, out bill));
+            Assert.ThrowsAny<FaultException>(() => pos.OrderBook(70000, 1, 1, "Ann", "", 4, out bill));
         }
 
         [Fact]

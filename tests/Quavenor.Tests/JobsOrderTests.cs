@@ -147,7 +147,7 @@ namespace Quavenor.Tests
         [Fact]
         public void J15_OrderOnUnknownBill_Refused()
         {
-            Assert.Throws<FaultException>(() => pos.OrderBillDish(-1, 1, "Ann", new[] { Line(NewDish(1), 1) }, new List<BillPackageDish>(), new List<BillDishMaterial>(), true));
+            Assert.ThrowsAny<FaultException>(() => pos.OrderBillDish(-1, 1, "Ann", new[] { Line(NewDish(1), 1) }, new List<BillPackageDish>(), new List<BillDishMaterial>(), true));
         }
 
         [Fact]
@@ -159,7 +159,7 @@ namespace Quavenor.Tests
             Bill bill = Open();
             Order(bill, Line(temp, 1));
             Assert.Equal(temp.Id, pos.GetBillDishListByBillId(bill.Id).Single().DishId);
-            Assert.Throws<FaultException>(() => pos.OrderAddTempDish(name + "x", "盘", 30, -1, false, new List<Dish>()));
+            Assert.ThrowsAny<FaultException>(() => pos.OrderAddTempDish(name + "x", "盘", 30, -1, false, new List<Dish>()));
         }
 
         [Fact]
@@ -169,7 +169,7 @@ namespace Quavenor.Tests
             Bill bill = Open();
             Order(bill, Line(dish, 1));
             Assert.Equal(2, pos.TablePrepare(bill.Id).State);
-            Assert.Throws<FaultException>(() => pos.TablePrepare(bill.Id));
+            Assert.ThrowsAny<FaultException>(() => pos.TablePrepare(bill.Id));
             Bill required = pos.TableRequire(bill.Id, true);
             Assert.Equal(3, required.State);
             pos.Printer_PrintKitchenTicketForReminder(required, pos.GetBillDishListByBillId(bill.Id).ToList(), null, new List<BillPackageDish>(), null, null);
@@ -189,7 +189,7 @@ namespace Quavenor.Tests
             // as the till's print settings page: returned dishes are printed
             Assert.True(pos.Printer_SavePrintSetting("PrintSettingIsPrintReturn", "1"));
             BillDish line = pos.GetBillDishListByBillId(bill.Id).Single();
-            Assert.Throws<FaultException>(() => pos.OrderReturnBillDish(line, 1, "Ann", 5, "wrong", true));
+            Assert.ThrowsAny<FaultException>(() => pos.OrderReturnBillDish(line, 1, "Ann", 5, "wrong", true));
             BillDish returned = pos.OrderReturnBillDish(line, 1, "Ann", 1, "wrong", true);
             Assert.Equal(-1, returned.Number);
             Assert.Equal(1, pos.GetBillDishListByBillId(bill.Id).Sum(l => l.Number));
@@ -213,7 +213,7 @@ namespace Quavenor.Tests
             Assert.Equal(2, rest.Number);
             IList<BillDish> discounted = pos.OrderDiscountBillDish(rest, 1, 1, 0.8f, true);
             Assert.Contains(discounted, l => l.Number == 1 && Math.Abs(l.Price - 1.6f) < 0.001);
-            Assert.Throws<FaultException>(() => pos.OrderDiscountBillDish(rest, 5, 1, 0.8f, true));
+            Assert.ThrowsAny<FaultException>(() => pos.OrderDiscountBillDish(rest, 5, 1, 0.8f, true));
         }
 
         [Fact]
@@ -225,7 +225,7 @@ namespace Quavenor.Tests
             BillDish line = pos.GetBillDishListByBillId(bill.Id).Single();
             Assert.Equal(1.35f, pos.OrderModifyBillDishNumber(line.Id, 1, 1.35f).Number);
             Assert.Equal(1.35f, pos.GetBillDishListByBillId(bill.Id).Single().Number);
-            Assert.Throws<FaultException>(() => pos.OrderModifyBillDishNumber(-1, 1, 1.35f));
+            Assert.ThrowsAny<FaultException>(() => pos.OrderModifyBillDishNumber(-1, 1, 1.35f));
             Assert.True(pos.UpdateRealTimePrice(new Dictionary<int, float> { { dish.Id, 58 } }));
             Assert.Equal(58, pos.GetDish(dish.Id).Price);
         }
@@ -239,7 +239,7 @@ namespace Quavenor.Tests
             BillDish line = pos.GetBillDishListByBillId(bill.Id).Single();
             pos.OrderBeenOnBillDish(line.Id, 1, "Ann");
             Assert.Equal((int)QuavenorEnums.EnumServiceProcessing.已上桌, pos.GetBillDishListByBillId(bill.Id).Single().State);
-            Assert.Throws<FaultException>(() => pos.OrderBeenOnBillDish(-1, 1, "Ann"));
+            Assert.ThrowsAny<FaultException>(() => pos.OrderBeenOnBillDish(-1, 1, "Ann"));
         }
 
         [Fact]
@@ -267,7 +267,7 @@ namespace Quavenor.Tests
             Assert.Contains(pos.GetUnFinishedBillList(), b => b.Id == parked.Id);
             // Recalled as DialogChooseBillRest/PageOrderDefault do: the parked bill is cleared, its lines loaded by id.
             Assert.NotNull(pos.TableClear(parked.Id));
-            Assert.Throws<FaultException>(() => pos.TableClear(-1));
+            Assert.ThrowsAny<FaultException>(() => pos.TableClear(-1));
             Assert.DoesNotContain(pos.GetUnFinishedBillList(), b => b.Id == parked.Id);
             Assert.Equal(dish.Id, pos.GetBillDishListByBillId(parked.Id).Single().DishId);
         }

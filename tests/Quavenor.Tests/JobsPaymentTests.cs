@@ -138,8 +138,8 @@ namespace Quavenor.Tests
             Assert.Equal("折扣", linkedDiscount.PaymentTypeName);
             Assert.Equal(string.Format("联台结账，结账单号[{0}]", bill.Id), linkedDiscount.PaymentMemo);
 
-            Assert.Throws<FaultException>(() => Finish(bills, bills[0], 110m, payments));
-            Assert.Throws<FaultException>(() => Finish(new List<Bill> { pos.GetBillById(Open().Id) }, bills[0], 1m, new List<BillPayment>()));
+            Assert.ThrowsAny<FaultException>(() => Finish(bills, bills[0], 110m, payments));
+            Assert.ThrowsAny<FaultException>(() => Finish(new List<Bill> { pos.GetBillById(Open().Id) }, bills[0], 1m, new List<BillPayment>()));
         }
 
         private ShortCard Card(string number)
@@ -208,7 +208,7 @@ namespace Quavenor.Tests
         }
 
         [Fact]
-        public void J28_PrePayThenSettle_PaymentsAddUp_EmptyPrePayRefused()
+        public void J28_PrePayThenSettle_PaymentsAddUp_JoinedOnTheMainBill_EmptyPrePayRefused()
         {
             Bill bill = Open();
             AddDish(bill, "Rice", 5f);
@@ -225,8 +225,24 @@ namespace Quavenor.Tests
             Assert.Equal(5m, settled.Payment);
             Assert.Equal(5m, pos.GetBillPaymentList(bill.Id).Single(p => p.PaymentTypeName == "现金").Payment);
 
+            // joined tables: 30 in cash first, one more dish, then 28 by bank card; the totals stay on the main bill
+            Bill main = Open();
+            Table second = DALContext.TableRepository.Insert(new Table { Name = Unique("P") });
+            string message;
+            Bill joined = pos.TableConnectNewBill(main.Id, second.Id, second.Name, 1, "Ann", 2, "", 1, false, out message);
+            AddDish(main, "Rice", 30f);
+            AddDish(joined, "Tea", 20f);
+            Func<BillPayment, bool, bool> joinedStage = (tender, complete) => pos.FinishingBill(new List<Bill> { pos.GetBillById(main.Id), pos.GetBillById(joined.Id) }, main.Id, 1, "Ann",
+                tender.Payment, 0m, tender.Payment, "", 0m, "", 0m, 0m, pos.GetBillDishListByBillId(main.Id).Concat(pos.GetBillDishListByBillId(joined.Id)).ToList(),
+                new List<BillPayment> { Pay(main, "折扣", 1m, 100), tender }, 0, "", 0, "", complete);
+            Assert.True(joinedStage(Pay(main, "现金", 30m, 1), false));
+            AddDish(main, "Egg", 8f);
+            Assert.True(joinedStage(Pay(main, "银行卡", 28m, 2), true));
+            Assert.Equal(58m, pos.GetBillById(main.Id).Payment);
+            Assert.Equal(0m, pos.GetBillById(joined.Id).Payment);
+
             Bill other = Open();
-            Assert.Throws<FaultException>(() => pos.FinishingBill(new List<Bill> { pos.GetBillById(other.Id) }, other.Id, 1, "Ann", 0m, 0m, 0m, "", 0m, "", 0m, 0m,
+            Assert.ThrowsAny<FaultException>(() => pos.FinishingBill(new List<Bill> { pos.GetBillById(other.Id) }, other.Id, 1, "Ann", 0m, 0m, 0m, "", 0m, "", 0m, 0m,
                 new List<BillDish>(), new List<BillPayment>(), 0, "", 0, "", false));
         }
 

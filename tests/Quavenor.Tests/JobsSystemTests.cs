@@ -114,8 +114,8 @@ namespace Quavenor.Tests
         [Fact]
         public void J06_Upload_BillsCompsAccountsBanquetRecordsReversals()
         {
+            // the host uploads by itself, batch after batch (30 s apart): the test only waits
             RegisterAndDownload();
-            pos.Cloud_Upload();
             Table table = DALContext.TableRepository.Insert(new Table { Name = "J06" });
             Func<int, string, int, string, int> settle = (cooperationId, cooperationName, customerId, customerName) =>
             {
@@ -131,15 +131,13 @@ namespace Quavenor.Tests
             Assert.True(pos.BillRevert(paid, 1, "Ann", out msg), msg);
             CustomBillPrintRecord banquet = DALContext.CustomBillPrintRecordRepository.Insert(new CustomBillPrintRecord { BillId = comp, TableName = "J06", PrintContent = "J06", CreateTime = DateTime.Now });
 
-            Assert.True(pos.Cloud_Upload());
+            Assert.True(RunningService.WaitFor(() => DALContext.BillRepository.Get(comp).Sync && DALContext.BillRepository.Get(account).Sync
+                && !DALContext.BillFreeRepository.GetList(false, int.MaxValue).Any(f => f.BillId == comp)
+                && !DALContext.BillCooperationRepository.GetList(false, int.MaxValue).Any(c => c.BillId == account)
+                && !DALContext.BillReRepository.GetList(false, int.MaxValue).Any(r => r.BillId == paid)
+                && Convert.ToDateTime(DALContext.DictionaryRepository.GetByDictKey("UploadCustomPrintBill").DictValue) >= banquet.CreateTime.AddSeconds(-1), 120));
             // head office's own dishes are not sent back as temporary ones (which would give them new ids)
             Assert.Contains(pos.GetDishList(0), d => d.Id == 101);
-            Assert.True(DALContext.BillRepository.Get(comp).Sync);
-            Assert.True(DALContext.BillRepository.Get(account).Sync);
-            Assert.DoesNotContain(DALContext.BillFreeRepository.GetList(false, int.MaxValue), f => f.BillId == comp);
-            Assert.DoesNotContain(DALContext.BillCooperationRepository.GetList(false, int.MaxValue), c => c.BillId == account);
-            Assert.DoesNotContain(DALContext.BillReRepository.GetList(false, int.MaxValue), r => r.BillId == paid);
-            Assert.True(Convert.ToDateTime(DALContext.DictionaryRepository.GetByDictKey("UploadCustomPrintBill").DictValue) >= banquet.CreateTime.AddSeconds(-1));
         }
 
         [Fact]

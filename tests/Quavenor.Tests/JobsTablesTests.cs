@@ -66,7 +66,7 @@ namespace Quavenor.Tests
             Bill read = pos.GetBillById(bill.Id);
             Assert.Equal(6, read.CustomerNumber);
             Assert.Equal("VIP", read.Memo);
-            Assert.Throws<FaultException>(() => pos.TableModifyBillInfo(bill.Id, 0, null, 0, null));
+            Assert.ThrowsAny<FaultException>(() => pos.TableModifyBillInfo(bill.Id, 0, null, 0, null));
         }
 
         [Fact]
@@ -82,7 +82,7 @@ namespace Quavenor.Tests
             pos.TableDelConnectBill(bill.Id, linked.Id);
             Assert.True(string.IsNullOrEmpty(pos.GetBillById(bill.Id).ConnectBill));
             Assert.True(string.IsNullOrEmpty(pos.GetBillById(linked.Id).ConnectBill));
-            Assert.Throws<FaultException>(() => pos.TableDelConnectBill(bill.Id, linked.Id));
+            Assert.ThrowsAny<FaultException>(() => pos.TableDelConnectBill(bill.Id, linked.Id));
         }
 
         [Fact]
@@ -96,7 +96,7 @@ namespace Quavenor.Tests
             Assert.NotEqual(bill.Id, split.Id);
             Assert.Equal(102, Assert.Single(pos.GetBillDishListByBillId(bill.Id)).DishId);
             Assert.Equal(101, Assert.Single(pos.GetBillDishListByBillId(split.Id)).DishId);
-            Assert.Throws<FaultException>(() => pos.TableBreakNewBill(bill.Id, table.Id, table.Name, 1, "Ann", 1, "", 1, new List<BillDish>()));
+            Assert.ThrowsAny<FaultException>(() => pos.TableBreakNewBill(bill.Id, table.Id, table.Name, 1, "Ann", 1, "", 1, new List<BillDish>()));
         }
 
         [Fact]
@@ -132,7 +132,8 @@ namespace Quavenor.Tests
             Assert.Empty(pos.GetBillListByTableId(from.Id));
             Assert.True(RunningService.WaitFor(() => host.Printed().Contains(to.Name)));
             Assert.Contains("转台至", host.Printed());
-            Assert.Throws<FaultException>(() => pos.TableTransfer(Open(from).Id, to.Id, to.Name, false));
+            // the till shows the service's own reason (exp.Message)
+            Assert.Equal("此桌台已有账单", Assert.ThrowsAny<FaultException>(() => pos.TableTransfer(Open(from).Id, to.Id, to.Name, false)).Message);
         }
 
         [Fact]
@@ -141,7 +142,7 @@ namespace Quavenor.Tests
             Bill bill = Open(NewTable());
             Assert.Equal((int)BillState.Discard, pos.TableClear(bill.Id).State);
             Assert.DoesNotContain(pos.GetUnFinishedBillList(), b => b.Id == bill.Id);
-            Assert.Throws<FaultException>(() => pos.TableClear(int.MaxValue));
+            Assert.ThrowsAny<FaultException>(() => pos.TableClear(int.MaxValue));
         }
 
         [Fact]

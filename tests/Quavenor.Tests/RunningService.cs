@@ -85,11 +85,11 @@ namespace Quavenor.Tests
         }
 
         /// <summary>
-        /// Polls condition every 200 ms for up to 20 s.
+        /// Polls condition every 200 ms for up to seconds.
         /// </summary>
-        public static bool WaitFor(Func<bool> condition)
+        public static bool WaitFor(Func<bool> condition, int seconds = 20)
         {
-            for (int i = 0; i < 100; i++)
+            for (int i = 0; i < seconds * 5; i++)
             {
                 if (condition())
                     return true;

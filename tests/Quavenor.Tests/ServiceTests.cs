@@ -51,7 +51,7 @@ namespace Quavenor.Tests
             Bill read = Assert.Single(pos.GetBillListByTableId(table.Id));
             Assert.Equal(bill.Id, read.Id);
             Assert.Equal(4, read.CustomerNumber);
-            Assert.Throws<FaultException>(() => pos.TableOpen(table.Id, "J08", 1, "Ann", 2, "", 1, 0, "", 0m));
+            Assert.ThrowsAny<FaultException>(() => pos.TableOpen(table.Id, "J08", 1, "Ann", 2, "", 1, 0, "", 0m));
         }
 
         [Fact]
