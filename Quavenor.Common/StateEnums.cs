@@ -24,13 +24,13 @@ namespace Quavenor.Common
 
     /// <summary>
     /// t_bill_dish.State, with the numbers of QuavenorEnums.EunmBillDishState: -1 returned, 0 not
-    /// yet sent, 3 sent to prepare, 4 sent to cook, 5 served.
+    /// yet sent, 1 ordered, 3 sent to prepare, 4 sent to cook, 5 served.
     /// </summary>
     public enum BillDishState
     {
         退菜 = -1,
         Cancel = -1,
-        正在点单 = 0,
+        正在点单 = 1,
         New = 0,
         点单成功 = 3,
         加菜 = 4,

@@ -113,9 +113,12 @@ namespace Quavenor.Tests
         [Fact]
         public void J15_OrderSetMealAndTaste_KitchenTicketsPrinted_ErrorWhenPrinterDown()
         {
-            Dish dish = NewDish(12), package = NewDish(30), part = NewDish(0);
+            Dish first = NewDish(9), dish = NewDish(12), package = NewDish(30), part = NewDish(0);
             Bill bill = Open();
+            Order(bill, Line(first, 1));
             pos.TablePrepare(bill.Id);
+            // the till sends again every line it reads back in state 0
+            Assert.DoesNotContain(pos.GetBillDishListByBillId(bill.Id), l => l.State == 0);
             BillDish tasted = Line(dish, 2);
             tasted.Taste = "少辣";
             BillDish meal = Line(package, 1);
@@ -131,6 +134,7 @@ namespace Quavenor.Tests
             Assert.Equal(3, logs.Single().State);
             Assert.Contains(dish.Name, host.Printed());
             Assert.Contains("少辣", logs.Single().Text);
+            Assert.DoesNotContain(first.Name, logs.Single().Text);
 
             host.Printer.Stop();
             try
@@ -177,6 +181,7 @@ namespace Quavenor.Tests
             {
                 Assert.Equal(3, Logs(bill, ticket, 1).Single().State);
             }
+            Assert.Contains("催菜单", host.Printed());
         }
 
         [Fact]
@@ -203,13 +208,13 @@ namespace Quavenor.Tests
         {
             Dish dish = NewDish(2);
             Bill bill = Open();
-            // lines of a bill not yet sent to the kitchen are the till's own (state 0) and come back unsaved
-            pos.TablePrepare(bill.Id);
             Order(bill, Line(dish, 3));
+            pos.TablePrepare(bill.Id);
             BillDish line = pos.GetBillDishListByBillId(bill.Id).Single();
-            IList<BillDish> given = pos.OrderGivenBillDish(line, 1, 1, true);
-            Assert.Contains(given, l => l.Number == 1 && l.Price == 0);
-            BillDish rest = pos.GetBillDishListByBillId(bill.Id).Single(l => l.Price != 0);
+            pos.OrderGivenBillDish(line, 1, 1, true);
+            IList<BillDish> lines = pos.GetBillDishListByBillId(bill.Id);
+            Assert.Contains(lines, l => l.Number == 1 && l.Price == 0);
+            BillDish rest = lines.Single(l => l.Price != 0);
             Assert.Equal(2, rest.Number);
             IList<BillDish> discounted = pos.OrderDiscountBillDish(rest, 1, 1, 0.8f, true);
             Assert.Contains(discounted, l => l.Number == 1 && Math.Abs(l.Price - 1.6f) < 0.001);

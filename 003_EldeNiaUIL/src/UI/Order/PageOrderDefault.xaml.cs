@@ -2498,7 +2498,7 @@ namespace EldeNia.UIL.UI.Order
         /// </summary>
         private void DishHurryPrint()
         {
-            // Reminders are not sent in POS mode. The bill must be open and the line sent for
+            // Reminders are not sent in POS mode. The bill must be in 起菜 and the line sent for
             // cooking, and only lines of that dish id are printed.
             if (IsPosEnvironment())
             {
@@ -2512,7 +2512,7 @@ namespace EldeNia.UIL.UI.Order
 
             string bpMessage = null;
             if (CheckViewBillIsEnabled(setViewBill) &&
-                setViewBill.State.Equals((int)QuavenorEnums.EnumBillState.开台))
+                setViewBill.State.Equals((int)QuavenorEnums.EnumBillState.Required))
             {
             }
             else
@@ -2963,7 +2963,7 @@ namespace EldeNia.UIL.UI.Order
 
             string bpMessage = null;
             if (CheckViewBillIsEnabled(setViewBill) &&
-                setViewBill.State.Equals((int)QuavenorEnums.EnumBillState.开台))
+                setViewBill.State.Equals((int)QuavenorEnums.EnumBillState.Required))
             {
             }
             else
