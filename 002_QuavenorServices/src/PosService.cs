@@ -7,6 +7,7 @@ using System.ServiceModel;
 using System.Text;
 using Quavenor.Common;
 using Quavenor.Contracts;
+using Quavenor.Services.Printer;
 
 namespace Quavenor.Services
 {
@@ -1198,6 +1199,8 @@ namespace Quavenor.Services
                     DALContext.BranchRepository.DeleteAndInsert(ps);
                     // GetBranch keeps the branch it read first (null before any download).
                     CacheHelper.Remove("CurrentBranch");
+                    // The branch row carries the print template, so the printers kept in memory are reloaded from it.
+                    PrinterDispatcherFactory.Instance = Printer_GetTemplate();
                     // Each call rescans the image folder, so the second image sees the first one
                     // if it was just saved.
                     DownloadImage(ps.ImgUrl, GetImageFileList());

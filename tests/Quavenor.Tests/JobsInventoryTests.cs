@@ -52,8 +52,18 @@ namespace Quavenor.Tests
                 RequirementDate = DateTime.Today.AddDays(1), BranchId = 1, Applicant = 1, Memo = Guid.NewGuid().ToString("N"),
                 Lines = new List<PurchaseRequisitionLine> { new PurchaseRequisitionLine { MaterialId = rice.Id, MaterialName = rice.Name, Quantity = 5m } }
             };
+            PurchaseRequisitionHeader two = new PurchaseRequisitionHeader
+            {
+                RequirementDate = DateTime.Today.AddDays(1), BranchId = 1, Applicant = 1, Memo = Guid.NewGuid().ToString("N"),
+                Lines = new List<PurchaseRequisitionLine> { new PurchaseRequisitionLine { MaterialId = 1, Quantity = 1m }, new PurchaseRequisitionLine { MaterialId = 2, Quantity = 2m } }
+            };
             Assert.True(pos.Inventory_AddPurchaseRequisition(pr, out msg), msg);
-            PurchaseRequisitionHeader added = pos.Inventory_GetPurchaseRequisitionList(null, null, out msg, out total, 1, 1000).Single(h => h.Memo == pr.Memo);
+            Assert.True(pos.Inventory_AddPurchaseRequisition(two, out msg), msg);
+            List<PurchaseRequisitionHeader> list = pos.Inventory_GetPurchaseRequisitionList(null, null, out msg, out total, 1, 1000);
+            // each header in the list carries its own lines only
+            Assert.Equal(2, list.Single(h => h.Memo == two.Memo).Lines.Count);
+            PurchaseRequisitionHeader added = list.Single(h => h.Memo == pr.Memo);
+            Assert.Equal(5m, Assert.Single(added.Lines).Quantity);
             added.Lines = pos.Inventory_GetPurchaseRequisitionLineByHeaderId(added.Id, out msg);
             added.Lines[0].Quantity = 8m;
             Assert.True(pos.Inventory_EditPurchaseRequisition(added, out msg), msg);

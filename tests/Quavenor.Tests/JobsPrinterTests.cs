@@ -124,6 +124,17 @@ namespace Quavenor.Tests
             Assert.Contains(printer, pos.Printer_Download(""));
             Assert.True(pos.Printer_SavePrintSetting("PrintSettingIsPrintReturn", "1"));
             Assert.True(pos.Printer_UploadPrintSetting());
+
+            // the till's own copy loses the printer; the branch download (CloudDownloadProgress) brings head office's back
+            PrinterDispatcher pd = pos.Printer_GetTemplate();
+            pd.PhysicalPrinters.RemoveAll(p => p.Title == printer);
+            Assert.True(pos.Printer_SaveTemplate(pd));
+            bool noGroupVersion;
+            pos.Cloud_GetUpdatedVersionControlList(out noGroupVersion);
+            Assert.DoesNotContain("失败", pos.Cloud_Download("Branch", DALContext.VersionControlRepository.GetByVersionType("Branch").VersionNumber));
+            string text = "J51-" + Guid.NewGuid().ToString("N");
+            pos.Printer_PrintTranfer(printer, text + "\n", Ip);
+            Assert.True(RunningService.WaitFor(() => host.Printed().Contains(text)));
         }
 
         [Fact]

@@ -54,10 +54,10 @@ namespace Quavenor.Services.DAL.Repository
                 returnArray=returnArray.Where(s=>s.PrNo.Contains(number)).ToArray();
 
                 List<PurchaseRequisitionHeader> headers = new List<PurchaseRequisitionHeader>();
-                List<PurchaseRequisitionLine> lines = new List<PurchaseRequisitionLine>();
 
                 foreach (var item in returnArray)
                 {
+                    List<PurchaseRequisitionLine> lines = new List<PurchaseRequisitionLine>();
                     if (item.LineList != null)
                     {
                         foreach (var line in item.LineList)
@@ -92,10 +92,10 @@ namespace Quavenor.Services.DAL.Repository
 
 
 
-                List<PurchaseRequisitionLine> lines = new List<PurchaseRequisitionLine>();
 
                 foreach (var item in returnArray)
                 {
+                    List<PurchaseRequisitionLine> lines = new List<PurchaseRequisitionLine>();
                     if (item.LineList != null)
                     {
                         foreach (var line in item.LineList)
@@ -325,10 +325,10 @@ namespace Quavenor.Services.DAL.Repository
                 returnArray=returnArray.Where(s=>s.TicketNo.Contains(number)).ToArray();
 
                 List<InventoryTicketHeader> headers = new List<InventoryTicketHeader>();
-                List<InventoryTicketLine> lines = new List<InventoryTicketLine>();
 
                 foreach (var item in returnArray)
                 {
+                    List<InventoryTicketLine> lines = new List<InventoryTicketLine>();
                     if (item.LineList != null)
                     {
                         foreach (var line in item.LineList)
@@ -359,10 +359,10 @@ namespace Quavenor.Services.DAL.Repository
                 var returnArray = SoapClient.GetSourceTicketForDistributionIn(GetWebServiceToken(),
                     reqDate, top, canPur, out backNo);
                 List<InventoryTicketHeader> headers = new List<InventoryTicketHeader>();
-                List<InventoryTicketLine> lines = new List<InventoryTicketLine>();
 
                 foreach (var item in returnArray)
                 {
+                    List<InventoryTicketLine> lines = new List<InventoryTicketLine>();
                     if (item.LineList != null)
                     {
                         foreach (var line in item.LineList)
@@ -660,10 +660,10 @@ namespace Quavenor.Services.DAL.Repository
                 returnArray = returnArray.Where(s => s.TicketNo.Contains(number)).ToArray();
 
                 List<InventoryTicketHeader> headers = new List<InventoryTicketHeader>();
-                List<InventoryTicketLine> lines = new List<InventoryTicketLine>();
 
                 foreach (var item in returnArray)
                 {
+                    List<InventoryTicketLine> lines = new List<InventoryTicketLine>();
                     if (item.LineList != null)
                     {
                         foreach (var line in item.LineList)
