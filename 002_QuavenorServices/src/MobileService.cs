@@ -1291,7 +1291,7 @@ namespace Quavenor.Services
                             Payment = Convert.ToDecimal(totalPrice),
                             PaymentMemo = "\n如有菜品售罄，请谅解。"
                         });
-                        posService.GetBranch();
+                        Printer.PrinterSetting.Instance.PrintBill("排队单", billPrint, billDishList, billPaymentPrint, posService.GetBillPackageDishList(billSaved.Id).ToList(), posService.GetBranch(), null, null);
                     }
                     cbError.responseCode = DALContext.SessionIdRepository.FinishSessionID(sessionId, (int)QuavenorEnums.EnumResultCode.OK);
                 }

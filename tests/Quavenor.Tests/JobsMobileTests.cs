@@ -105,6 +105,13 @@ namespace Quavenor.Tests
             Assert.Contains(JArray.Parse(Get("GetTableStates")), s => (int)s["spaceId"] == table.Id && (int)s["billId"] == bill.Id);
             JObject shown = (JObject)Assert.Single(JArray.Parse(Get("GetBillsInTable?tableId=" + table.Id)));
             Assert.Equal(2f, shown["billFoods"].Where(d => (int)d["foodId"] == 101).Sum(d => (float)d["billFoodCount"]));
+
+            // the till's sold-out setting (PageSoldOutSetting) raises the version the tablet watches
+            int version = int.Parse(Get("GetRealTimeDishVersion"));
+            Dish dish = pos.GetDish(101);
+            Assert.True(pos.SetSoldOut(new[] { new Dish { Id = dish.Id, IsSoldout = dish.IsSoldout, RemainNumber = dish.RemainNumber } }));
+            Assert.True(pos.UpdateVersion(EnumVersionType.SoldOut.ToString()));
+            Assert.Equal(Math.Max(version, 0) + 1, int.Parse(Get("GetRealTimeDishVersion")));
         }
 
         [Fact]
@@ -125,14 +132,24 @@ namespace Quavenor.Tests
             Assert.Equal(0, (int)CreateBill(SessionId(), add)["responseCode"]);
             Assert.Equal(3f, pos.GetBillDishListByBillId(bill.Id).Where(d => d.DishId == 101).Sum(d => d.Number));
 
-            string phone = Guid.NewGuid().ToString("N").Substring(0, 11);
-            var queue = new { id = -1, customerNumber = 4, employeeId = 1, state = "\"Li\",\"" + phone + "\"", billFoods = new object[0], billPackageDishs = new object[0] };
-            Assert.Equal(0, (int)CreateBill(SessionId(), queue)["responseCode"]);
-            using (DatabaseHelper db = new DatabaseHelper())
+            // two queue entries get the next numbers, and the 排队单 with its number reaches the printer
+            JobsPrinterTests.AddPrinter(pos, "排队单");
+            Func<int, long[]> queue = number =>
             {
-                db.AddParameter("@Phone", phone);
-                Assert.Equal(4L, db.ExecuteScalar("SELECT Number FROM t_queue WHERE Phone = @Phone"));
-            }
+                string phone = Guid.NewGuid().ToString("N").Substring(0, 11);
+                var entry = new { id = -1, customerNumber = number, employeeId = 1, state = "\"Li\",\"" + phone + "\"", billFoods = new object[0], billPackageDishs = new object[0] };
+                Assert.Equal(0, (int)CreateBill(SessionId(), entry)["responseCode"]);
+                using (DatabaseHelper db = new DatabaseHelper())
+                {
+                    db.AddParameter("@Phone", phone);
+                    return new[] { (long)db.ExecuteScalar("SELECT Number FROM t_queue WHERE Phone = @Phone"), (long)db.ExecuteScalar("SELECT QueueNumber FROM t_queue WHERE Phone = @Phone") };
+                }
+            };
+            long[] first = queue(4), second = queue(5);
+            Assert.Equal(4L, first[0]);
+            Assert.True(first[1] >= 1);
+            Assert.Equal(first[1] + 1, second[1]);
+            Assert.True(RunningService.WaitFor(() => host.Printed().Contains("排队号:" + second[1] + "   人数:5")));
 
             // the stand-in's booking 8: two guests at A2 tonight, seated from the tablet
             Download("BusinessHours");
@@ -182,6 +199,8 @@ namespace Quavenor.Tests
             Assert.True(RunningService.WaitFor(() => { pos.Cloud_UpdateCloudState(); return pos.Cloud_GetCloudState(); }));
             pos.MBill_ReloadMBill();
             Assert.Contains(JArray.Parse(Get("GetMBillListByState?tableZoneId=0&state=1&page=1&size=40")), m => (int)m["id"] == 2);
+            // and in the list of A3's zone (1, 大厅)
+            Assert.Contains(JArray.Parse(Get("GetMBillList?tableZoneId=1&page=1&size=40")), m => (int)m["id"] == 2);
             // an open bill at A3, which the online order joins
             if (!pos.GetBillListByTableId(3).Any())
                 OpenFromPad(DALContext.TableRepository.Get(3));

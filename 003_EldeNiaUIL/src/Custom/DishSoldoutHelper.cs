@@ -494,7 +494,7 @@ namespace EldeNia.UIL.Custom
                             PosClient.PosService.UpdateSoldOutList(dictUpdateSoldOutNumber);
                             // The stock version is raised after the list is updated so that other
                             // tills reload the new values.
-                            PosClient.PosService.UpdateVersion(EnumVersionType.DishSoldOut.ToString());
+                            PosClient.PosService.UpdateVersion(EnumVersionType.SoldOut.ToString());
                             dictUpdateSoldOutNumber.Clear();
                             PosClient.NoticeRefreshDishSoldOut();
                         }

@@ -94,6 +94,7 @@ namespace EldeNia.UIL.Custom
             {
                 //获取数据
                 List<AssistantMap> maps = PosClient.PosService.GetAllAssistantMap();
+                PosClient.CurrentAssistantMaps = new ObservableCollection<AssistantMap>(maps);
                 foreach (KeyValuePair<string, int> table in dicts)
                 {
 
@@ -1258,6 +1259,7 @@ namespace EldeNia.UIL.Custom
                 }
 
                 progressSplit = 100f / typeList.Count;
+                PosClient.CurrentAssistantMaps = new ObservableCollection<AssistantMap>(PosClient.PosService.GetAllAssistantMap());
                 foreach (string type in typeList)
                 {
                     currentType = type;

@@ -411,6 +411,7 @@ namespace Quavenor.Services.DAL.Repository
                         }
                         foreach (var item in result)
                         {
+                            Table table = DALContext.TableRepository.Get(item.TableId);
                             // DishCount starts at 0 and TotalPrice at its default, so both come
                             // only from the dish loop below.
                             var borderMBill = new Mbill
@@ -422,6 +423,7 @@ namespace Quavenor.Services.DAL.Repository
                                 State = item.State,
                                 TableId = item.TableId,
                                 TableName = item.TableName,
+                                TableZoneId = table == null ? 0 : table.TableZoneId,
                                 CreateTime = item.CreateTime,
                                 ModifyTime = item.ModifyTime,
                                 DishCount = 0,
@@ -451,12 +453,14 @@ namespace Quavenor.Services.DAL.Repository
                                 }
                             }
                             borderMBill.DishList = dishList;
-                            // A known order only takes the server's order state and payment
-                            // fields. Its dish list, totals and print count stay as first loaded.
+                            // A known order only takes the server's order state, payment
+                            // fields and its table's zone (the table may have come since). Its
+                            // dish list, totals and print count stay as first loaded.
                             if (dict.ContainsKey(borderMBill.Id))
                             {
                                 var mBill = dict[borderMBill.Id];
                                 mBill.State = borderMBill.State;
+                                mBill.TableZoneId = borderMBill.TableZoneId;
                                 mBill.PayState = borderMBill.PayState;
                                 mBill.PaySource = borderMBill.PaySource;
                                 mBill.PayAmount = borderMBill.PayAmount;

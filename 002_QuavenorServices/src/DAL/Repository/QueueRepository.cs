@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using Quavenor.Services.DAL.Dao;
 using Quavenor.Contracts.Entry;
@@ -25,8 +26,16 @@ namespace Quavenor.Services.DAL.Repository
             return queueDao.Get(id);
         }
 
+        /// <summary>
+        /// Stores a new entry with the next queue number after the highest stored.
+        /// </summary>
         public Queue Insert(Queue o)
         {
+            using (DatabaseHelper dbHelper = new DatabaseHelper())
+            {
+                object max = dbHelper.ExecuteScalar("SELECT MAX(QueueNumber) FROM t_queue");
+                o.QueueNumber = (Convert.IsDBNull(max) ? 0 : Convert.ToInt32(max)) + 1;
+            }
             return queueDao.Insert(o);
         }
 

@@ -1112,7 +1112,7 @@ namespace EldeNia.UIL.UI.Order
                 try
                 {
                     PosClient.PosService.UpdateSoldOutList(DictUpdateDishSoldOutNumber);
-                    PosClient.PosService.UpdateVersion(EnumVersionType.DishSoldOut.ToString());
+                    PosClient.PosService.UpdateVersion(EnumVersionType.SoldOut.ToString());
                     DictUpdateDishSoldOutNumber.Clear();
                     PosClient.NoticeRefreshDishSoldOut();
                 }

@@ -193,11 +193,11 @@ namespace EldeNia.UIL.UI.SoldOut
                         IsSoldout = findItem.IsSoldout,
                         RemainNumber = findItem.RemainNumber
                     });
-                    // Order: save this one dish, bump the Product version, then notify other
+                    // Order: save this one dish, bump the SoldOut version, then notify other
                     // stations. Local state is already changed, so a server failure here is only
                     // reported in the dialog.
                     PosClient.PosService.SetSoldOut(dList);
-                    PosClient.PosService.UpdateVersion(Quavenor.Contracts.QuavenorEnums.EnumVersionType.Product.ToString());
+                    PosClient.PosService.UpdateVersion(Quavenor.Contracts.QuavenorEnums.EnumVersionType.SoldOut.ToString());
                     PosClient.NoticeRefreshDishSoldOut();
 
 
