@@ -6,18 +6,22 @@
 // Data is kept in memory, one list per WSCloud type, seeded from cloud-data.xml beside the program: each child of its root
 // is one object, named by its type. Dates in the file are moved by (today - the root's Today) days at load. Images and pad
 // skins are the files of the folder files/ beside the program (a missing file is answered with null).
+// It also answers NetBill_RefreshAll's online-order polling, GET http://127.0.0.1:<port>/api/polling?token=&ip=&messageMd5=.
 // Run: mono stubs/CloudStandIn/bin/Debug/net48/CloudStandIn.exe <port> [path]   (path defaults to /GroupService5_4_0.asmx;
 // it runs until stopped)
-// and point the service at it: appSettings CloudUrl=http://127.0.0.1:<port>, CloudWebService=<path>.
+// and point the service at it: appSettings CloudUrl=http://127.0.0.1:<port>, CloudWebService=<path>, NetRouteUrl=http://127.0.0.1:<port>.
 using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Net;
 using System.Reflection;
 using System.ServiceModel;
 using System.ServiceModel.Channels;
 using System.ServiceModel.Description;
+using System.ServiceModel.Web;
+using System.Text;
 using System.Xml;
 using System.Xml.Linq;
 using System.Xml.Serialization;
@@ -32,6 +36,13 @@ namespace CloudStandIn
     {
         [OperationContract(Action = "*", ReplyAction = "*")]
         Message Handle(Message request);
+    }
+
+    [ServiceContract(Namespace = Program.Ns)]
+    public interface IPolling
+    {
+        [OperationContract, WebGet(UriTemplate = "polling?token={token}&ip={ip}&messageMd5={messageMd5}")]
+        Stream Polling(string token, string ip, string messageMd5);
     }
 
     /// <summary>One call: the request message object, the token from the SOAP header, and the out parameters to answer.</summary>
@@ -49,7 +60,7 @@ namespace CloudStandIn
     }
 
     [ServiceBehavior(InstanceContextMode = InstanceContextMode.Single, IncludeExceptionDetailInFaults = true)]
-    public class Program : IAnyOperation
+    public class Program : IAnyOperation, IPolling
     {
         public const string Ns = "http://tempuri.org/";
         private readonly Dictionary<Type, List<object>> data = new Dictionary<Type, List<object>>();
@@ -73,6 +84,7 @@ namespace CloudStandIn
             binding.ReaderQuotas.MaxStringContentLength = 819200000;
             ServiceHost host = new ServiceHost(new Program(dir));
             host.AddServiceEndpoint(typeof(IAnyOperation), binding, url);
+            host.AddServiceEndpoint(typeof(IPolling), new WebHttpBinding(), new Uri(new Uri(url), "/api")).Behaviors.Add(new WebHttpBehavior());
             host.Open();
             return host;
         }
@@ -128,6 +140,31 @@ namespace CloudStandIn
                     if (v != null) f.SetValue(response, Fit(v, f.FieldType));
                 }
                 return TypedMessageConverter.Create(respType, action + "Response", format).ToMessage(response, request.Version);
+            }
+        }
+
+        /// <summary>
+        /// The change markers of the online orders and bookings (how many, and the newest change), for a registered branch's
+        /// GUID; nothing when the till's digest of the markers it holds (PosService.CreateMessageMd5) is already theirs.
+        /// </summary>
+        public Stream Polling(string token, string ip, string messageMd5)
+        {
+            lock (this)
+            {
+                OutgoingWebResponseContext response = WebOperationContext.Current.OutgoingResponse;
+                if (string.IsNullOrEmpty(token) || !Rows<SyncBranch>().Any(b => b.BranchGUID == token))
+                {
+                    response.StatusCode = HttpStatusCode.Unauthorized;
+                    return new MemoryStream();
+                }
+                Dictionary<string, string> markers = new Dictionary<string, string>
+                {
+                    { "book", Rows<SyncBook>().Count() + "-" + Rows<SyncBook>().Select(b => b.ModifyTime).DefaultIfEmpty().Max().Ticks },
+                    { "mbill", Rows<SyncMBill>().Count() + "-" + Rows<SyncMBill>().Select(m => m.ModifyTime).DefaultIfEmpty().Max().Ticks }
+                };
+                bool held = MD5Helper.GetMD5(string.Concat(markers.OrderBy(m => m.Key).Select(m => m.Key + "-" + m.Value))) == messageMd5;
+                response.ContentType = "application/json; charset=utf-8";
+                return new MemoryStream(Encoding.UTF8.GetBytes(JSON.Stringify(held ? new Dictionary<string, string>() : markers)));
             }
         }
 
@@ -481,6 +518,7 @@ namespace CloudStandIn
                 if (member.Id == 0 || !Rows<GroupMember>().Any(m => m.Id == member.Id))
                 {
                     member.Id = member.Id == 0 ? Rows<GroupMember>().Select(m => m.Id).DefaultIfEmpty(0).Max() + 1 : member.Id;
+                    member.IsEnabled = true;
                     Rows(typeof(GroupMember)).Add(member);
                 }
                 g.MemberId = member.Id;
@@ -644,14 +682,16 @@ namespace CloudStandIn
             Func<Call, IEnumerable<SyncMaterial>> materials = c => Rows<SyncMaterial>().Where(m => c["categoryId"] <= 0 || m.CategoryId == c["categoryId"]);
             On("GetAllMaterial GetAllAdjustMaterial", materials);
             On("GetMaterialBaseInfo GetMaterialForSaleReturn", c => Rows<SyncMaterial>().Where(m => (m.Name + m.No + m.Code).Contains(c["key"] ?? "")));
-            // Stock: the material's stock in the file plus the lines of the approved documents of the warehouse (of all, for 0; an adjustment
-            // coded "O", a loss, takes its positive quantities out).
+            // Stock: the material's stock in the file plus the approved documents' lines of the warehouse (of all, for 0), each line by its
+            // own warehouse, else its document's (a send-back names it on its lines only); an adjustment coded "O", a loss, takes its
+            // positive quantities out.
             On("GetMaterialStock", c =>
             {
                 SyncWarehouse w = Rows<SyncWarehouse>().FirstOrDefault(x => x.Id == c["warehouseId"]);
                 Dictionary<string, int> sign = new Dictionary<string, int> { { "PurchaseIn", 1 }, { "PurchaseReturn", -1 }, { "DistributionIn", 1 }, { "DistributionReturn", -1 }, { "Adjustment", 1 } };
-                List<Tuple<int, SyncInventoryTicketLine>> moves = sign.Keys.SelectMany(k => docs(k).Cast<SyncInventoryTicketHeader>().Where(h => h.IsApprove && (c["warehouseId"] <= 0 || h.WarehouseId == c["warehouseId"]))
-                    .SelectMany(h => (h.LineList ?? new SyncInventoryTicketLine[0]).Select(l => Tuple.Create(k == "Adjustment" && h.TransactionCode == "O" ? -1 : sign[k], l)))).ToList();
+                List<Tuple<int, SyncInventoryTicketLine>> moves = sign.Keys.SelectMany(k => docs(k).Cast<SyncInventoryTicketHeader>().Where(h => h.IsApprove)
+                    .SelectMany(h => (h.LineList ?? new SyncInventoryTicketLine[0]).Where(l => c["warehouseId"] <= 0 || (l.WarehouseId != 0 ? l.WarehouseId : h.WarehouseId) == c["warehouseId"])
+                    .Select(l => Tuple.Create(k == "Adjustment" && h.TransactionCode == "O" ? -1 : sign[k], l)))).ToList();
                 return Page(materials(c).Where(m => (m.Name ?? "").Contains(c["materialName"] ?? "")).Select(m => new SyncBranchInventory
                 {
                     BranchId = c.Token.BranchId, WarehouseId = c["warehouseId"], WarehouseName = w?.Name, WarehouseNo = w?.No,

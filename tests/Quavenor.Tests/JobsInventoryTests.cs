@@ -119,7 +119,9 @@ namespace Quavenor.Tests
             Assert.Equal(transferIn.Memo, pos.Inventory_GetDistributionIn(added.Id, out msg).Memo);
             Assert.True(pos.Inventory_ApproveDistributionIn(added.Id, 1, DateTime.Now, out msg), msg);
 
+            // PageRequestionReturnDetail names the warehouse on the send-back's lines only
             InventoryTicketHeader back = Ticket("O", 4m);
+            back.WarehouseId = 0;
             Assert.True(pos.Inventory_AddDistributionReturn(back, out msg), msg);
             InventoryTicketHeader returned = Added(pos.Inventory_GetDistributionReturnList(null, null, out msg, out total, 1, 1000), back);
             returned.Lines[0].Quantity = 3m;

@@ -94,6 +94,15 @@ namespace Quavenor.Tests
             Assert.Equal(new byte[] { 1, 2, 3 }, client.DownloadData(string.Format("http://127.0.0.1:{0}/MobileService/GetImage/pad61.jpg", host.MobilePort)));
             // no such file: a null stream (Mono's web host writes it as a nil element)
             Assert.Contains("nil=\"true\"", client.DownloadString(string.Format("http://127.0.0.1:{0}/MobileService/GetImage/none61.jpg", host.MobilePort)));
+
+            // head office's version numbers, skin and cookbook, as the till downloads them, reach the tablet
+            foreach (string type in new[] { "RecommandedDish", "DishCategoryInfo", "MenuList", "Package", "Space", "AndroidSkin70", "AndroidSkin97", "TabletDeployment", "PosterIndex" })
+                Download(type);
+            JObject versions = JObject.Parse(Get("GetUpdateVersion"));
+            Assert.Equal(new[] { 1, 1, 3, 1, 1, 1 }, new[] { "foodVersion", "foodCategoryVersion", "foodPageVersion", "spaceVersion", "androidSkin70Version", "androidSkin97Version" }.Select(v => (int)versions[v]));
+            Assert.Equal(File.ReadAllBytes(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "files", "skin70.apk")),
+                client.DownloadData(string.Format("http://127.0.0.1:{0}/MobileService/DownloadAndroidSkin/skin70.apk", host.MobilePort)));
+            Assert.Contains(JArray.Parse(Get("GetAllDishPage")), p => (string)p["title"] == "热菜" && (string)p["foodIds"] == "102|103");
         }
 
         [Fact]

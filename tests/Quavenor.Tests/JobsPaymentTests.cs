@@ -8,7 +8,6 @@ using Quavenor.Contracts;
 using Quavenor.Contracts.Entry;
 using Quavenor.Contracts.ViewEntry;
 using Quavenor.Services;
-using Quavenor.Services.DAL.Dao;
 using Xunit;
 
 namespace Quavenor.Tests
@@ -183,28 +182,28 @@ namespace Quavenor.Tests
         [Fact]
         public void J27_OnAccountAndComp_RecordedWithTheBill()
         {
-            // companies and customers come down from head office (J05): rows of their own here
-            Cooperation acme = new CooperationDao().Insert(new Cooperation { Name = Unique("ACME") });
-            Customer bob = new CustomerDao().Insert(new Customer { Name = Unique("Bob"), IsCooperation = true, Birthday = DateTime.Today, FullBirthday = DateTime.Today });
-            new CooperationCustomerDao().Insert(new CooperationCustomer { CooperationId = acme.Id, CustomerId = bob.Id });
-            Cooperation found = Assert.Single(pos.GetCooperationByName(acme.Name));
-            Assert.Equal(bob.Id, Assert.Single(pos.GetCooperationCustomerByCooperationId(found.Id)).CustomerId);
+            // head office's contracted company with its customer, its comp customer and the two payment types (J05)
+            bool noGroupVersion;
+            foreach (KeyValuePair<string, int> v in pos.Cloud_GetUpdatedVersionControlList(out noGroupVersion).Where(v => v.Key == "Cooperation" || v.Key == "Customer" || v.Key == "PaymentType"))
+                Assert.DoesNotContain("失败", pos.Cloud_Download(v.Key, v.Value));
+            Dictionary<string, int> types = pos.GetAllPaymentTypelist().ToDictionary(t => t.Name, t => t.Id);
+            Cooperation found = Assert.Single(pos.GetCooperationByName("示例科技公司"));
+            Customer signer = pos.GetAllCustomer().Single(c => c.Id == Assert.Single(pos.GetCooperationCustomerByCooperationId(found.Id)).CustomerId);
+            Func<float> onAccount = () => pos.GetPaymentListBySign(DateTime.Today, DateTime.Today.AddDays(1), (int)BillState.End).Where(p => p.ItemName == found.Name).Sum(p => p.ItemValue);
+            float before = onAccount();
 
             Bill signed = Open();
             AddDish(signed, "Rice", 30f);
             Assert.True(Finish(new List<Bill> { pos.GetBillById(signed.Id) }, signed, 30m,
-                new List<BillPayment> { Pay(signed, "折扣", 1m, 100), Pay(signed, "签单", 30m, 3) }, found.Id, found.Name, bob.Id, bob.Name));
-            BusinessReportItemPayment sign = Assert.Single(pos.GetPaymentListBySign(DateTime.Today, DateTime.Today.AddDays(1), (int)BillState.End), p => p.ItemName == acme.Name);
-            Assert.Equal(30f, sign.ItemValue);
+                new List<BillPayment> { Pay(signed, "折扣", 1m, 100), Pay(signed, "签单", 30m, types["签单"]) }, found.Id, found.Name, signer.Id, signer.Name));
+            Assert.Equal(before + 30f, onAccount());
 
-            Customer vip = new CustomerDao().Insert(new Customer { Name = Unique("Vip"), IsFree = true, Birthday = DateTime.Today, FullBirthday = DateTime.Today });
-            new FreeCustomerDao().Insert(new FreeCustomer { CustomerId = vip.Id });
-            Customer comp = Assert.Single(pos.GetFreeCustomerList(vip.Name));
+            Customer comp = Assert.Single(pos.GetFreeCustomerList("吴董事"));
             Bill free = Open();
             AddDish(free, "Rice", 25f);
             Assert.True(Finish(new List<Bill> { pos.GetBillById(free.Id) }, free, 25m,
-                new List<BillPayment> { Pay(free, "折扣", 1m, 100), Pay(free, "免单", 25m, 4) }, 0, "", comp.Id, comp.Name));
-            Assert.Contains(DALContext.BillFreeRepository.GetList(false, int.MaxValue), f => f.BillId == free.Id && f.CustomerId == vip.Id);
+                new List<BillPayment> { Pay(free, "折扣", 1m, 100), Pay(free, "免单", 25m, types["免单"]) }, 0, "", comp.Id, comp.Name));
+            Assert.Contains(DALContext.BillFreeRepository.GetList(false, int.MaxValue), f => f.BillId == free.Id && f.CustomerId == comp.Id);
         }
 
         [Fact]
