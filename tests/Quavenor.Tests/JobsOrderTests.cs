@@ -34,7 +34,7 @@ namespace Quavenor.Tests
                 {
                     int id = NewId();
                     category = new DishCategory { Id = id, Name = "Cat" + id, Code = "C" + id, SearchPath = "," + id + "," };
-                    DALContext.DishRepository.Insert(new Dish { Id = NewId(), CategoryId = id, Name = "Seed" + id, Unit = "份", Price = 1, RemainNumber = -1 }, category, null, null);
+                    DALContext.DishRepository.Insert(new Dish { Id = NewId(), CategoryId = id, Name = "Seed" + id, Unit = "份", Price = 1, RemainNumber = -1, Sync = true }, category, null, null);
                     SaveKitchenPrinter();
                 }
             }
@@ -75,9 +75,10 @@ namespace Quavenor.Tests
         private Dish NewDish(float price)
         {
             int id = NewId();
-            // tickets print large text in full-width characters: the name holds none that change
+            // tickets print large text in full-width characters: the name holds none that change; a menu dish is head
+            // office's (synced), or the host would upload it as a temporary dish and give it a new id
             string name = "菜" + string.Concat(id.ToString().Select(c => "零一二三四五六七八九"[c - '0']));
-            return DALContext.DishRepository.Insert(new Dish { Id = id, CategoryId = category.Id, Name = name, Unit = "份", Price = price, RemainNumber = -1 }, null, null, null);
+            return DALContext.DishRepository.Insert(new Dish { Id = id, CategoryId = category.Id, Name = name, Unit = "份", Price = price, RemainNumber = -1, Sync = true }, null, null, null);
         }
 
         private Bill Open()
@@ -159,10 +160,10 @@ namespace Quavenor.Tests
         {
             string name = "临时" + Guid.NewGuid().ToString("N").Substring(0, 6);
             Dish temp = pos.OrderAddTempDish(name, "盘", 30, category.Id, false, new List<Dish>());
-            Assert.Equal(name, pos.GetDish(temp.Id).Name);
             Bill bill = Open();
             Order(bill, Line(temp, 1));
-            Assert.Equal(temp.Id, pos.GetBillDishListByBillId(bill.Id).Single().DishId);
+            // the host uploads it soon after, which moves the dish and its lines to head office's id
+            Assert.Equal(name, pos.GetDish(pos.GetBillDishListByBillId(bill.Id).Single().DishId).Name);
             Assert.ThrowsAny<FaultException>(() => pos.OrderAddTempDish(name + "x", "盘", 30, -1, false, new List<Dish>()));
         }
 

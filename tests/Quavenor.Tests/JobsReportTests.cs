@@ -56,7 +56,7 @@ namespace Quavenor.Tests
 
         private static Dish NewDish()
         {
-            return DALContext.DishRepository.Insert(new Dish { Name = "D" + Guid.NewGuid().ToString("N").Substring(0, 8), Price = 2f }, null, null, null);
+            return DALContext.DishRepository.Insert(new Dish { Name = "D" + Guid.NewGuid().ToString("N").Substring(0, 8), Price = 2f, Sync = true }, null, null, null);
         }
 
         [Fact]
