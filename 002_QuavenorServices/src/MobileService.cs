@@ -1956,10 +1956,10 @@ namespace Quavenor.Services
 
             IList<FormatedMBill> FormatedMBills = new List<FormatedMBill>();
 
-            int n = (page - 1) * size;
+            int n = 0;
             foreach (Mbill m in query)
             {
-                if (n < page * size)
+                if ((page - 1) * size <= n && n < page * size)
                 {
                     FormatedMBill fMbill = new FormatedMBill
                     {
@@ -1995,10 +1995,10 @@ namespace Quavenor.Services
             IList<Mbill> children = posService.MBill_GetMBillList();
             children = children.Where(m => m.State == state).OrderByDescending(m => m.CreateTime).ToList();
 
-            int n = (page - 1) * size;
+            int n = 0;
             foreach (Mbill m in children)
             {
-                if (n < page * size)
+                if ((page - 1) * size <= n && n < page * size)
                 {
                     FormatedMBill fMbill = new FormatedMBill
                     {

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Net;
@@ -207,7 +208,10 @@ namespace Quavenor.Tests
             Download("TableInfo");
             Assert.True(RunningService.WaitFor(() => { pos.Cloud_UpdateCloudState(); return pos.Cloud_GetCloudState(); }));
             pos.MBill_ReloadMBill();
-            Assert.Contains(JArray.Parse(Get("GetMBillListByState?tableZoneId=0&state=1&page=1&size=40")), m => (int)m["id"] == 2);
+            Func<string, IEnumerable<int>> waiting = page => JArray.Parse(Get("GetMBillListByState?tableZoneId=0&state=1&" + page)).Select(m => (int)m["id"]);
+            Assert.Contains(2, waiting("page=1&size=40"));
+            // one order a page: page 2 holds the next order, not page 1's again
+            Assert.Equal(waiting("page=1&size=40").Take(2), waiting("page=1&size=1").Concat(waiting("page=2&size=1")));
             // and in the list of A3's zone (1, 大厅)
             Assert.Contains(JArray.Parse(Get("GetMBillList?tableZoneId=1&page=1&size=40")), m => (int)m["id"] == 2);
             // an open bill at A3, which the online order joins
