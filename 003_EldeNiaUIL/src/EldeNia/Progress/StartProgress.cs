@@ -1,18 +1,19 @@
 using System;
-using System.ServiceModel;
+using System.Configuration;
 using System.Threading;
 using Quavenor.Common;
 
 namespace EldeNia.Progress
 {
     /// <summary>
-    /// On the server machine: hosts the service in this process at
-    /// http://+:{AppConfig.ServerPort}/PosService, with the binding the till's client uses, then
-    /// checks that the till reaches it.
+    /// On the server machine: starts the whole service in this process as the server program does
+    /// (Quavenor.Host.Program.Start: PosService at http://{AppConfig.ServerIP}:{AppConfig.ServerPort}/PosService, the
+    /// tablet services, printers, the answer to the other tills' server search, the cloud work), then checks that the
+    /// till reaches it. The ports are opened once per process: a retry only checks the connection again.
     /// </summary>
     class StartProgress : BaseProgress
     {
-        private static ServiceHost serviceHost;
+        private static bool serviceStarted;
 
         public bool IsServerStarted;
         public bool IsServerConnected;
@@ -25,17 +26,13 @@ namespace EldeNia.Progress
                 IsServerConnected = false;
                 try
                 {
-                    if (serviceHost == null || serviceHost.State != CommunicationState.Opened)
+                    if (!serviceStarted)
                     {
                         UpdateMsg("正在启动服务端");
-                        var binding = new WSHttpBinding(SecurityMode.None);
-                        binding.MaxReceivedMessageSize = 12000000L;
-                        binding.ReaderQuotas.MaxStringContentLength = int.MaxValue;
-                        var host = new ServiceHost(typeof(Quavenor.Services.PosService));
-                        host.AddServiceEndpoint(typeof(Quavenor.Contracts.IPosService), binding,
-                            string.Format("http://localhost:{0}/PosService", AppConfig.ServerPort));
-                        host.Open();
-                        serviceHost = host;
+                        var settings = ConfigurationManager.AppSettings;
+                        Quavenor.Host.Program.Start(AppConfig.ServerIP, int.Parse(AppConfig.ServerPort),
+                            int.Parse(settings["MobileServicePort"]), int.Parse(settings["MobileService2Port"]), CloudHelper.GetDefaultUrl());
+                        serviceStarted = true;
                     }
                     IsServerStarted = true;
                     UpdateMsg("正在连接服务端");
