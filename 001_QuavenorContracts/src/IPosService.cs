@@ -2360,7 +2360,6 @@ namespace Quavenor.Contracts
 
         #endregion
 
-        [OperationContract]
         List<List<object>> GetObjectListBySql(string sql);
 
         #endregion
