@@ -321,11 +321,11 @@ namespace Quavenor.Contracts
                     da = (DescriptionAttribute)Attribute.GetCustomAttribute(fi, typeof(DescriptionAttribute));
                     if (da != null)
                     {
-                        // Dictionary.Add throws on a duplicate key; in EnumBarCodePositoins both
-                        // Head and Default are 0, so the catch ends the loop and the map keeps
-                        // only the entries added before it.
+                        // In EnumBarCodePositoins both Head and Default are 0; the first label
+                        // for a value is kept and later members with the same value are skipped.
                         var enumVaule = Convert.ToInt32(fi.GetRawConstantValue());
-                        dict.Add(enumVaule, da.Description);
+                        if (!dict.ContainsKey(enumVaule))
+                            dict.Add(enumVaule, da.Description);
                     }
                 }
 
@@ -430,9 +430,9 @@ namespace Quavenor.Contracts
 
                     if (desString.Equals(enumDescription))
                     {
-                        // ToUInt64 throws on negative values, so a label on a negative member
-                        // (such as "已退" = -1) ends in the catch and returns null.
-                        var enumValue = Convert.ToUInt64(fInfo.GetRawConstantValue());
+                        // The raw constant is passed as is, so negative members such as
+                        // "已退" = -1 are also returned.
+                        var enumValue = fInfo.GetRawConstantValue();
                         _enumObj = Enum.ToObject(enumType, enumValue);
                         break;
                     }
