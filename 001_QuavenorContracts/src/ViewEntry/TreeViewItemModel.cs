@@ -227,7 +227,7 @@ namespace Quavenor.Contracts.ViewEntry
                 }
             }
             // The parent's state comes from the counts. With 3 children, 0 checked gives false, 3
-            // gives true, and 1 or 2 gives null.
+            // fully checked give true, and anything else gives null.
             bool? _old = parent.isChecked;
             bool? _new;
             if (parent.CheckedChildren.Count == 0)
@@ -236,7 +236,7 @@ namespace Quavenor.Contracts.ViewEntry
             }
             else
             {
-                if (parent.CheckedChildren.Count == parent.Children.Count)
+                if (parent.CheckedChildren.Count == parent.Children.Count && parent.CheckedChildren.All(c => c.isChecked == true))
                 {
                     _new = true;
                 }
