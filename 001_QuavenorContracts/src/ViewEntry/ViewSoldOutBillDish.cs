@@ -31,7 +31,7 @@ namespace Quavenor.Contracts.ViewEntry
            // stays 0. A null dish throws NullReferenceException when dish.Id is read.
            ViewSoldOutBillDish viewBillDish = new ViewSoldOutBillDish()
            {
-               DishId = dish.Id, Name = dish.Name,Unit=dish.Unit,Code = dish.Code, No = dish.Name, CategoryId = dish.CategoryId, CategoryName = dishCategoryName, SoldoutTime = DateTime.Now, Sync = false, SoldoutEmployeeId = employeeId,SoldoutEmployeeName = emloyeeName
+               DishId = dish.Id, Name = dish.Name,Unit=dish.Unit,Code = dish.Code, No = dish.Name, CategoryId = dish.CategoryId, CategoryName = dishCategoryName, SoldoutTime = DateTime.Now, Sync = false, SoldoutEmployeeId = employeeId,SoldoutEmployeeName = emloyeeName, Number = number
            };
            return viewBillDish;
        }
