@@ -43,7 +43,7 @@ namespace Quavenor.Services.DAL.Repository
             param.Add("MapType", new KeyValuePair<EnumDBCompare, object>(EnumDBCompare.EQ, mapType));
             IList<AssistantMap> list1 = assistantMapDao.GetList(param);
             AssistantMap assistantMap = list1.OrderByDescending(p => p.MapingId).FirstOrDefault();
-            return assistantMap.MapingId;
+            return assistantMap != null ? assistantMap.MapingId : 0;
         }
 
         /// <summary>
