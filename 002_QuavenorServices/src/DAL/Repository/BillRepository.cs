@@ -91,6 +91,7 @@ namespace Quavenor.Services.DAL.Repository
                     throw new Exception("无信息需要更新");
                 }
                 Update(billId, p);
+                Common.CacheHelper.Remove("Bill");
                 return Get(billId);
             }
             catch (Exception e)
@@ -195,6 +196,7 @@ namespace Quavenor.Services.DAL.Repository
                     // 7 选位 ==================3未点菜   
 
                     dbHelper.ExecuteNonQuery(string.Format("update t_bill set State = {0} where State ={1}", (int)EnumBillState.UnKnown, (int)EnumBillState.Select));
+                    Common.CacheHelper.Remove("Bill");
 
                     return true;
                 }
@@ -1893,6 +1895,17 @@ namespace Quavenor.Services.DAL.Repository
                         dbHelper.Command.CommandText = "UPDATE t_bill_dish SET BillEndTime=@MinDate WHERE BillId=@BillId ;";
                         dbHelper.Command.ExecuteNonQuery();
 
+                        retBill.ReverseEmployeeId = employeeId;
+                        retBill.ReverseEmployeeName = employeeName;
+                        retBill.ReverseTime = time;
+                        retBill.ReverseCount += 1;
+
+                        int efectBillReId = billReDao.Insert(dbHelper.Command, retBill);
+                        if (efectBillReId <= 0)
+                        {
+                            throw new Exception();
+                        }
+
                         //2. 拷贝账单付款方式
                         IList<BillPayment> billPayment = DALContext.BillPaymentRepository.GetListByBillId(item.Id);
                         if (billPayment != null)
@@ -1902,7 +1915,7 @@ namespace Quavenor.Services.DAL.Repository
                                 //拷贝付款方式
                                 BillRePayment billReRayment = new BillRePayment();
                                 billReRayment = CloneBillPayment(b);
-                                billReRayment.BillId = retBill.Id;
+                                billReRayment.BillId = efectBillReId;
                                 billReRayment.ReverseEmployeeId = employeeId;
                                 billReRayment.ReverseEmployeeName = employeeName;
                                 int efectBillReRaymentId = billRePaymentDao.Insert(dbHelper.Command, billReRayment);
@@ -1913,17 +1926,6 @@ namespace Quavenor.Services.DAL.Repository
                                 //删除原始付款方式
                                 billPaymentDao.Delete(dbHelper.Command, b);
                             }
-                        }
-
-                        retBill.ReverseEmployeeId = employeeId;
-                        retBill.ReverseEmployeeName = employeeName;
-                        retBill.ReverseTime = time;
-                        retBill.ReverseCount += 1;
-
-                        int efectBillReId = billReDao.Insert(dbHelper.Command, retBill);
-                        if (efectBillReId <= 0)
-                        {
-                            throw new Exception();
                         }
 
                         //3.先拷贝账单菜品
@@ -1938,6 +1940,7 @@ namespace Quavenor.Services.DAL.Repository
                                 billReDish.ReverseTime = time;
                                 billReDish.ReverseEmployeeId = employeeId;
                                 billReDish.ReverseEmployeeName = employeeName;
+                                billReDish.BillId = efectBillReId;
 
                                 int efectBillReDishId = billReDishDao.Insert(dbHelper.Command, billReDish);
                                 if (efectBillReDishId <= 0)
@@ -1960,6 +1963,7 @@ namespace Quavenor.Services.DAL.Repository
                                 billReDishMaterial.ReverseTime = time;
                                 billReDishMaterial.ReverseEmployeeId = employeeId;
                                 billReDishMaterial.ReverseEmployeeName = employeeName;
+                                billReDishMaterial.BillId = efectBillReId;
 
                                 int efectRedMateiralId = billReDishMaterialDao.Insert(dbHelper.Command, billReDishMaterial);
                                 if (efectRedMateiralId <= 0)
@@ -1981,6 +1985,7 @@ namespace Quavenor.Services.DAL.Repository
                                 billReDishPromotion.ReverseTime = time;
                                 billReDishPromotion.ReverseEmployeeId = employeeId;
                                 billReDishPromotion.ReverseEmployeeName = employeeName;
+                                billReDishPromotion.BillId = efectBillReId;
 
                                 int efectBillPromotionnId = billReDishPromotionDao.Insert(dbHelper.Command, billReDishPromotion);
                                 if (efectBillPromotionnId <= 0)
@@ -2002,6 +2007,7 @@ namespace Quavenor.Services.DAL.Repository
                                 billReFree.ReverseTime = time;
                                 billReFree.ReverseEmployeeId = employeeId;
                                 billReFree.ReverseEmployeeName = employeeName;
+                                billReFree.BillId = efectBillReId;
 
                                 int efectBillFreetnId = billReFreeDao.Insert(dbHelper.Command, billReFree);
                                 if (efectBillFreetnId <= 0)
@@ -2023,6 +2029,7 @@ namespace Quavenor.Services.DAL.Repository
                                 billRePackageDish.ReverseTime = time;
                                 billRePackageDish.ReverseEmployeeId = employeeId;
                                 billRePackageDish.ReverseEmployeeName = employeeName;
+                                billRePackageDish.BillId = efectBillReId;
 
                                 int billRePackageDishId = billRePackageDishDao.Insert(dbHelper.Command, billRePackageDish);
                                 if (billRePackageDishId <= 0)
