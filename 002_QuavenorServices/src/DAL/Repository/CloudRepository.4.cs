@@ -663,11 +663,10 @@ namespace Quavenor.Services.DAL.Repository
                         billpayments.Add(payment);
                     }
 
-                    var billPackages = new List<BillPackageDish>();
                     foreach (var pa in item.BillPackageFoods)
                     {
                         BillPackageDish pac = ConvertToBillPackageDish(pa);
-                        billPackages.Add(pac);
+                        billPackageDishes.Add(pac);
                     }
                     billListFirst.Add(bill);
                 }
@@ -692,7 +691,6 @@ namespace Quavenor.Services.DAL.Repository
             // Bills are converted only when the service reports status 4.
             if (num == 4)
             {
-                var bills = new List<Bill>();
                 foreach (var item in _bills)
                 {
                     var bill = ConvertToBill(item);
@@ -714,7 +712,7 @@ namespace Quavenor.Services.DAL.Repository
                         BillPackageDish pac = ConvertToBillPackageDish(pa);
                         billPackageDishes.Add(pac);
                     }
-                    bills.Add(bill);
+                    billListFirst.Add(bill);
                 }
             }
         }
