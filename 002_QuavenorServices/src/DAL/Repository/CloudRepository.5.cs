@@ -561,8 +561,8 @@ namespace Quavenor.Services.DAL.Repository
             if (billList != null)
             {
                 sybills = new List<SyncBill>();
-                // These lists are created once, outside the bill loop. Each bill's arrays are
-                // taken from them after that bill's rows have been added.
+                // These lists are created once, outside the bill loop, and emptied at the start of
+                // each bill. Each bill's arrays are taken from them after that bill's rows have been added.
                 List<SyncBillFood> BillFoods = new List<SyncBillFood>();
                 List<SyncBillPayment> BillPayments = new List<SyncBillPayment>();
                 List<SyncBillFoodMaterial> BillFoodMaterials = new List<SyncBillFoodMaterial>();
@@ -572,6 +572,10 @@ namespace Quavenor.Services.DAL.Repository
 
                 foreach (Bill bill in billList)
                 {
+                    BillFoods.Clear();
+                    BillPayments.Clear();
+                    BillFoodMaterials.Clear();
+                    BillPackageFoods.Clear();
                     SyncBill sb = new SyncBill();
                     sb.Id = bill.Id;
                     sb.EmployeeTitle = bill.EmployeeTitle;
