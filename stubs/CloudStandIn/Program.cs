@@ -453,13 +453,14 @@ namespace CloudStandIn
                 if (g == null || g.Status != "正常") return 4;
                 if (k != null && !k.IsRecharge) return 38;
                 if (k != null && c["money"] < k.MinRecharge) return 1;
+                if (k != null && k.MaxAmount > 0 && g.RechargeAmount + g.ExtraAmount + c["faceMoney"] > k.MaxAmount) return 3;
                 g.RechargeAmount += c["money"];
                 g.RechargeTotal += c["money"];
                 g.InvoiceToal += c["money"];
                 g.ExtraAmount += c["faceMoney"] - c["money"];
                 g.ExtraTotal += c["faceMoney"] - c["money"];
                 record(g, c, "充值", c["money"], 0, 0);
-                return k != null && k.MaxAmount > 0 && g.RechargeAmount + g.ExtraAmount > k.MaxAmount ? 3 : 0;
+                return 0;
             });
             On("TransferAccount", c =>
             {

@@ -582,7 +582,12 @@ namespace Quavenor.Services.DAL.Repository
             {
                 GroupCard wsCard = ConvertClass.ToObject<GroupCard>(currentCard);
                 GroupMember wsMember = ConvertClass.ToObject<GroupMember>(currentMember);
-                SoapClient.ModifyMemberCard(GetWebServiceToken(), wsCard, wsMember, employeeId, out code);
+                int rCode = SoapClient.ModifyMemberCard(GetWebServiceToken(), wsCard, wsMember, employeeId, out code);
+                if (rCode != 0)
+                {
+                    msg = string.Format("卡号:{0}{1}失败!", wsCard.CardNumber, "修改");
+                    flag = false;
+                }
                 return flag;
             }
             catch (Exception ex)
@@ -622,6 +627,7 @@ namespace Quavenor.Services.DAL.Repository
                         break;
                     case 3:
                         msg = "已超出最高充值金额，不可继续充值!";
+                        flag = false;
                         break;
                     case 4:
                         msg = string.Format("卡号:{0}已过期!", card.CardNumber);
