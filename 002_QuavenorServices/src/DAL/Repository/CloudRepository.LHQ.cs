@@ -230,8 +230,8 @@ namespace Quavenor.Services.DAL.Repository
                 SyncInventoryTicketHeader thd1 = header.ToObject<SyncInventoryTicketHeader>();
                 thd1.LineList = sl.ToArray();
                 flag = SoapClient.EditPurchaseIn(this.GetWebServiceToken(), thd1, out state);
-                // Only states 10 and 11 count as failure. The default branch sets flag to true, so
-                // the boolean the service returned is ignored for every other state.
+                // States 10 and 11 always count as failure. The default branch keeps the boolean
+                // the service returned for every other state.
                 switch (state)
                 {
                     case 10:
@@ -243,7 +243,10 @@ namespace Quavenor.Services.DAL.Repository
                         flag = false;
                         break;
                     default:
-                        flag = true;
+                        if (!flag)
+                        {
+                            message = "保存失败!";
+                        }
                         break;
                 }
                 return flag;
