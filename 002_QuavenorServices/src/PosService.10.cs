@@ -552,6 +552,8 @@ namespace Quavenor.Services
                             // is merged into the shared one only if the package row itself passes,
                             // so a rejected package does not use up stock.
                             var soldoutDishCanOrderNumDictTemp = new Dictionary<int, float>();
+                            var copyBillPackageDishListTemp = new List<BillPackageDish>();
+                            var copyBillDishMaterialListTemp = new List<BillDishMaterial>();
                             int dishState = 0;
                             if (item.IsPackage)
                             {
@@ -568,7 +570,7 @@ namespace Quavenor.Services
                                         isVerify = false;
                                         break;
                                     }
-                                    copyBillPackageDishList.Add(billPackageDish);
+                                    copyBillPackageDishListTemp.Add(billPackageDish);
                                 }
                                 if (!isVerify)
                                 {
@@ -582,7 +584,7 @@ namespace Quavenor.Services
                                 var materialList = billDishMaterialList.Where(m => m.CopyCode.Equals(item.CopyCode));
                                 foreach (BillDishMaterial tempBillDishMaterial in materialList)
                                 {
-                                    copyBillDishMaterialList.Add(CloneBillDishMaterial(tempBillDishMaterial, copyToBillId, copyToEmployeeId, newCopyCode));
+                                    copyBillDishMaterialListTemp.Add(CloneBillDishMaterial(tempBillDishMaterial, copyToBillId, copyToEmployeeId, newCopyCode));
                                 }
                             }
 
@@ -593,6 +595,14 @@ namespace Quavenor.Services
                             {
                                 SetSoldoutCacheDict(ref soldoutDishCanOrderNumDict, soldoutDishCanOrderNumDictTemp);
                                 copyBillDishList.Add(copyBillDish);
+                                foreach (BillPackageDish tempPackageDish in copyBillPackageDishListTemp)
+                                {
+                                    copyBillPackageDishList.Add(tempPackageDish);
+                                }
+                                foreach (BillDishMaterial tempMaterial in copyBillDishMaterialListTemp)
+                                {
+                                    copyBillDishMaterialList.Add(tempMaterial);
+                                }
                             }
                             #endregion
                         }
@@ -605,6 +615,7 @@ namespace Quavenor.Services
             }
             catch (Exception)
             {
+                throw;
             }
             return convert;
         }
