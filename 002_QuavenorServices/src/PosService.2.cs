@@ -870,11 +870,12 @@ namespace Quavenor.Services
                 }
                 else
                 {
-                    // A path without a '.' gives an index of -1, so Remove throws and the catch
-                    // below returns the old path unchanged.
+                    // A path without a '.' has a single segment, which is replaced whole by the
+                    // new ID.
                     int index = oldSearchPath.LastIndexOf('.');
-                    searchPath = oldSearchPath.Remove(index);
-                    searchPath += string.Format(".[{0}]", newId);
+                    searchPath = index < 0
+                        ? string.Format("[{0}]", newId)
+                        : oldSearchPath.Remove(index) + string.Format(".[{0}]", newId);
                 }
                 return searchPath;
             }
