@@ -281,7 +281,7 @@ namespace Quavenor.Services
                 {
                     return true;
                 }
-                else if (state == EnumBillState.Xiadan)
+                else if (lockStateInt == 0 || state == EnumBillState.Xiadan)
                 {
                     throw new Exception("正在下单");
                 }
@@ -299,7 +299,7 @@ namespace Quavenor.Services
                         {
                             return true;
                         }
-                        else if (state == EnumBillState.Xiadan)
+                        else if (lockStateInt == 0 || state == EnumBillState.Xiadan)
                         {
                             throw new Exception("正在下单");
                         }
