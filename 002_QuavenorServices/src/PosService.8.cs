@@ -116,11 +116,10 @@ namespace Quavenor.Services
                         return true;
                         //已处理预订让服务员确定，是再：“订台开台已有服务员处理”
                     }
-                    else if (bookState == 0)// 0 null
+                    else
                     {
-                        // Only this branch rejects a second caller. When the cached value is not 1
-                        // and the booking state is non-zero, execution falls through and opens the
-                        // tables again.
+                        // This branch rejects a second caller. Any cached value other than 1 means
+                        // another caller is still opening the tables.
                         throw new Exception("正在下单");
                         //同一个预订单不能让两个服务员处理订台开台
                     }
@@ -143,7 +142,7 @@ namespace Quavenor.Services
                                 return true;
                                 //已处理预订让服务员确定，是再：“订台开台已有服务员处理”
                             }
-                            else if (bookState == 0)// 0 null
+                            else
                             {
                                 throw new Exception("正在下单");
                                 //同一个预订单不能让两个服务员处理订台开台
@@ -163,15 +162,17 @@ namespace Quavenor.Services
                     }
                 }
 
-                // Returns after the in-progress marker is set but without removing it. The same
-                // booking stays marked until the cache entry is cleared some other way.
+                // Every failure after the in-progress marker is set removes it again, so the
+                // booking can be opened once the fault is gone.
                 if (!DALContext.CloudRepository.IsCloudConnected())
                 {
+                    CacheHelper.Remove(cache_OrderBook_key);
                     return false;
                 }
 
                 if (!book.BookTableList.Any())
                 {
+                    CacheHelper.Remove(cache_OrderBook_key);
                     throw new Exception("没有预订桌台");
                 }
             }
@@ -241,6 +242,7 @@ namespace Quavenor.Services
             }
             catch (Exception ex)
             {
+                CacheHelper.Remove(cache_OrderBook_key);
                 LogHelper.Error("预订开台失败!" + ex.ToString());
                 throw new Exception(ex.Message);
             }
