@@ -33,10 +33,10 @@ namespace Quavenor.Services
                     {
                         var number = 0f;
                         if (item.IsPackage)
-                            number = dishList.Where(n => n.DishId == item.DishId && n.Price.Equals(item.Price) && n.CopyCode == item.CopyCode)
+                            number = dishList.Where(n => n.BillId == item.BillId && n.DishId == item.DishId && n.Price.Equals(item.Price) && n.CopyCode == item.CopyCode)
                                                    .Sum(n => n.Number);
                         else
-                            number = dishList.Where(n => n.DishId == item.DishId && n.Price.Equals(item.Price) && n.DishName.Equals(item.DishName))
+                            number = dishList.Where(n => n.BillId == item.BillId && n.DishId == item.DishId && n.Price.Equals(item.Price) && n.DishName.Equals(item.DishName))
                                                  .Sum(n => n.Number);
                         // This writes the summed number into the caller's own object, so the input
                         // list changes too; callers that must keep their data pass a deep clone,
