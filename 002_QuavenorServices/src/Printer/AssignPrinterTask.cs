@@ -76,12 +76,12 @@ namespace Quavenor.Services.Printer
                 pitem.Width = printer.Width;
                 pitem.Height = printer.Height;
                 // A null printer from an unknown model fails at this call, and the catch below
-                // drops the task without any error reaching the caller.
+                // passes the error on to the caller.
                 workingPrinter.AddTask(pitem);
             }
             catch (Exception ex)
             {
-
+                throw;
             }
         }
     }
