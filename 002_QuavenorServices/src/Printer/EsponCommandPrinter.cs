@@ -192,6 +192,12 @@ namespace Quavenor.Services.Printer
                         tasks.RemoveAt(index);
                     }
                 }
+                catch (FormatSpecCharException fse)
+                {
+                    DALContext.PrinterQueueRepository.Delete(task.PrinterQueue.Id);
+                    DALContext.PrinterLogRepository.UpdatePrinterLogStateByPrinterQueueId(task.PrinterQueue.Id, 0);//打印出错
+                    tasks.RemoveAt(index);
+                }
                 catch (Exception ex)
                 {
                     try
@@ -433,7 +439,7 @@ namespace Quavenor.Services.Printer
             }
             catch (Exception ex)
             {
-                throw new Exception(ex.Message, ex);
+                throw;
             }
             finally
             {
