@@ -19,8 +19,8 @@ namespace Quavenor.Services.Printer
         /// <summary>
         /// Takes the job at the current index and marks its log Doing, then prints it, drops it
         /// from the in-memory list, deletes it from the queue and marks the log Done. PrintTSCLable
-        /// catches and logs its own errors, so the queue row is deleted and the log set to Done
-        /// even when printing failed.
+        /// logs and rethrows its errors, so a failed job's log is set to PrintError instead, as the
+        /// command printer does.
         /// </summary>
         public override void Print()
         {
@@ -42,19 +42,27 @@ namespace Quavenor.Services.Printer
             {
                 DALContext.PrinterLogRepository.UpdatePrinterLogStateByPrinterQueueId(task.PrinterQueue.Id, (int)PrinterLogState.Doing);
 
-                PrintTSCLable(task);
+                PrinterLogState state = PrinterLogState.Done;
+                try
+                {
+                    PrintTSCLable(task);
+                }
+                catch (Exception)
+                {
+                    state = PrinterLogState.PrintError;
+                }
 
                 tasks.RemoveAt(index);
 
                 DALContext.PrinterQueueRepository.Delete(task.PrinterQueue.Id);
 
-                DALContext.PrinterLogRepository.UpdatePrinterLogStateByPrinterQueueId(task.PrinterQueue.Id, (int)PrinterLogState.Done);
+                DALContext.PrinterLogRepository.UpdatePrinterLogStateByPrinterQueueId(task.PrinterQueue.Id, (int)state);
             }
         }
 
         /// <summary>
         /// Sends one label job to the TSC driver. Any failure is logged together with the last step
-        /// reached, kept in logBuilding, and is not rethrown.
+        /// reached, kept in logBuilding, and is then rethrown.
         /// </summary>
         void PrintTSCLable(PrinterReadTask task)
         {
@@ -181,6 +189,7 @@ namespace Quavenor.Services.Printer
             catch (Exception ex)
             {
                 Log.Error("标签打印错误(PrintTSCLable)。" + logBuilding + ex.ToString());
+                throw;
             }
         }
 
