@@ -32,7 +32,7 @@ namespace Quavenor.Services.Printer
                 try
                 {
                     tasks.Add(task);
-                    // lastIndex always points at the newest task, so Pop returns tasks last in,
+                    // lastIndex always points at the newest task; Pop returns tasks first in,
                     // first out.
                     SetLastIndex();
                 }
@@ -54,10 +54,9 @@ namespace Quavenor.Services.Printer
                 {
                     if (tasks.Count > 0)
                     {
-                        // Taking the last item means a newer job is stored before an older one
-                        // still waiting in the list.
-                        res = tasks[lastIndex];
-                        tasks.RemoveAt(lastIndex);
+                        // Taking the first item keeps jobs in the order they were pushed.
+                        res = tasks[0];
+                        tasks.RemoveAt(0);
                         SetLastIndex();
                     }
                 }
