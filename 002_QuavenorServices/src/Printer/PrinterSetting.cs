@@ -1631,9 +1631,8 @@ namespace Quavenor.Services.Printer
         {
             try
             {
-                // Dishes are null here, so building the ticket throws at AddRange. The catch then
-                // ends the call without printing.
-                IList<Dictionary<string, string>> printContents = PrintTicket("转台通知单", bill, null, null, null, null, transferTitle, null);
+                // The bill's dishes are loaded here so that the ticket can be built.
+                IList<Dictionary<string, string>> printContents = PrintTicket("转台通知单", bill, DALContext.BillDishRepository.GetListByBillId(bill.Id).ToList(), null, null, null, transferTitle, null);
                 foreach (var content in printContents)
                 {
                     Dictionary<string, string>.KeyCollection keys = content.Keys;
@@ -1804,7 +1803,7 @@ namespace Quavenor.Services.Printer
             double rate = Convert.ToDouble(discount);
             if (!rate.Equals(100))
             {
-                return string.Format("{0}折", Math.Round(rate, 2) * 10);
+                return string.Format("{0}折", Math.Round(rate / 10, 2));
             }
             else
             {
