@@ -526,9 +526,9 @@ namespace Quavenor.Services.Printer
         {
             StringBuilder sb = new StringBuilder();
 
-            // AppendFormat treats the content as a format string, so a "{" or "}" in the print
-            // text throws a FormatException.
-            sb.AppendFormat(printContent);
+            // The content is appended as plain text, so a "{" or "}" in the print text is kept
+            // as it is.
+            sb.Append(printContent);
             List<string> formatedStrList = sb.ToString().Split(new char[] { '\n' }).ToList();
             List<string> res = new List<string>();
             // A line length of zero makes the division below throw when any line is non-empty.
