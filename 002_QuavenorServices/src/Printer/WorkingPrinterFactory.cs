@@ -23,9 +23,9 @@ namespace Quavenor.Services.Printer
             // other or missing model returns null.
             if ((this._printer.Model == 1) && this._printer.Model.HasValue)
             {
-                // A cached entry is returned as it is, even if the printer's model has changed
-                // since it was created, so the cast can fail.
-                if (dcPrinter.ContainsKey(this._printer.Title))
+                // A cached entry is returned only if it is of the matching printer type;
+                // otherwise a new printer object replaces it.
+                if (dcPrinter.ContainsKey(this._printer.Title) && dcPrinter[this._printer.Title] is EsponCommandPrinter)
                 {
                     return (EsponCommandPrinter)dcPrinter[this._printer.Title];
                 }
@@ -35,13 +35,13 @@ namespace Quavenor.Services.Printer
                     // ScanList is only called when the printer object is first created, never for
                     // a cached one.
                     epsonPrinter.ScanList();
-                    dcPrinter.Add(this._printer.Title, epsonPrinter);
+                    dcPrinter[this._printer.Title] = epsonPrinter;
                     return epsonPrinter;
                 }
             }
             else if ((this._printer.Model == 2) && this._printer.Model.HasValue)
             {
-                if (dcPrinter.ContainsKey(this._printer.Title))
+                if (dcPrinter.ContainsKey(this._printer.Title) && dcPrinter[this._printer.Title] is LabelTscPrinter)
                 {
                     return (LabelTscPrinter)dcPrinter[this._printer.Title];
                 }
@@ -49,7 +49,7 @@ namespace Quavenor.Services.Printer
                 {
                     LabelTscPrinter labelPrinter = new LabelTscPrinter(this._printer.Title);
                     labelPrinter.ScanList();
-                    dcPrinter.Add(this._printer.Title, labelPrinter);
+                    dcPrinter[this._printer.Title] = labelPrinter;
                     return labelPrinter;
                 }
             }
