@@ -11,7 +11,7 @@ namespace Quavenor.Services
         #region 单例模式属性和方法
         //用于锁住线程
         private static readonly object sync = new object();
-        private static SoftConfig instance;
+        private static volatile SoftConfig instance;
         public static SoftConfig Instance
         {
             get
@@ -22,10 +22,11 @@ namespace Quavenor.Services
                     {
                         if (instance == null)
                         {
-                            instance = new SoftConfig();
+                            SoftConfig created = new SoftConfig();
                             // Load runs inside the lock, so the first caller loads the file
                             // exactly once.
-                            instance.Load();
+                            created.Load();
+                            instance = created;
                         }
                     }
                 }
