@@ -93,8 +93,14 @@ namespace EldeNia.UIL.Custom
                             printTxt = printtxt;
                         }
                         lines.Add(printTxt);
-                        DriverHelper driver = new DriverHelper(thisPinter.Title, thisPinter.FontSize ?? 0, thisPinter.LeftPad ?? 0, thisPinter.TopPad??0, thisPinter.LineHeight??0);
-                        driver.Print(lines);
+                        try
+                        {
+                            DriverHelper driver = new DriverHelper(thisPinter.Title, thisPinter.FontSize ?? 0, thisPinter.LeftPad ?? 0, thisPinter.TopPad??0, thisPinter.LineHeight??0);
+                            driver.Print(lines);
+                        }
+                        catch (Exception)
+                        {
+                        }
                     }
                     else
                     {
