@@ -315,7 +315,7 @@ namespace EldeNia.UIL.Custom
 
         /// <summary>
         /// Returns stock for a set meal and for each dish in it, scaled by the per-meal amounts.
-        /// With isCache false the amounts are only gathered into backSoldoutDict for sending; the
+        /// With isCache false the amounts are only gathered into backSoldoutDict for sending. The
         /// item list comes from the server when none is passed. The result is the last non-null
         /// item result, or the meal's own result.
         /// </summary>
@@ -328,7 +328,7 @@ namespace EldeNia.UIL.Custom
                 backSoldoutDict = new Dictionary<int, float>();
 
                 IList<BillPackageDish> localPackageDishList = packageDishList;
-                if (!isCache && packageDishList == null)
+                if (packageDishList == null)
                 {
                     localPackageDishList = PosClient.PosService.GetBillPackageDishList(billId, packageId, copyCode);
                 }
@@ -418,6 +418,11 @@ namespace EldeNia.UIL.Custom
             {
                 if (billpackageDishList == null)
                 {
+                    if (result1.GetValueOrDefault() == true && result1.HasValue == true)
+                    {
+                        Dictionary<int, float> backMealDict = null;
+                        this.ReSetSoldoutDish(dishId, originalNumber - setNumber, out backMealDict, true);
+                    }
                     return false;
                 }
 
