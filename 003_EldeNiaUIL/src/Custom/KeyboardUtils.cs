@@ -205,10 +205,10 @@ namespace EldeNia.UIL.Custom
                     case EnumDirection.Top:
                         {
                             left = Math.Abs(parent.Left + leftExcursion);
-                            // This offsets by the parent's height, not the keyboard's, so the gap
-                            // above depends on the parent size. Math.Abs mirrors any negative
+                            // This offsets by the keyboard's height, so the keyboard sits directly
+                            // above the parent. Math.Abs mirrors any negative
                             // position, for example -50 becomes 50, rather than clamping it.
-                            top = Math.Abs(parent.Top - parent.Height + topExcursion);
+                            top = Math.Abs(parent.Top - keyboradWindow.Height + topExcursion);
                             break;
                         }
 
