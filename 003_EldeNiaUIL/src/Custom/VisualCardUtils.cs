@@ -399,10 +399,10 @@ namespace EldeNia.UIL.Custom
         {
             try
             {
-                // The driver comment describes seven status bytes, but only six are requested
+                // The driver comment describes seven status bytes, and all seven are requested
                 // here. Positions 1–4 are card detectors, 5 is the top cover and 6 is the cleaning
                 // hint.
-                byte[] bytes = new byte[6];
+                byte[] bytes = new byte[7];
                 int key = VisualCardControlUtils.RequestStatus(MhCom, bytes, WaitingTime);
                 msg = AnalysisCode(key);
                 var result = new StringBuilder();
@@ -566,9 +566,9 @@ namespace EldeNia.UIL.Custom
         {
             try
             {
-                // The length sent is the counted width without the +1 that the driver comment asks
-                // for. For example, "AB中" gives 1+1+2 = 4.
-                int datalen = GetTextASCIILength(content);
+                // The length sent is the counted width with the +1 that the driver comment asks
+                // for. For example, "AB中" gives 1+1+2 = 4, sent as 5.
+                int datalen = GetTextASCIILength(content) + 1;
                 StringBuilder data = new StringBuilder(content);
                 int key = VisualCardControlUtils.PrintCharacterDataSetting(MhCom, FlowDirection, X, Y,
                     data, datalen, WaitingTime);
