@@ -212,7 +212,7 @@ namespace EldeNia.Custom
                     {
                         // DataStartIndex -1 (no "#" suffix) writes every item. i counts every item
                         // seen, while j counts only the rows written.
-                        if (cell.DataStartIndex == -1 || (cell.DataStartIndex > 0 && i < cell.DataStartIndex))
+                        if (cell.DataStartIndex == -1 || i >= cell.DataStartIndex)
                         {
                             var row = sheet.GetRow(rowIndex);
                             if (row == null)
@@ -331,7 +331,8 @@ namespace EldeNia.Custom
                 result = new TemplateCell();
                 result._Cell = cell;
 
-                result.Source = cell.StringCellValue;
+                try { result.Source = cell.StringCellValue; }
+                catch { return false; }
 
                 if (string.IsNullOrWhiteSpace(result.Source)) return false;
 
