@@ -201,8 +201,8 @@ namespace EldeNia
             }
             set
             {
-                PosClient.NoticeSwitchLoginedEmployee();
                 PosClient.loginedEmployee = value;
+                PosClient.NoticeSwitchLoginedEmployee();
             }
         }
 
@@ -417,7 +417,7 @@ namespace EldeNia
         {
             get
             {
-                if (!dataFingerprint.ContainsKey(EnumCache.Table))
+                if (!HasDataFingerprint(EnumCache.Table))
                 {
                     UpdateTableList();
                 }
@@ -434,7 +434,7 @@ namespace EldeNia
         {
             get
             {
-                if (!dataFingerprint.ContainsKey(EnumCache.TableCategoryList))
+                if (!HasDataFingerprint(EnumCache.TableCategoryList))
                 {
                     UpdateTableCategoryList();
                 }
@@ -451,7 +451,7 @@ namespace EldeNia
         {
             get
             {
-                if (!dataFingerprint.ContainsKey(EnumCache.Taste))
+                if (!HasDataFingerprint(EnumCache.Taste))
                 {
                     UpdateTasteList();
                 }
@@ -469,7 +469,7 @@ namespace EldeNia
         {
             get
             {
-                if (!dataFingerprint.ContainsKey(EnumCache.Practice))
+                if (!HasDataFingerprint(EnumCache.Practice))
                 {
                     UpdatePracticeList();
                 }
@@ -488,7 +488,7 @@ namespace EldeNia
         {
             get
             {
-                if (!dataFingerprint.ContainsKey(EnumCache.TableZone))
+                if (!HasDataFingerprint(EnumCache.TableZone))
                 {
                     UpdateTableZoneList();
                 }
@@ -623,7 +623,7 @@ namespace EldeNia
         {
             get
             {
-                if (!dataFingerprint.ContainsKey(EnumCache.UnFinishedBillList))
+                if (!HasDataFingerprint(EnumCache.UnFinishedBillList))
                 {
                     UpdateUnFinishedBillList();
                 }
@@ -641,7 +641,7 @@ namespace EldeNia
         {
             get
             {
-                if (!dataFingerprint.ContainsKey(EnumCache.Book))
+                if (!HasDataFingerprint(EnumCache.Book))
                 {
                     UpdateCurrentBookList();
                 }
@@ -659,7 +659,7 @@ namespace EldeNia
         {
             get
             {
-                if (!dataFingerprint.ContainsKey(EnumCache.DishSoldOut))
+                if (!HasDataFingerprint(EnumCache.DishSoldOut))
                 {
                     UpdateDishSoldOutList();
                 }
@@ -691,7 +691,7 @@ namespace EldeNia
         {
             get
             {
-                if (!dataFingerprint.ContainsKey(EnumCache.DishCategory))
+                if (!HasDataFingerprint(EnumCache.DishCategory))
                 {
                     UpdateDishCategoryList();
                 }
@@ -709,7 +709,7 @@ namespace EldeNia
         {
             get
             {
-                if (!dataFingerprint.ContainsKey(EnumCache.Dish))
+                if (!HasDataFingerprint(EnumCache.Dish))
                 {
                     UpdateDishList();
                 }
@@ -742,7 +742,7 @@ namespace EldeNia
         {
             get
             {
-                if (!dataFingerprint.ContainsKey(EnumCache.BusinessHours))
+                if (!HasDataFingerprint(EnumCache.BusinessHours))
                 {
                     UpdateBusinessHoursList();
                 }
@@ -759,7 +759,7 @@ namespace EldeNia
         {
             get
             {
-                if (!dataFingerprint.ContainsKey(EnumCache.Branch))
+                if (!HasDataFingerprint(EnumCache.Branch))
                 {
                     UpdateBranch();
                 }
@@ -778,28 +778,38 @@ namespace EldeNia
                 LoadGuestLCD(currentBranch);
 
                 //给缓存赋值
-                if (!dataFingerprint.ContainsKey(EnumCache.Branch))
+                lock (dataFingerprint)
                 {
-                    dataFingerprint.Add(EnumCache.Branch, MD5Helper.GetMD5(currentBranch));
-                }
-                else
-                {
-                    dataFingerprint[EnumCache.Branch] = MD5Helper.GetMD5(currentBranch);
+                    if (!dataFingerprint.ContainsKey(EnumCache.Branch))
+                    {
+                        dataFingerprint.Add(EnumCache.Branch, MD5Helper.GetMD5(currentBranch));
+                    }
+                    else
+                    {
+                        dataFingerprint[EnumCache.Branch] = MD5Helper.GetMD5(currentBranch);
+                    }
                 }
 
                 //如果是null,判断后续请求大多为null，不存在机会请求了，需删除掉。
                 if (currentBranch == null)
                 {
-                    dataFingerprint.Remove(EnumCache.Book);
+                    lock (dataFingerprint)
+                    {
+                        dataFingerprint.Remove(EnumCache.Book);
+                    }
                     return;
                 }
                 if (currentBranch.IsMBook == true)
                 {
+                    currentBookList = posService.GetBookList();
                     AddDataFingerprint(EnumCache.Book, MD5Helper.GetMD5(posService.GetViewBookList()));
                 }
                 else
                 {
-                    dataFingerprint.Remove(EnumCache.Book);
+                    lock (dataFingerprint)
+                    {
+                        dataFingerprint.Remove(EnumCache.Book);
+                    }
                 }
             }
         }
@@ -846,13 +856,23 @@ namespace EldeNia
         }
         private static void AddDataFingerprint(EnumCache key, String md5)
         {
-            if (dataFingerprint.ContainsKey(key))
+            lock (dataFingerprint)
             {
-                dataFingerprint[key] = md5;
+                if (dataFingerprint.ContainsKey(key))
+                {
+                    dataFingerprint[key] = md5;
+                }
+                else
+                {
+                    dataFingerprint.Add(key, md5);
+                }
             }
-            else
+        }
+        private static bool HasDataFingerprint(EnumCache key)
+        {
+            lock (dataFingerprint)
             {
-                dataFingerprint.Add(key, md5);
+                return dataFingerprint.ContainsKey(key);
             }
         }
         public static void UpdateTableList()
@@ -1243,7 +1263,12 @@ namespace EldeNia
             {
                 lock (lockUpdateData)
                 {
-                    List<EnumCache> resultList = posService.GetUpdatedCacheKey(PosClient.dataFingerprint);
+                    Dictionary<EnumCache, string> fingerprintCopy;
+                    lock (dataFingerprint)
+                    {
+                        fingerprintCopy = new Dictionary<EnumCache, string>(PosClient.dataFingerprint);
+                    }
+                    List<EnumCache> resultList = posService.GetUpdatedCacheKey(fingerprintCopy);
                     foreach (var pairItem in resultList)
                     {
                         switch (pairItem)
@@ -1638,16 +1663,16 @@ namespace EldeNia
             {
                 HttpWebRequest httpWebRequest = (HttpWebRequest)WebRequest.Create(upgradeUrl);
                 System.Net.ServicePointManager.DefaultConnectionLimit = 100;  //客户端服务同时下载
+                if (hadDownloadSize > 0)
+                {
+                    //获取要接收的流的范围（demo：我要从这个文件的大小是XXXX字节的 “具体位置”开始接收数据流）
+                    httpWebRequest.AddRange((int)hadDownloadSize);
+                }
                 using (WebResponse webResponse = httpWebRequest.GetResponse())
                 {
-                    long tempSize = webResponse.ContentLength;//文件总大小
+                    long tempSize = webResponse.ContentLength + hadDownloadSize;//文件总大小
                     if (tempSize > hadDownloadSize)
                     {
-                        if (hadDownloadSize > 0)
-                        {
-                            //获取要接收的流的范围（demo：我要从这个文件的大小是XXXX字节的 “具体位置”开始接收数据流）
-                            httpWebRequest.AddRange((int)hadDownloadSize);
-                        }
                         using (Stream stream = webResponse.GetResponseStream())
                         {
                             byte[] buffer = new byte[512];//缓冲区，每次读取512字节放入读取的位置中
@@ -1665,10 +1690,17 @@ namespace EldeNia
                 fs.Close();
                 fs.Dispose();
             }
+            catch (WebException ex) when ((ex.Response as HttpWebResponse)?.StatusCode == HttpStatusCode.RequestedRangeNotSatisfiable)
+            {
+                //已下载完成
+                fs.Close();
+                fs.Dispose();
+            }
             catch (Exception)
             {
                 fs.Close();
                 fs.Dispose();
+                throw;
             }
         }
 
@@ -1820,7 +1852,7 @@ namespace EldeNia
                     System.IO.Directory.CreateDirectory(wxDirectory);
                 }
                 List<string> replaceNameList = new List<string>();
-                for (int i = 0; i < fileCount; i++)
+                for (int i = 0; i < downLoadNameList.Count; i++)
                 {
                     //要下载到本地的完整文件名
                     string wxPath = GetPathInFolder(wxDirectory, downLoadNameList[i].Substring(downLoadNameList[i].LastIndexOf("\\")).Trim('\\'));
@@ -1857,19 +1889,19 @@ namespace EldeNia
                         {
                             HttpWebRequest httpWebRequest = (HttpWebRequest)WebRequest.Create(wxUrl);
                             System.Net.ServicePointManager.DefaultConnectionLimit = 100;  //客户端服务同时下载
+                            if (hadDownloadSize > 0)
+                            {
+                                //获取要接收的流的范围（demo：我要从这个文件的大小是XXXX字节的 “具体位置”开始接收数据流）
+                                httpWebRequest.AddRange((int)hadDownloadSize);
+                            }
                             using (WebResponse webResponse = httpWebRequest.GetResponse())
                             {
-                                long tempSize = webResponse.ContentLength;//文件总大小
+                                long tempSize = webResponse.ContentLength + hadDownloadSize;//文件总大小
                                 if (tempSize <= hadDownloadSize)
                                 {
                                     fs.Close();
                                     fs.Dispose();
                                     continue;
-                                }
-                                if (hadDownloadSize > 0)
-                                {
-                                    //获取要接收的流的范围（demo：我要从这个文件的大小是XXXX字节的 “具体位置”开始接收数据流）
-                                    httpWebRequest.AddRange((int)hadDownloadSize);
                                 }
                                 using (Stream stream = webResponse.GetResponseStream())
                                 {
@@ -1885,6 +1917,12 @@ namespace EldeNia
                                 }
                             }
                             httpWebRequest.Abort();
+                            fs.Close();
+                            fs.Dispose();
+                        }
+                        catch (WebException ex) when ((ex.Response as HttpWebResponse)?.StatusCode == HttpStatusCode.RequestedRangeNotSatisfiable)
+                        {
+                            //已下载完成
                             fs.Close();
                             fs.Dispose();
                         }
