@@ -21,6 +21,7 @@ namespace EldeNia.Progress
 
     public override void Start()
     {
+      ScanProgress.sendBroadCast = true;
       new Thread((ThreadStart) (() =>
       {
         try
@@ -41,7 +42,7 @@ namespace EldeNia.Progress
               else
               {
                 this.UpdateMsg("");
-                this.Result = true;
+                this.Result = false;
               }
               this.Finished();
             }
@@ -53,8 +54,7 @@ namespace EldeNia.Progress
           {
             IsBackground = true
           }.Start();
-          this.ReceiveServerResponse(out this.ServerIP, out this.ServerPort);
-          this.Result = true;
+          this.Result = this.ReceiveServerResponse(out this.ServerIP, out this.ServerPort);
           this.Finished();
         }
         catch
@@ -78,20 +78,35 @@ namespace EldeNia.Progress
         TcpListener tcpListener = new TcpListener(localEndPoint);
         tcpListener.Stop();
         tcpListener.Start();
-        TcpClient tcpClient = tcpListener.AcceptTcpClient();
-        ScanProgress.sendBroadCast = false;
-        this.canSendFailed = false;
-        if (this.canSendSuccess)
+        TcpClient tcpClient;
+        try
         {
-          serverIP = tcpClient.Client.RemoteEndPoint.ToString().Split(':')[0];
-          using (NetworkStream networkStream = tcpClient.GetStream())
+          tcpClient = tcpListener.AcceptTcpClient();
+        }
+        finally
+        {
+          tcpListener.Stop();
+        }
+        try
+        {
+          ScanProgress.sendBroadCast = false;
+          this.canSendFailed = false;
+          if (this.canSendSuccess)
           {
-            byte[] numArray1 = new byte[tcpClient.ReceiveBufferSize];
-            int length = networkStream.Read(numArray1, 0, Convert.ToInt32(tcpClient.ReceiveBufferSize));
-            byte[] numArray2 = new byte[length];
-            Array.Copy((Array) numArray1, 0, (Array) numArray2, 0, length);
-            serverPort = Encoding.UTF8.GetString(numArray2);
+            serverIP = tcpClient.Client.RemoteEndPoint.ToString().Split(':')[0];
+            using (NetworkStream networkStream = tcpClient.GetStream())
+            {
+              byte[] numArray1 = new byte[tcpClient.ReceiveBufferSize];
+              int length = networkStream.Read(numArray1, 0, Convert.ToInt32(tcpClient.ReceiveBufferSize));
+              byte[] numArray2 = new byte[length];
+              Array.Copy((Array) numArray1, 0, (Array) numArray2, 0, length);
+              serverPort = Encoding.UTF8.GetString(numArray2);
+            }
           }
+        }
+        finally
+        {
+          tcpClient.Close();
         }
         return true;
       }
@@ -168,7 +183,7 @@ namespace EldeNia.Progress
       }
       catch (Exception ex)
       {
-        isSendBroadcastError = false;
+        isSendBroadcastError = true;
         msg = ex.Message;
         LogHelper.Error("是否发送广播失败:" + ex.ToString());
         return false;
