@@ -66,16 +66,17 @@ namespace EldeNia.Strategy
                     //最低消费已达到
                     isMinimumReached = true;
                     billMininumPirceTempResult = 0;
-                    // When the minimum is met this is zero or negative, e.g. minimum 300 against
-                    // 350 consumed stores -50.
+                    // When the minimum is met this difference is zero or negative, e.g. minimum 300
+                    // against 350 consumed gives -50, so zero is stored.
                     decimal LackMinimumConsumption = billMininumPirce - (decimal)discountStrategy.GetMinimumConsumptionPrice();
-                    viewBill.LackMinimumConsumption = LackMinimumConsumption;
+                    viewBill.LackMinimumConsumption = Math.Max(0, LackMinimumConsumption);
                 }
                 else
                 {
                     //最低消费未达到
                     isMinimumReached = false;
                     billMininumPirceTempResult = billMininumPirce;
+                    viewBill.LackMinimumConsumption = billMininumPirce - (decimal)discountStrategy.GetMinimumConsumptionPrice();
                 }
                 if (isDiscountMini)
                 {
