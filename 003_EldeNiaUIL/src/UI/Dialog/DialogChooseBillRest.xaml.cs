@@ -118,18 +118,21 @@ namespace EldeNia.UIL.UI.Dialog
 					PosClient.NoticeUpdateCurrentBill();
 					PageOrderDefault.ResetSoldoutBill(selectBill.Id);
 
-					// The selection moves before the removal so that SelectionChanged loads a
-					// remaining bill's dishes. It wraps to the first bill when the last one is
-					// selected.
-					if(ListBoxRestBill.SelectedIndex < restBillCollection.Count - 1)
-						ListBoxRestBill.SelectedIndex += 1;
-					else if(restBillCollection.Count > 1)
-						ListBoxRestBill.SelectedIndex = 0;
-					else
+					// When the removed bill is the selected one, the selection moves before the
+					// removal so that SelectionChanged loads a remaining bill's dishes. It wraps to
+					// the first bill when the last one is selected.
+					if(ListBoxRestBill.SelectedItem == selectBill)
 					{
-						this.InnerRestBillDish(this.SelectBill);
-						// With no other bill left, SelectBill is cleared so that OK does nothing.
-						SelectBill = null;
+						if(ListBoxRestBill.SelectedIndex < restBillCollection.Count - 1)
+							ListBoxRestBill.SelectedIndex += 1;
+						else if(restBillCollection.Count > 1)
+							ListBoxRestBill.SelectedIndex = 0;
+						else
+						{
+							this.InnerRestBillDish(this.SelectBill);
+							// With no other bill left, SelectBill is cleared so that OK does nothing.
+							SelectBill = null;
+						}
 					}
 
 					restBillCollection.Remove(selectBill);
