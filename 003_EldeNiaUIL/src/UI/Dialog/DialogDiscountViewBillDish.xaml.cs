@@ -230,7 +230,11 @@ namespace EldeNia.UIL.UI.Dialog
             String strDiscount = txtDishDiscount.Text.Trim();
             if (!String.IsNullOrWhiteSpace(strDiscount))
             {
-                float Discount = float.Parse(strDiscount);
+                float Discount;
+                if (!float.TryParse(strDiscount, out Discount))
+                {
+                    return;
+                }
                 // This only warns while typing. The 0–100 rule is enforced again on confirm.
                 if (Discount < 0 || Discount > 100)
                 {
