@@ -408,7 +408,13 @@ namespace EldeNia.UIL.UI.Dialog
 			{
 				// Example: Number 1, portion text 3, RemainNumber 5. (1+1)×3 = 6 > 5, so the add
 				// is refused.
-				if(viewPackageDish.IsSoldOut && (viewPackageDish.Number + 1) * Convert.ToSingle(txtDishNumber.Text) > viewPackageDish.RemainNumber)
+				Single portionNumber = 0;
+				if(viewPackageDish.IsSoldOut && !Single.TryParse(txtDishNumber.Text.Trim(), out portionNumber))
+				{
+					MessageInfoShow("输入数值！");
+					return;
+				}
+				if(viewPackageDish.IsSoldOut && (viewPackageDish.Number + 1) * portionNumber > viewPackageDish.RemainNumber)
 				{
 					MessageInfoShow("此菜品剩余数量不足，不能点餐！");
 					return;
