@@ -298,6 +298,7 @@ namespace EldeNia.UIL.UI.Dialog
             if (src.IndexOf(' ') == -1)
             {
                 DishTaste = src;
+                DishPractice = string.Empty;
                 return;
             }
             DishTaste = src.Substring(0, src.IndexOf(' ')).Trim(' ');
