@@ -154,8 +154,8 @@ namespace EldeNia.UIL.UI.Dialog
         private void LoadDishBase()
         {
             // The bill id is appended in full-width brackets only outside the POS environment and
-            // only for a non-zero id, for example "A1（1024）". ReLoadData reads this text back, so
-            // the suffix ends up in BillTableName.
+            // only for a non-zero id, for example "A1（1024）". ReLoadData strips the suffix again
+            // when it reads this text back.
             txtBillTableName.Text = string.Format("{0}{1}", BillTableName, PageOrderDefault.IsPosEnvironment() || billId.Equals(0) ? null : string.Format("（{0}）", billId));
             txtBillCustomer.Text = BillCustomer.ToString();
             txtBillCustomer.PreviewTextInput += txtBillCustomer_PreviewTextInput;
@@ -218,9 +218,9 @@ namespace EldeNia.UIL.UI.Dialog
             var selectedStr = ListBoxTaste.SelectedItem as string;
             if (!string.IsNullOrWhiteSpace(selectedStr))
             {
-                // The memo is built from BillMemo, not the text box. Text typed into txtBillMemo
-                // since the last sync is replaced on a toggle.
-                var memo = BillMemo ?? string.Empty;
+                // The memo is built from the text box, so text typed into txtBillMemo is kept on a
+                // toggle.
+                var memo = txtBillMemo.Text ?? string.Empty;
                 // The memo is treated as a comma list. A taste already in it is removed, otherwise
                 // it is appended.
                 IList<string> memos = memo.Split(',').ToList();
@@ -253,7 +253,13 @@ namespace EldeNia.UIL.UI.Dialog
                 // and the dialog stays open.
                 BillCustomer = int.Parse(txtBillCustomer.Text.Trim());
                 BillMemo = txtBillMemo.Text.Trim();
-                BillTableName = txtBillTableName.Text.Trim();
+                var tableName = txtBillTableName.Text.Trim();
+                var idSuffix = string.Format("（{0}）", billId);
+                if (!PageOrderDefault.IsPosEnvironment() && !billId.Equals(0) && tableName.EndsWith(idSuffix))
+                {
+                    tableName = tableName.Substring(0, tableName.Length - idSuffix.Length);
+                }
+                BillTableName = tableName;
                 return true;
             }
             catch (Exception e)
