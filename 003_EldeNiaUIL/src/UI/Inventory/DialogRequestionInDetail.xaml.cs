@@ -35,6 +35,7 @@ namespace EldeNia.UIL.UI.Inventory
         void DialogRequestionInDetail_Loaded(object sender, RoutedEventArgs e)
         {
             
+            var id = header.Id;
             // Order matters: a non-null isSpill reloads by the same Id as an adjustment and
             // overrides the in/return result and title.
             if (isReturn)
@@ -48,7 +49,7 @@ namespace EldeNia.UIL.UI.Inventory
             }
             if (isSpill != null)
             {
-                header = PosClient.PosService.Inventory_GetAdjustment(out message, header.Id);
+                header = PosClient.PosService.Inventory_GetAdjustment(out message, id);
                 if(isSpill.Value){
                     this.tbTitle.Text = "报溢单详情";
                 }else{
