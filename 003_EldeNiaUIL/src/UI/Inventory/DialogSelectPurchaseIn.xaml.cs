@@ -128,6 +128,8 @@ namespace EldeNia.UIL.UI.Inventory
             var data = PosClient.PosService.Inventory_GetPurchaseOrderLineByHeaderId(out message, currentHeader.Id);
             if (data == null)
             {
+                currentLines = null;
+                ListDetail.ItemsSource = null;
                 return;
             }
             currentLines = new List<InventoryTicketLine>();
@@ -307,6 +309,8 @@ namespace EldeNia.UIL.UI.Inventory
             var data = PosClient.PosService.Inventory_GetPurchaseOrderLineByHeaderId(out message, currentHeader.Id);
             if (data == null)
             {
+                currentLines = null;
+                ListDetail.ItemsSource = null;
                 return;
             }
             // This stamps the service's lines in place. currentLines is the same list instance the
