@@ -86,6 +86,8 @@ namespace EldeNia.UIL.UI.Inventory
         /// </summary>
         private void btnEnter_Click(object sender, RoutedEventArgs e)
         {
+            // Reload so the confirmed lines match the ticket selected now, however it was selected.
+            SearchDetail();
             if (!CheckData())
             {
                 return;
@@ -152,10 +154,11 @@ namespace EldeNia.UIL.UI.Inventory
             }
 
             List<PurchaseRequisitionLine> datas = PosClient.PosService.Inventory_GetPurchaseRequisitionLineByHeaderId(out message, currentHeader.Id);
-            // A null result leaves the grid and currentLines unchanged. An empty list shows an
-            // empty grid.
+            // A null result clears the grid and currentLines. An empty list shows an empty grid.
             if (datas == null)
             {
+                currentLines = null;
+                ListDetail.ItemsSource = null;
                 return;
             }
 
