@@ -956,11 +956,11 @@ namespace EldeNia.UIL.UI.Inventory
 
                         if (item.IsPackage)
                         {
-                            count = dishList.Where(n => n.DishId == item.DishId && n.Price.Equals(item.Price) && n.CopyCode == item.CopyCode).Sum(n => n.Number);
+                            count = dishList.Where(n => n.BillId == item.BillId && n.DishId == item.DishId && n.Price.Equals(item.Price) && n.CopyCode == item.CopyCode).Sum(n => n.Number);
                         }
                         else
                         {
-                            count = dishList.Where(n => n.DishId == item.DishId && n.Price.Equals(item.Price) && n.DishName.Equals(item.DishName)).Sum(n => n.Number);
+                            count = dishList.Where(n => n.BillId == item.BillId && n.DishId == item.DishId && n.Price.Equals(item.Price) && n.DishName.Equals(item.DishName)).Sum(n => n.Number);
                         }
 
                         // The first row of each group is kept and its own Number is overwritten
