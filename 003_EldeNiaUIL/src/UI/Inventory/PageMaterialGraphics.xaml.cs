@@ -201,7 +201,7 @@ namespace EldeNia.UIL.UI.Inventory {
 
                 // 获得采购单或者请购单是否紧急
                 isChecked = Convert.ToBoolean(CbUrgent.IsChecked);
-               var  query = new BranchInventory();
+               BranchInventory query = null;
                 decimal stockQuantity=(query==null)?currentMaterial.StockQuantity:query.Quantity;
                 // The direct path always adds one unit, with no warehouse and no memo.
                 CheckedMaterial(currentMaterial, 1, null, isChecked, (isPur&&isReturn)?(float)(currentMaterial.PurchasePrice):(float)currentMaterial.SalePrice, 0, "",stockQuantity);
@@ -349,7 +349,7 @@ namespace EldeNia.UIL.UI.Inventory {
             // two menu rows are subtracted ahead of time, two when the first menu has more items
             // than fit on its line.
             if (ListBoxMaterialCateogry.ActualHeight < 48) {
-                var menuChrild = categoryCollection.First();
+                var menuChrild = categoryCollection.FirstOrDefault();
                 if (menuChrild == null) {
                     return;
                 }
@@ -424,7 +424,7 @@ namespace EldeNia.UIL.UI.Inventory {
                     if (category.Id.Equals(0)) {
                         matList.AddRange(materialList);
                     } else {
-                        var temp = materialCategoryList.FirstOrDefault(c => c.Id.Equals(category.Id) && !c.IsAll);
+                        var temp = FindRealCategory(materialCategoryList, category);
                         if (temp != null && temp.ChrildMaterialCategoryList != null && temp.ChrildMaterialCategoryList.Any()) {
                             foreach (var chrildCategory in temp.ChrildMaterialCategoryList) {
                                 if (!chrildCategory.IsAll) {
@@ -436,6 +436,25 @@ namespace EldeNia.UIL.UI.Inventory {
                 }
             }
             return matList;
+        }
+
+        private MaterialCategory FindRealCategory(IEnumerable<MaterialCategory> list, MaterialCategory category) {
+            if (list == null) {
+                return null;
+            }
+            foreach (var c in list) {
+                if (c.IsAll) {
+                    continue;
+                }
+                if (c.Id.Equals(category.Id)) {
+                    return c;
+                }
+                var found = FindRealCategory(c.ChrildMaterialCategoryList, category);
+                if (found != null) {
+                    return found;
+                }
+            }
+            return null;
         }
 
 
