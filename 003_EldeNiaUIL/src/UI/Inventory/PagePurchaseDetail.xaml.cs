@@ -376,6 +376,7 @@ namespace EldeNia.UIL.UI.Inventory
                     SetMaterialNumber(first, setNum);
                     return;
                 }
+                return;
             }
 
             var isExsit = false;
@@ -459,6 +460,7 @@ namespace EldeNia.UIL.UI.Inventory
 
                     // The total is rebuilt from the lines each save, e.g. 3 × 2.50 + 1 × 4.00 =
                     // 11.50.
+                    headerEdit.VendorId = vendorId;
                     headerEdit.TotalAmount = 0;
                     foreach (var line in this.viewLineCollection)
                     {
