@@ -99,7 +99,7 @@ namespace EldeNia.UIL.UI.Inventory
         /// Opens a new receipt prefilled from a purchase requisition's lines. If the service
         /// returns null, the page opens with no lines, and Loaded still runs its first-load setup.
         /// </summary>
-        public PageRequestionInDetail(int id, ActionEnum enumAction = ActionEnum.Edit)
+        public PageRequestionInDetail(int id, ActionEnum enumAction = ActionEnum.Add)
         {
             InitializeComponent();
             action = enumAction;
@@ -117,7 +117,7 @@ namespace EldeNia.UIL.UI.Inventory
                 // filled in on this page.
                 InventoryTicketLine viewLine = new InventoryTicketLine
                 {
-                    Id = line.Id,
+                    Id = (viewLineCollection.Count + 1) * -1,
                     MaterialId = line.MaterialId,
                     MaterialNo = line.MaterialNo,
                     MaterialName = line.MaterialName,
