@@ -603,6 +603,9 @@ namespace EldeNia.UIL.UI.Inventory
             }
             if (isEqualZero)
                 ReLoadSetMenuNumber();
+            // A zero from the keypad on an unsaved line keeps the line, so that "0.5" can be typed.
+            if (count.Equals(0) && curLine.Id <= 0)
+                return;
             SetMaterialNumber(curLine, count);
         }
         /// <summary>
@@ -625,6 +628,7 @@ namespace EldeNia.UIL.UI.Inventory
             else
             {
                 setLine.Quantity = (decimal)setNumber;
+                setLine.Amount = setLine.Quantity * setLine.Price;
             }
 
         }
