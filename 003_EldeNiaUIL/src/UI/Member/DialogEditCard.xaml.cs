@@ -135,7 +135,13 @@ namespace EldeNia.UIL.UI.Member
             // An empty picker leaves the stored Birthday unchanged rather than clearing it.
             if (!string.IsNullOrEmpty(this.dpBirthday.Text.ToString()))
             {
-                this.currentMember.Birthday = Convert.ToDateTime(this.dpBirthday.Text.ToString());
+                DateTime birthday;
+                if (!DateTime.TryParse(this.dpBirthday.Text.ToString(), out birthday))
+                {
+                    this.ShowMessage("生日格式错误！", true);
+                    return;
+                }
+                this.currentMember.Birthday = birthday;
             }
             this.currentMember.Email = this.txtEmail.Text.ToString();
             this.currentMember.QQ = this.txtQQ.Text.ToString();
