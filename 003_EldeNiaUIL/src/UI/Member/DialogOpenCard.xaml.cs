@@ -45,6 +45,7 @@ namespace EldeNia.UIL.UI.Member
             var member = PosClient.PosService.Member_GetMember(card.MemberName, card.MemberPhone);
             if (member != null)
             {
+                currentMember = member;
                 txtEmail.Text = member.Email;
                 txtQQ.Text = member.QQ;
             }
@@ -64,6 +65,10 @@ namespace EldeNia.UIL.UI.Member
                 e.Handled = true;
                 // Enter can confirm while focus is still in a box, before its LostFocus lookup
                 // runs, so CheckCard looks the card up itself when currentCard is null.
+                if (txtCardNumber.IsKeyboardFocused)
+                {
+                    currentCard = null;
+                }
                 this.btnConfirm_Click(null, null);
             }
         }
@@ -163,6 +168,7 @@ namespace EldeNia.UIL.UI.Member
 
         void FillMemberInfo()
         {
+            currentMember = null;
             try
             {
                 // Name and phone are trimmed for the lookup. A miss sets currentMember to null, so
