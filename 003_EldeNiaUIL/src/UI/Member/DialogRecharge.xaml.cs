@@ -143,6 +143,11 @@ namespace EldeNia.UIL.UI.Member
             }
 
             this.faceMoney = extraMoney + money;
+            if (null == cbPayType.SelectedValue)
+            {
+                ShowMessage("请选择支付方式！", true);
+                return;
+            }
             payType = cbPayType.SelectedValue.ToString();
 
             this.DialogResult = true;
@@ -174,7 +179,7 @@ namespace EldeNia.UIL.UI.Member
             }
             catch (Exception ex)
             {
-
+                MessageBox.Show("加载数据失败：" + ex.Message);
             }
         }
 
