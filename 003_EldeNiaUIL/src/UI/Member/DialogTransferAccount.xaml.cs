@@ -88,9 +88,19 @@ namespace EldeNia.UIL.UI.Member
                 message = "转入会员卡为发卡状态，不可操作！";
                 return false;
             }
-            // With several matches, toCardId keeps the id chosen earlier in DialogSelectCard.
+            // With several matches, toCardId keeps the id chosen earlier in DialogSelectCard only if it
+            // belongs to one of them; otherwise the card is chosen here.
             if ( cards.Count == 1) {
                 this.toCardId = cards[0].Id;
+            }
+            else if (!cards.Any(c => c.Id == this.toCardId)) {
+                DialogSelectCard selectCard = new DialogSelectCard(cards);
+                selectCard.Owner = Application.Current.MainWindow;
+                if (selectCard.ShowDialog() != true || selectCard.currentCard == null) {
+                    message = "请选择转入会员卡！";
+                    return false;
+                }
+                this.toCardId = selectCard.currentCard.Id;
             }
 
             // The cash amount is required. Empty or non-numeric text fails here.
