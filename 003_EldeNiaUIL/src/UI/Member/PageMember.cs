@@ -411,9 +411,10 @@ namespace EldeNia.UIL.UI.Member
             }
             catch (Exception ex)
             {
-                NoDataPanel.Visibility = Visibility.Collapsed;
-                HasDataPanel.Visibility = Visibility.Visible;
-                listCard.SelectedIndex = 0;
+                ShowMessage("查询会员卡失败，请稍后重试！", true);
+                NoDataPanel.Visibility = Visibility.Visible;
+                HasDataPanel.Visibility = Visibility.Collapsed;
+                listCard.SelectedIndex = -1;
             }
         }
 
