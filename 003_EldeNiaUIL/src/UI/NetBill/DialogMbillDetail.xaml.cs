@@ -372,8 +372,8 @@ namespace EldeNia.UIL.UI.NetBill
                 string tempName = string.Empty;
                 double number = 0;
                 double price = 0;
-                // The first line with the same DishId is the one replaced.
-                var dish = dishes.FirstOrDefault(d => d.DishId.Equals(selectBillDish.DishId));
+                // The selected line is the one replaced.
+                var dish = selectBillDish;
                 dish.IsExchange = true;
                 tempName = dish.Name;
                 number = dish.Count;
@@ -411,7 +411,7 @@ namespace EldeNia.UIL.UI.NetBill
             if (result == true)
             {
                 var exmbilldish = dialog.ExchangeMBillDish;
-                var dish = dishes.FirstOrDefault(d => d.DishId.Equals(selectBillDish.DishId));
+                var dish = selectBillDish;
                 dishes.Remove(dish);
                 // The returned line is added as given, without the pay stamping applied to
                 // single-dish swaps.
