@@ -90,6 +90,7 @@ namespace EldeNia.UIL.UI.NetBill
             ListBoxDish.ItemsSource = dishCollection;
             // Subscribed only once the window has loaded, together with binding the list.
             ListBoxDish.SelectionChanged += ListBoxDish_SelectionChanged;
+            SearchDish(txtSearch.Text.Trim());
         }
 
         #endregion
@@ -109,9 +110,10 @@ namespace EldeNia.UIL.UI.NetBill
             if (selectedDish != null)
             {
                 // A sold-out dish with too few left is refused, for example 3 needed and 2 left;
-                // ExchangedDish keeps the earlier pick.
+                // ExchangedDish is cleared, so OK asks for another pick.
                 if (selectedDish.IsSoldout && dishNumber > selectedDish.RemainNumber)
                 {
+                    ExchangedDish = null;
                     MessageInfoShow(
                         "菜品数量不够了！");
                     return;
