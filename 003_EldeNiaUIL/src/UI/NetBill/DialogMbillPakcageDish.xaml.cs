@@ -184,6 +184,11 @@ namespace EldeNia.UIL.UI.NetBill
         }
         private void ButtonSure_OnClick(object sender, RoutedEventArgs e)
         {
+            if (currentDish == null)
+            {
+                MessageInfoShow("套餐内容不能为空。");
+                return;
+            }
             BuildExchangeMBillDish();
             if (!CheckPackageData())
             {
@@ -204,9 +209,12 @@ namespace EldeNia.UIL.UI.NetBill
                 return;
             }
             // A zero quantity becomes 1. Writing Text here raises TextChanged again; it settles
-            // because the second pass writes the same string, which raises no further event.
-            txt.Text = result == 0 ? "1" : result.ToString();
-            txt.SelectAll();
+            // because the second pass sees 1 and writes nothing.
+            if (result == 0)
+            {
+                txt.Text = "1";
+                txt.SelectAll();
+            }
         }
 
         private void txtDishNumber_PreviewTextInput(object sender, TextCompositionEventArgs e)
@@ -408,7 +416,7 @@ namespace EldeNia.UIL.UI.NetBill
         private void BuildExchangeMBillDish()
         {
             // Rebuilt from PackageDishList, the edited view list, back into Dishes, so swapped
-            // dishes carry over. This runs on every confirm attempt, including ones the stock
+            // dishes carry over. This runs on every confirm attempt with a loaded package, including ones the stock
             // check then rejects.
             ExchangeMBillDish = BuildMBillDish(currentDish);
             ExchangeMBillDish.PackageObj = new List<MBillPackageComponent>();
