@@ -121,6 +121,8 @@ namespace EldeNia.UIL.UI.NetBill
                     // This rounds the page count up. For example, 23 bills give 3 pages and 20
                     // bills give 2.
                     totalPage = mbillCont % pageSize > 0 ? mbillCont / pageSize + 1 : mbillCont / pageSize;
+                    if (pageIndex > totalPage)
+                        pageIndex = totalPage;
                     // Page n covers indexes pageSize*(n-1) up to pageSize*n-1, so page 2 holds
                     // items 10 to 19. On the last page of 23 bills, the break below stops after
                     // index 22.
