@@ -57,6 +57,7 @@ namespace EldeNia.UIL.UI.Notice
 
         private void btnSearch_Click(object sender, RoutedEventArgs e)
         {
+            this.tbPageIndex.Text = "1";
             SearchDataList();   
         }
 
@@ -123,8 +124,8 @@ namespace EldeNia.UIL.UI.Notice
         /// </summary>
         private void SearchDataList()
         {
-            // An unparsable or zero page text becomes page 1. A plain search reuses the page
-            // currently shown.
+            // An unparsable or zero page text becomes page 1. The search button starts at page 1;
+            // other callers reuse the page currently shown.
             int.TryParse(this.tbPageIndex.Text, out pageIndex);
             if (pageIndex == 0) pageIndex = 1;
             serviceOrderCollection.Clear();
