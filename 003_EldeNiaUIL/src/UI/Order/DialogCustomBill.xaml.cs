@@ -323,9 +323,10 @@ namespace EldeNia.UIL.UI.Order
             txtTotalPrice.Text = NumberHelper.GetRound(totalPrice, PosClient.CurrentBranch.DefaultPaymentDecimals).ToString();
             dgDishList.ItemsSource = billDishs;
             CalcTotalPrice();
-            // This sum does not multiply by Number. It replaces the CustomPrice set during
+            // This sum multiplies by Number. It replaces the CustomPrice set during
             // CalcTotalPrice.
-            billC.CustomPrice = billC.ViewBillDishList.Where(f => f.IsCustom == true).Sum(f => f.OriginalPrice);
+            billC.CustomPrice = billC.ViewBillDishList.Where(f => f.IsCustom == true).Sum(f => f.OriginalPrice * f.Number);
+            AdjustPrice();
         }
 
         private void InitDishCategorys()
