@@ -91,8 +91,8 @@ namespace EldeNia.UIL.UI.Order
         {
             if (lbDiscount.SelectedItem != null)
             {
-                // The text must be cleared before the rule is stored. Empty text is skipped by the
-                // TextChanged handler, while any other text would reset SelectedDiscountRule.
+                // The text must be cleared before the rule is stored. Empty text clears
+                // SelectedDiscountRule in the TextChanged handler, and any other text would reset it.
                 txtDiscount.Text = string.Empty;
                 SelectedDiscountRule = lbDiscount.SelectedItem as DiscountRule;
                 // Picking a preset confirms at once.
@@ -128,6 +128,10 @@ namespace EldeNia.UIL.UI.Order
                 // reset to "100", and "0.5" keeps its text but gets a rate of 100.
                 discount = discount < 1 || discount >100 ? 100 : discount;
                 SelectedDiscountRule = new DiscountRule() { Id = 0, DiscountRate = discount, DiscountType = 0 };
+            }
+            else
+            {
+                SelectedDiscountRule = null;
             }
         }
 
