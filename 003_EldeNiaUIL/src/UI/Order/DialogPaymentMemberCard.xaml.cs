@@ -202,6 +202,7 @@ namespace EldeNia.UIL.UI.Order
                 if (CardM1Utils.isInitM1 && string.IsNullOrWhiteSpace(cardNumber))
                 {
                     ReadM1Card();
+                    return false;
                 }
 
                 if (!PosClient.IsCloudConnected)
