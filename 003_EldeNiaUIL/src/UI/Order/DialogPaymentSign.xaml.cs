@@ -130,9 +130,10 @@ namespace EldeNia.UIL.UI.Order
                 return;
             }
             var coopCustomerList = PosClient.PosService.GetCooperationCustomerByCooperationId(currentCooperation.Id);
-            // A null result leaves the customer list as it was.
+            // A null result empties the customer list.
             if (coopCustomerList == null)
             {
+                listSignCustomer.ItemsSource = null;
                 return;
             }
             var viewCoopCustomerList = new List<ViewCooperationCustomer>();
