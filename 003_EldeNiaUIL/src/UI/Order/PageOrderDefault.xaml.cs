@@ -101,6 +101,10 @@ namespace EldeNia.UIL.UI.Order
         {
             this.InitializeComponent();
             this.Loaded += PageOrderDefault_Loaded;
+            this.Unloaded += (s, e) =>
+            {
+                if (tm != null) tm.Stop();
+            };
 
             // Both flags are static and shared between page instances. Setting them true makes
             // this page run the one-time POS setup and control layout, even if an earlier page
@@ -128,6 +132,7 @@ namespace EldeNia.UIL.UI.Order
         void PageOrderDefault_Loaded(object sender, RoutedEventArgs e)
         {
             this.LoadDishList();
+            if (tm != null && !tm.IsEnabled) tm.Start();
 
             // BillType 1 shows the cancel label. Any other value, or no bill, shows the set label.
             MenuItemCustomerBill.Header = currentViewBill == null || currentViewBill.BillType != 1 ? "宴会单(F4)" : "取消宴会单(F4)";
@@ -3746,7 +3751,7 @@ namespace EldeNia.UIL.UI.Order
             foreach (var dish in PosClient.ViewDishList.Where(dish => category.Id.Equals(0)
                             || dish.CategoryId == category.Id))
             {
-                var preFlag = !string.IsNullOrWhiteSpace(dish.Code) && !dish.Code.ToUpper().Contains(searchTxt.ToUpper());
+                var preFlag = string.IsNullOrWhiteSpace(dish.Code) || !dish.Code.ToUpper().Contains(searchTxt.ToUpper());
                 var sufFlag = string.IsNullOrWhiteSpace(dish.No) || !dish.No.ToUpper().StartsWith(searchTxt.ToUpper());
 
                 if (preFlag && sufFlag)
