@@ -598,7 +598,7 @@ namespace EldeNia.UIL.UI.Order
                     }
                     else
                     {
-                        var viewItem = dishCategoryList.FirstOrDefault(c => c.Id.Equals(category.Id) && !c.isBoth);
+                        var viewItem = FindRealCategory(dishCategoryList, category);
                         if (viewItem != null
                             && viewItem.ChrildViewDishCategoryList != null
                             && viewItem.ChrildViewDishCategoryList.Any())
@@ -619,6 +619,35 @@ namespace EldeNia.UIL.UI.Order
             }
 
             return categoryDishList;
+        }
+
+        private ViewDishCategory FindRealCategory(IList<ViewDishCategory> list, ViewDishCategory category)
+        {
+            if (list == null)
+            {
+                return null;
+            }
+
+            foreach (var item in list)
+            {
+                if (item.isBoth)
+                {
+                    continue;
+                }
+
+                if (item.Id.Equals(category.Id))
+                {
+                    return item;
+                }
+
+                var found = FindRealCategory(item.ChrildViewDishCategoryList, category);
+                if (found != null)
+                {
+                    return found;
+                }
+            }
+
+            return null;
         }
 
         #region Trees
