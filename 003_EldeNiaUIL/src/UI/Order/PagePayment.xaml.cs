@@ -136,6 +136,10 @@ namespace EldeNia.UIL.UI.Order
         /// Bill states by id as they were before the page set them to 7.
         /// </summary>
         Dictionary<int, int> reservedBillStateDict = new Dictionary<int, int>();
+        /// <summary>
+        /// Pre-pay shortfalls by bill id as they were before the first price calculation.
+        /// </summary>
+        private Dictionary<int, decimal> originalLackMiniDict = new Dictionary<int, decimal>();
         private Dictionary<int, float> DictUpdateDishSoldOutNumber;
 
         dynamic dynamicViewBill;
@@ -255,7 +259,7 @@ namespace EldeNia.UIL.UI.Order
                 }
             }
 
-            if (txtTotalMini.Text.Trim() != "0")
+            if (txtTotalMini.Text.Trim() != "0" && LbDesc.Visibility != Visibility.Visible)
             {
                 LbDesc.Visibility = Visibility.Visible;
                 // The label takes room, so one fewer dish is shown per page.
@@ -425,6 +429,11 @@ namespace EldeNia.UIL.UI.Order
                     // stored shortfall rather than applied again further down.
                     if (bill.Payment > 0)
                     {
+                        if (!originalLackMiniDict.ContainsKey(bill.Id))
+                        {
+                            originalLackMiniDict.Add(bill.Id, bill.LackMinimumConsumption);
+                        }
+                        bill.LackMinimumConsumption = originalLackMiniDict[bill.Id];
                         if (bill.LackMinimumConsumption == 0)
                         {
                             return miniBillDishPrice + noMiniBillDishPrice + bill.CBTFee;
@@ -444,7 +453,7 @@ namespace EldeNia.UIL.UI.Order
                             {
                                 // Example: stored shortfall 100, minimum-spend dishes 60. None of
                                 // the 60 is charged and the stored shortfall falls to 40. A second
-                                // call on the same bill starts from 40.
+                                // call on the same bill starts again from 100.
                                 bill.LackMinimumConsumption -= miniBillDishPrice;
                                 return noMiniBillDishPrice + bill.CBTFee;
                             }
