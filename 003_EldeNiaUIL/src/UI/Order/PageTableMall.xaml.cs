@@ -478,10 +478,10 @@ namespace EldeNia.UIL.UI.Order
             {
                 case Key.Return:
                     // Enter always acts on the first shown table. If the index was not already 0,
-                    // setting it raises SelectionChanged, which also calls ViewTable before the
-                    // explicit call below.
-                    this.listTable.SelectedIndex = 0;
-                    this.ViewTable();
+                    // setting it raises SelectionChanged, which calls ViewTable; otherwise it is
+                    // called directly.
+                    if (this.listTable.SelectedIndex == 0) this.ViewTable();
+                    else this.listTable.SelectedIndex = 0;
                     e.Handled = true;
                     break;
                 // Up and Down are swallowed so the ListBox does not move the selection on its own.
