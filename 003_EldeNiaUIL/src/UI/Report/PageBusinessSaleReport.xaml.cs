@@ -135,14 +135,15 @@ namespace EldeNia.UIL.UI.Report
                     {
                         AddCategoryReport(reportItem);
 
-                        // Each item is run through GetRound with the branch's payment decimals
-                        // before being added, so the total is a sum of per-item values. The
-                        // category rows add the unrounded values, so their sum can differ from
-                        // this total.
-                        viewBillDishReport.SalesVolume += NumberHelper.GetRound(reportItem.SalesVolume, PosClient.CurrentBranch.DefaultPaymentDecimals);
-                        viewBillDishReport.SalesAmount += NumberHelper.GetRound(reportItem.SalesAmount, PosClient.CurrentBranch.DefaultPaymentDecimals);
+                        // When a current branch is set, each item is run through GetRound with the
+                        // branch's payment decimals before being added, so the total is a sum of
+                        // per-item values. The category rows add the unrounded values, so their
+                        // sum can differ from this total.
+                        var branch = PosClient.CurrentBranch;
+                        viewBillDishReport.SalesVolume += branch == null ? reportItem.SalesVolume : NumberHelper.GetRound(reportItem.SalesVolume, branch.DefaultPaymentDecimals);
+                        viewBillDishReport.SalesAmount += branch == null ? reportItem.SalesAmount : NumberHelper.GetRound(reportItem.SalesAmount, branch.DefaultPaymentDecimals);
 
-						viewBillDishReport.OriginalAmount += NumberHelper.GetRound(reportItem.OriginalAmount, PosClient.CurrentBranch.DefaultPaymentDecimals);
+						viewBillDishReport.OriginalAmount += branch == null ? reportItem.OriginalAmount : NumberHelper.GetRound(reportItem.OriginalAmount, branch.DefaultPaymentDecimals);
 
                         viewBillDishCollection.Add(reportItem);
                     }
