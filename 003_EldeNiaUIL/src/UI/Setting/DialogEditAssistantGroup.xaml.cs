@@ -81,7 +81,7 @@ namespace EldeNia.UIL.UI.Setting
                 }
             }
             cmb_type.ItemsSource = TypeList;
-            cmb_type.SelectedIndex = 0;
+            cmb_type.SelectedItem = TypeList.FirstOrDefault(t => t.Text == currentAssistantGroup.ComType) ?? TypeList.First();
         }
 
         private void LoadObjectData()
@@ -131,7 +131,7 @@ namespace EldeNia.UIL.UI.Setting
             currentAssistantGroup = GetAssistant();
 
             currentAssistantGroup.Title = txt_Title.Text.Trim();
-            if (cmb_type.SelectedIndex > 0)
+            if (cmb_type.SelectedIndex >= 0)
             {
                 currentAssistantGroup.ComType = ((Selector)cmb_type.SelectedItem).Text;
             }
