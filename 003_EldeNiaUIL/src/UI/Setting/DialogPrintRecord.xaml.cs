@@ -249,7 +249,13 @@ namespace EldeNia.UIL.UI.Setting
                     // Any failure writes state 0 for the queue entry.
                     Quavenor.Common.LogHelper.Error("查看详细失败：" + currentData + ex.StackTrace);
                     //打印失败
-                    PosClient.PosService.Printer_UpdatePrinterLogStateByQueueId(quenenId, 0);
+                    try
+                    {
+                        PosClient.PosService.Printer_UpdatePrinterLogStateByQueueId(quenenId, 0);
+                    }
+                    catch (Exception)
+                    {
+                    }
                 }
             }
         }
