@@ -21,7 +21,9 @@ namespace EldeNia.UIL.UI.Setting
         public DialogPrintWarning()
         {
             InitializeComponent();
+            this.closeButton = btnClose;
             this.Loaded += new RoutedEventHandler(DialogPrintWarning_Loaded);
+            this.Closed += (s, args) => { if (delayedTimer != null) delayedTimer.Stop(); };
         }
         void DialogPrintWarning_Loaded(object sender, RoutedEventArgs e)
         {
@@ -38,8 +40,7 @@ namespace EldeNia.UIL.UI.Setting
         public DialogPrintWarning(int style,int seconds=15)
             :this()
         {
-            // Must run before any tick, since tm_Tick writes to closeButton and would fail while
-            // it is null.
+            // Must run before any tick, since tm_Tick writes to the closeButton it picks.
             LoadStryle(style);
             if (seconds < 0)
             {
