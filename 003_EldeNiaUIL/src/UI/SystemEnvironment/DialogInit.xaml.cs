@@ -69,9 +69,15 @@ namespace EldeNia.UIL.UI.SystemEnvironment
                     {
                         // A lookup error shows this message and then ends the dialog with false.
                         this.tbProgress.Text = "网络获取门店失败，请重试！";
-                        System.Threading.Thread.Sleep(3000);
-                        this.DialogResult = false;
-                        this.Close();
+                        var closeTimer = new System.Windows.Threading.DispatcherTimer { Interval = TimeSpan.FromSeconds(3) };
+                        closeTimer.Tick += (s, args) =>
+                        {
+                            closeTimer.Stop();
+                            this.DialogResult = false;
+                            this.Close();
+                        };
+                        this.Closed += (s, args) => closeTimer.Stop();
+                        closeTimer.Start();
                         return;
                     }
 
