@@ -225,7 +225,7 @@ namespace EldeNia.UIL.UI.Transfer
         /// </summary>
         private void TransferPrint()
         {
-            TransferPrint(startDate, endDate, cashierId, PosClient.LoginedEmployee.Name);
+            TransferPrint(startDate, endDate, cashierId, cashierName);
         }
         /// <summary>
         /// 交接班打印
