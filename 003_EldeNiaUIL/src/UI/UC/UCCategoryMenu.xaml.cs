@@ -101,6 +101,7 @@ namespace EldeNia.UIL.UI.UC
         private void LoadCategoryList()
         {
             var count = CalcBaseProvider();
+            this.viewCategoryCollection.Clear();
             for (var i = 0; i < count; i++)
             {
                 this.viewCategoryCollection.Add(this.DishCategoryList[i]);
@@ -108,6 +109,7 @@ namespace EldeNia.UIL.UI.UC
 
             // Attached before index 0 is selected, so the first category is reported through
             // CategoryChanged on load.
+            this.ListBoxCategory.SelectionChanged -= this.ListBoxCategory_SelectionChanged;
             this.ListBoxCategory.SelectionChanged += this.ListBoxCategory_SelectionChanged;
 
             if (this.viewCategoryCollection.Any())
