@@ -17,6 +17,8 @@ namespace EldeNia.UIL.UI.UC
         {
             InitializeComponent();
 
+            FocusElementSource = null;
+
             LoadKeyFocus();
         }
 
