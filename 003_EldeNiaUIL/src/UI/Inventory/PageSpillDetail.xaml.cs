@@ -396,12 +396,12 @@ namespace EldeNia.UIL.UI.Inventory
                 {
                     // A negative number subtracts from the matching line and stops at 0. For
                     // example, 5 with -7 gives 0, which removes an unsaved line. If no line
-                    // matches on both Id and name, the number falls through and is added as a
-                    // normal entry.
+                    // matches on both Id and name, the number is ignored.
                     float newQuantity = (float)curLine.Quantity - n > 0 ? (float)curLine.Quantity - n : 0;
                     SetMaterialNumber(curLine, newQuantity);
                     return;
                 }
+                return;
             }
 
             //增加库存提示
