@@ -424,8 +424,7 @@ namespace EldeNia.UIL.UI.Inventory
                 float cutNumber = Math.Abs(number);
                 // A negative number subtracts from the first line with the same id and name,
                 // whatever its urgency, and never goes below zero. For example, 5 minus 2 gives 3,
-                // and 5 minus 7 gives 0. With no matching line, it falls through to the add path
-                // below.
+                // and 5 minus 7 gives 0. With no matching line, it is ignored.
                 ViewEntry.PurchaseRequisitionLine line = this.viewLineCollection.FirstOrDefault(d => d.MaterialId.Equals(material.Id) && d.MaterialName.Equals(material.Name));
 
                 if (line != null)
@@ -434,6 +433,7 @@ namespace EldeNia.UIL.UI.Inventory
                     this.SetMaterialNumber(line, curNumber);
                     return;
                 }
+                return;
             }
 
             bool isMaterialExit = false;
@@ -641,6 +641,11 @@ namespace EldeNia.UIL.UI.Inventory
                 this.ReLoadSetMenuNumber();
             }
 
+            // A zero from the keypad on an unsaved line keeps the line, so that "0.5" can be typed.
+            if (setNumber.Equals(0) && currLine.Id <= 0)
+            {
+                return;
+            }
             this.SetMaterialNumber(currLine, setNumber);
         }
 
@@ -1027,6 +1032,7 @@ namespace EldeNia.UIL.UI.Inventory
 
                         foreach (var line in lstRequestionLine)
                         {
+                            line.Id = (this.viewLineCollection.Count + 1) * -1;
                             viewLineCollection.Add(line);
                         }
                     }
