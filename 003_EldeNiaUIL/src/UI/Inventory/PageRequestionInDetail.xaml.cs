@@ -425,10 +425,10 @@ namespace EldeNia.UIL.UI.Inventory
                         var newNumber = ((float)delValue.Quantity - absNumber) > 0 ? ((float)delValue.Quantity - absNumber) : 0;
                         SetMaterialNumber(delValue, newNumber);
                     }
-                    // If no line matches, execution falls through to the add path below with the
-                    // negative number.
                     return;
                 }
+                // If no line matches, the negative number is ignored.
+                return;
                 #endregion
             }
             #region 允许新增菜
@@ -635,6 +635,11 @@ namespace EldeNia.UIL.UI.Inventory
                 //退格后检测是否还有“份数”
                 ReLoadSetMenuNumber();
             }
+            // A zero from the keypad on an unsaved line keeps the line, so that "0.5" can be typed.
+            if (number.Equals(0) && setLine.Id <= 0)
+            {
+                return;
+            }
             SetMaterialNumber(setLine, number);
         }
 
@@ -652,6 +657,7 @@ namespace EldeNia.UIL.UI.Inventory
             else
             {
                 setLine.Quantity = (decimal)setNumber;
+                setLine.Amount = setLine.Quantity * setLine.Price;
             }
         }
 
@@ -790,6 +796,7 @@ namespace EldeNia.UIL.UI.Inventory
 
                         foreach (var item in bookedOrder)
                         {
+                            item.Id = (viewLineCollection.Count + 1) * -1;
                             viewLineCollection.Add(item);
                         }
                     }
