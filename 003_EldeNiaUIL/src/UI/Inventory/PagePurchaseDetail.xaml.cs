@@ -592,6 +592,11 @@ namespace EldeNia.UIL.UI.Inventory
             {
                 ReLoadSetMenuNumber();
             }
+            // A zero from the keypad on an unsaved line keeps the line, so that "0.5" can be typed.
+            if (setNumber.Equals(0f) && setLine.Id <= 0)
+            {
+                return;
+            }
             SetMaterialNumber(setLine, setNumber);
         }
 
@@ -779,12 +784,13 @@ namespace EldeNia.UIL.UI.Inventory
                 {
                     var viewStockOutLines = dialogSelectStockin.currentLines;
                     // An import with no lines leaves the current lines untouched. Imported lines
-                    // are added as they are, keeping their own Ids.
+                    // get new negative Ids, as unsaved lines.
                     if (viewStockOutLines != null && viewStockOutLines.Any())
                     {
                         this.viewLineCollection.Clear();
                         foreach (var line in viewStockOutLines)
                         {
+                            line.Id = -(viewLineCollection.Count + 1);
                             this.viewLineCollection.Add(line);
                         }
                     }
