@@ -61,7 +61,7 @@ namespace EldeNia.UIL.UI.Inventory {
         /// <summary>
         /// Builds a receipt from a purchase order's lines; nothing is saved until SaveForm runs.
         /// </summary>
-        public PagePurchaseInDetail(int id, int vendorId, ActionEnum enumAction = ActionEnum.Edit) {
+        public PagePurchaseInDetail(int id, int vendorId, ActionEnum enumAction = ActionEnum.Add) {
             InitializeComponent();
             action = enumAction;
             this.Loaded += PagePurchaseInDetail_Loaded;
@@ -75,9 +75,7 @@ namespace EldeNia.UIL.UI.Inventory {
             try {
                 foreach (PurchaseOrderLine requisitionLine in orderLines) {
                     InventoryTicketLine line = new InventoryTicketLine();
-                    // The order line's Id is kept, so it is positive. SetMaterialNumber only drops
-                    // zero-quantity lines with Id <= 0, so these lines stay at quantity 0.
-                    line.Id = requisitionLine.Id;
+                    line.Id = (viewLineCollection.Count + 1) * -1;
                     line.MaterialId = requisitionLine.MaterialId;
                     line.MaterialNo = requisitionLine.MaterialNo;
                     line.MaterialName = requisitionLine.MaterialName;
@@ -352,6 +350,7 @@ namespace EldeNia.UIL.UI.Inventory {
                     SetMaterialNumber(existing, remain > 0f ? remain : 0f);
                     return;
                 }
+                return;
             }
             // A positive number adds to the existing line for that material. Price and warehouse
             // are overwritten, and the amount is recomputed from the new total. For example, 2 + 3
@@ -517,6 +516,10 @@ namespace EldeNia.UIL.UI.Inventory {
             if (reset) {
                 ReLoadSetMenuNumber();
             }
+            // A zero from the keypad on an unsaved line keeps the line, so that "0.5" can be typed.
+            if (number.Equals(0f) && line.Id <= 0) {
+                return;
+            }
             SetMaterialNumber(line, number);
         }
 
@@ -530,6 +533,7 @@ namespace EldeNia.UIL.UI.Inventory {
                 return;
             }
             setLine.Quantity = (decimal)setNumber;
+            setLine.Amount = setLine.Quantity * setLine.Price;
         }
 
         private void SetMenuClear(object operate) {
@@ -623,6 +627,7 @@ namespace EldeNia.UIL.UI.Inventory {
                 if (lines != null && lines.Any()) {
                     viewLineCollection.Clear();
                     foreach (InventoryTicketLine line in lines) {
+                        line.Id = (viewLineCollection.Count + 1) * -1;
                         viewLineCollection.Add(line);
                     }
                 }
