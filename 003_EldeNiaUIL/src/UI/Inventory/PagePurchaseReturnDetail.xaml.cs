@@ -369,6 +369,7 @@ namespace EldeNia.UIL.UI.Inventory
                     SetMaterialNumber(currentExistLine, resultNumber);
                     return;
                 }
+                return;
             }
 
             // Convert.ToInt32 turns a null SelectedValue into 0, so adding is also refused when no
@@ -589,6 +590,9 @@ namespace EldeNia.UIL.UI.Inventory
             if (isAllDeleted)
                 ReLoadSetMenuNumber();
 
+            // A zero from the keypad on an unsaved line keeps the line, so that "0.5" can be typed.
+            if (inputNumber.Equals(0) && line.Id <= 0)
+                return;
             SetMaterialNumber(line, inputNumber);
         }
 
@@ -604,6 +608,7 @@ namespace EldeNia.UIL.UI.Inventory
                 return;
             }
             setLine.Quantity = (decimal)setNumber;
+            setLine.Amount = setLine.Quantity * setLine.Price;
         }
         /// <summary>
         /// 清除
