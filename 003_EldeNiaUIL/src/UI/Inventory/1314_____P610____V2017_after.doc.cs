@@ -312,6 +312,7 @@ namespace EldeNia.UIL.UI.Inventory
                     SetMaterialNumber(e, setNumber);
                     return;
                 }
+                return;
             }
 
             var isExist = false;
@@ -497,6 +498,11 @@ namespace EldeNia.UIL.UI.Inventory
             {
                 ReLoadSetMenuNumber();
             }
+            // A zero from the keypad on an unsaved line keeps the line, so that "0.5" can be typed.
+            if (setNumber.Equals(0) && liveLine.Id <= 0)
+            {
+                return;
+            }
             SetMaterialNumber(liveLine, setNumber);
         }
         private void SetMaterialNumber(InventoryTicketLine setLine, float setNumber)
@@ -511,6 +517,7 @@ namespace EldeNia.UIL.UI.Inventory
                 return;
             }
             setLine.Quantity = (decimal)setNumber;
+            setLine.Amount = setLine.Quantity * setLine.Price;
         }
         private void SetMenuClear(object operate)
         {
