@@ -71,6 +71,8 @@ namespace EldeNia.UIL.UI.Inventory
 
         private void btnEnter_Click(object sender, RoutedEventArgs e)
         {
+            // Reload so the confirmed lines match the document selected now, however it was selected.
+            SearchDetail();
             if (!CheckData())
                 return;
             DialogResult = true;
@@ -256,6 +258,8 @@ namespace EldeNia.UIL.UI.Inventory
 
         private void btnEnter_Click(object sender, RoutedEventArgs e)
         {
+            // Reload so the confirmed lines match the document selected now, however it was selected.
+            SearchDetail();
             if (!CheckData())
                 return;
             DialogResult = true;
