@@ -62,6 +62,8 @@ namespace EldeNia.UIL.UI.Inventory
 
         private void btnEnter_Click(object sender, RoutedEventArgs e)
         {
+            // Reload so the confirmed lines match the requisition selected now, however it was selected.
+            SearchDetail();
             if (!CheckData()) return;
             this.DialogResult = true;
         }
@@ -112,15 +114,19 @@ namespace EldeNia.UIL.UI.Inventory
             }
         }
         /// <summary>
-        /// Runs on mouse-up of a list item. A null line list leaves the previous grid and
-        /// currentLines in place.
+        /// Runs on mouse-up of a list item. A null line list clears the grid and currentLines.
         /// </summary>
         private void SearchDetail()
         {
             currentHeader = this.List.SelectedItem as PurchaseRequisitionHeader;
             if (currentHeader == null) return;
             var list = PosClient.PosService.Inventory_GetPurchaseRequisitionLineByHeaderId(out message, currentHeader.Id);
-            if (list == null) return;
+            if (list == null)
+            {
+                currentLines = null;
+                this.ListDetail.ItemsSource = null;
+                return;
+            }
             // Each line is stamped with the current time and the logged-in employee before it is
             // shown and returned to the caller.
             list.ForEach(l => { 
