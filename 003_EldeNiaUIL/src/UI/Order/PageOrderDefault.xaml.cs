@@ -3921,13 +3921,13 @@ namespace EldeNia.UIL.UI.Order
                         {
                             setAmount = dishList.Where(
                                     n =>
-                                        n.DishId == item.DishId && n.Price == item.Price &&
+                                        n.BillId == item.BillId && n.DishId == item.DishId && n.Price == item.Price &&
                                         n.CopyCode == item.CopyCode).Sum(n => n.Number);
                         }else
                         {
                             setAmount = dishList.Where(
                                     n =>
-                                        n.DishId == item.DishId && n.Price == item.Price &&
+                                        n.BillId == item.BillId && n.DishId == item.DishId && n.Price == item.Price &&
                                         n.DishName == item.DishName).Sum(n => n.Number);
                         }
                         item.Number = setAmount;
