@@ -62,6 +62,7 @@ namespace EldeNia.UIL.UI.Report
 
         private void btnSearch_Click(object sender, RoutedEventArgs e)
         {
+            this.tbPageIndex.Text = "1";
             this.SearchBillFlowReport();
         }
 
