@@ -41,6 +41,7 @@ namespace EldeNia.UIL.UI.Notice
 
         private void btnSearch_Click(object sender, RoutedEventArgs e)
         {
+            pager.PageIndex = 1;
             SearchDataList();
         }
 
