@@ -873,6 +873,7 @@ namespace EldeNia.UIL.UI.Order
         /// </summary>
         private void Interval_RefreshTableCostTime()
         {
+            if (this.tm != null) this.tm.Stop();
             this.tm = new DispatcherTimer();
             this.tm.Tick += new EventHandler(this.tm_RefreshTableCostTime);
             this.tm.Interval = TimeSpan.FromSeconds(1.0);
