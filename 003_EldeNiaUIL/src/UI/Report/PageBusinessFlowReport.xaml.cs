@@ -127,10 +127,13 @@ namespace EldeNia.UIL.UI.Report
                     b => 
                     {
                         ViewBill viewBill = ConvertClass.ToObject<ViewBill>(b);
-                        // Amounts are rounded to the branch's payment decimals for display; the
-                        // export applies the same rounding.
-                        viewBill.ShouldPayment = NumberHelper.GetRound(viewBill.ShouldPayment, PosClient.CurrentBranch.DefaultPaymentDecimals);
-                        viewBill.Payment = NumberHelper.GetRound(viewBill.Payment, PosClient.CurrentBranch.DefaultPaymentDecimals);
+                        // With a current branch, amounts are rounded to its payment decimals for
+                        // display; the export applies the same rounding.
+                        if (PosClient.CurrentBranch != null)
+                        {
+                            viewBill.ShouldPayment = NumberHelper.GetRound(viewBill.ShouldPayment, PosClient.CurrentBranch.DefaultPaymentDecimals);
+                            viewBill.Payment = NumberHelper.GetRound(viewBill.Payment, PosClient.CurrentBranch.DefaultPaymentDecimals);
+                        }
                         viewBills.Add(viewBill); 
                     });
                 // With no results the page reads 0 of 0. ChangeButtonState then disables both
@@ -478,8 +481,11 @@ namespace EldeNia.UIL.UI.Report
                     b =>
                     {
                         ViewBill viewBill = ConvertClass.ToObject<ViewBill>(b);
-                        viewBill.ShouldPayment = NumberHelper.GetRound(viewBill.ShouldPayment, PosClient.CurrentBranch.DefaultPaymentDecimals);
-                        viewBill.Payment = NumberHelper.GetRound(viewBill.Payment, PosClient.CurrentBranch.DefaultPaymentDecimals);
+                        if (PosClient.CurrentBranch != null)
+                        {
+                            viewBill.ShouldPayment = NumberHelper.GetRound(viewBill.ShouldPayment, PosClient.CurrentBranch.DefaultPaymentDecimals);
+                            viewBill.Payment = NumberHelper.GetRound(viewBill.Payment, PosClient.CurrentBranch.DefaultPaymentDecimals);
+                        }
                         lst.Add(viewBill);
                     });
             var date =  string.Format("{0:yyyy/MM/dd} - {1:yyyy/MM/dd}",_StartTime,_EndTime);
