@@ -85,6 +85,7 @@ namespace EldeNia.UIL.UI.UC
         private void LoadCategoryList()
         {
             var itemShowCount = CalcBaseProvider();
+            viewCategoryCollection.Clear();
             // This runs once on load, so later size changes do not re-page. If the list fits in
             // two rows, every category is shown and the arrows stay hidden.
             for (var i = 0; i < itemShowCount; i++)
@@ -94,6 +95,7 @@ namespace EldeNia.UIL.UI.UC
 
             // The handler is attached before the first item is selected, so CategoryChanged fires
             // for that first selection.
+            ListBoxCategory.SelectionChanged -= ListBoxCategory_SelectionChanged;
             ListBoxCategory.SelectionChanged += ListBoxCategory_SelectionChanged;
 
             if (viewCategoryCollection.Any())
