@@ -107,12 +107,14 @@ namespace EldeNia.UIL.UI.UC
         private void LoadMenuList()
         {
             int initViewCount = CalcBaseProvider();
+            menuItemCollection.Clear();
 
             for (int i = 0; i < initViewCount; ++i)
             {
                 menuItemCollection.Add(menuList[i]);
             }
 
+            ListBoxMenu.SelectionChanged -= ListBoxMenu_SelectionChanged;
             ListBoxMenu.SelectionChanged += ListBoxMenu_SelectionChanged;
         }
 
