@@ -151,10 +151,12 @@ namespace EldeNia.UIL.UI.UC
         {
             // The handler is attached after filling, so the initial adds raise no menu event.
             int loadCount = CalcBaseProvider();
+            menuItemCollection.Clear();
             for (int i = 0; i < loadCount; i++)
             {
                 menuItemCollection.Add(menuList[i]);
             }
+            ListBoxMenu.SelectionChanged -= ListBoxMenu_SelectionChanged;
             ListBoxMenu.SelectionChanged += ListBoxMenu_SelectionChanged;
             EnButtom();
         }
