@@ -96,6 +96,10 @@ namespace Quavenor.Tests
             Assert.Equal(card.InvoiceToal + 100, after.InvoiceToal);
             PrintSlip(after, "当前操作：充值\n充值方式：现金\n");
             Assert.True(RunningService.WaitFor(() => host.Printed().Contains("充值余额:" + after.RechargeAmount)));
+            // a card's rate on the 100 scale prints as tenths: 85 is 8.5折
+            after.DiscountRate = 85;
+            PrintSlip(after, "");
+            Assert.True(RunningService.WaitFor(() => host.Printed().Contains("折 扣:8.5折")));
 
             Assert.True(pos.Member_AddInvoice(after, "", 100, 1, out msg), msg);
             Assert.Equal(after.InvoiceToal - 100, CardOf("8002").InvoiceToal);

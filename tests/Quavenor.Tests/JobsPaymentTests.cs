@@ -3,11 +3,13 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.ServiceModel;
+using System.Threading.Tasks;
 using Quavenor.Common;
 using Quavenor.Contracts;
 using Quavenor.Contracts.Entry;
 using Quavenor.Contracts.ViewEntry;
 using Quavenor.Services;
+using Quavenor.Services.DAL.Dao;
 using Xunit;
 
 namespace Quavenor.Tests
@@ -261,6 +263,27 @@ namespace Quavenor.Tests
 
             Assert.False(pos.BillRevert(-1, 1, "Ann", out message));
             Assert.Equal("传入账单有误", message);
+
+            // linked bills: each bill's dishes are archived under that bill's own reversal row
+            Bill first = Open();
+            Table other = DALContext.TableRepository.Insert(new Table { Name = Unique("P") });
+            Bill linked = pos.TableConnectNewBill(first.Id, other.Id, other.Name, 1, "Ann", 2, "", 1, false, out message);
+            AddDish(first, Unique("Rice"), 40f);
+            BillDish tea = AddDish(linked, Unique("Tea"), 20f);
+            List<Bill> bills = new List<Bill> { pos.GetBillById(first.Id), pos.GetBillById(linked.Id) };
+            Assert.True(Finish(bills, bills[0], 60m, new List<BillPayment> { Pay(first, "折扣", 1m, 100), Pay(first, "现金", 60m) }));
+            Assert.True(pos.BillsRevert(new List<Bill> { pos.GetBillById(first.Id), pos.GetBillById(linked.Id) }, 1, "Ann", out message), message);
+            // read on a thread of its own, away from the ambient transaction of this thread's channel
+            object[] ids = Task.Run(() =>
+            {
+                using (DatabaseHelper db = new DatabaseHelper())
+                {
+                    db.AddParameter("@BillId", linked.Id);
+                    db.AddParameter("@DishName", tea.DishName);
+                    return new[] { db.ExecuteScalar("SELECT MAX(Id) FROM t_bill_re WHERE BillId = @BillId"), db.ExecuteScalar("SELECT BillId FROM t_bill_re_dish WHERE DishName = @DishName") };
+                }
+            }).Result;
+            Assert.Equal(ids[0], ids[1]);
         }
 
         [Fact]

@@ -62,10 +62,13 @@ namespace Quavenor.Tests
         public void J09_EditBillHeader_NothingToChangeRefused()
         {
             Bill bill = Open(NewTable());
+            Assert.Contains(pos.GetUnFinishedBillList(), b => b.Id == bill.Id);
             Assert.True(pos.TableModifyBillInfo(bill.Id, 0, null, 6, "VIP"));
             Bill read = pos.GetBillById(bill.Id);
             Assert.Equal(6, read.CustomerNumber);
             Assert.Equal("VIP", read.Memo);
+            // the till's list of open bills shows the change too
+            Assert.Equal(6, pos.GetUnFinishedBillList().Single(b => b.Id == bill.Id).CustomerNumber);
             Assert.ThrowsAny<FaultException>(() => pos.TableModifyBillInfo(bill.Id, 0, null, 0, null));
         }
 
