@@ -71,6 +71,8 @@ namespace EldeNia.UIL.UI.Inventory
 
         private void btnEnter_Click(object sender, RoutedEventArgs e)
         {
+            // Reload so the confirmed lines match the document selected now, however it was selected.
+            SearchDetail();
             if (!CheckData())
                 return;
             DialogResult = true;
@@ -128,6 +130,8 @@ namespace EldeNia.UIL.UI.Inventory
             var data = PosClient.PosService.Inventory_GetPurchaseOrderLineByHeaderId(out message, currentHeader.Id);
             if (data == null)
             {
+                currentLines = null;
+                ListDetail.ItemsSource = null;
                 return;
             }
             currentLines = new List<InventoryTicketLine>();
@@ -254,6 +258,8 @@ namespace EldeNia.UIL.UI.Inventory
 
         private void btnEnter_Click(object sender, RoutedEventArgs e)
         {
+            // Reload so the confirmed lines match the document selected now, however it was selected.
+            SearchDetail();
             if (!CheckData())
                 return;
             DialogResult = true;
@@ -307,6 +313,8 @@ namespace EldeNia.UIL.UI.Inventory
             var data = PosClient.PosService.Inventory_GetPurchaseOrderLineByHeaderId(out message, currentHeader.Id);
             if (data == null)
             {
+                currentLines = null;
+                ListDetail.ItemsSource = null;
                 return;
             }
             // This stamps the service's lines in place. currentLines is the same list instance the

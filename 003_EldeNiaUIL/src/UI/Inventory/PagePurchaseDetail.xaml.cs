@@ -376,6 +376,7 @@ namespace EldeNia.UIL.UI.Inventory
                     SetMaterialNumber(first, setNum);
                     return;
                 }
+                return;
             }
 
             var isExsit = false;
@@ -459,6 +460,7 @@ namespace EldeNia.UIL.UI.Inventory
 
                     // The total is rebuilt from the lines each save, e.g. 3 × 2.50 + 1 × 4.00 =
                     // 11.50.
+                    headerEdit.VendorId = vendorId;
                     headerEdit.TotalAmount = 0;
                     foreach (var line in this.viewLineCollection)
                     {
@@ -589,6 +591,11 @@ namespace EldeNia.UIL.UI.Inventory
             if (isReset)
             {
                 ReLoadSetMenuNumber();
+            }
+            // A zero from the keypad on an unsaved line keeps the line, so that "0.5" can be typed.
+            if (setNumber.Equals(0f) && setLine.Id <= 0)
+            {
+                return;
             }
             SetMaterialNumber(setLine, setNumber);
         }
@@ -777,12 +784,13 @@ namespace EldeNia.UIL.UI.Inventory
                 {
                     var viewStockOutLines = dialogSelectStockin.currentLines;
                     // An import with no lines leaves the current lines untouched. Imported lines
-                    // are added as they are, keeping their own Ids.
+                    // get new negative Ids, as unsaved lines.
                     if (viewStockOutLines != null && viewStockOutLines.Any())
                     {
                         this.viewLineCollection.Clear();
                         foreach (var line in viewStockOutLines)
                         {
+                            line.Id = -(viewLineCollection.Count + 1);
                             this.viewLineCollection.Add(line);
                         }
                     }
