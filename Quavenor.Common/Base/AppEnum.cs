@@ -3,10 +3,10 @@ namespace Quavenor.Common.Base
     public static class AppEnum
     {
         /// <summary>
-        /// The messageCode the cloud returns from its inventory operations (CloudRepository.8):
-        /// 4 for success (the code CloudRepository.4 checks on downloads), 10 and 11 when the
+        /// The messageCode the cloud returns from its inventory operations (CloudRepository.Requisitions):
+        /// 4 for success (the code CloudRepository.Downloads checks on downloads), 10 and 11 when the
         /// ticket was already approved or deleted (the codes the delete, approve and reverse paths
-        /// of CloudRepository.LHQ and .9 check for the same messages).
+        /// of CloudRepository.PurchaseReceiptsAndReturns and .StockAdjustments check for the same messages).
         /// </summary>
         public enum BackNo
         {
