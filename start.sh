@@ -1,11 +1,11 @@
 #!/usr/bin/env bash
-# Starts the service (002_QuavenorServices/Host) under Mono on 127.0.0.1, with the stand-ins of stubs/ it reaches:
+# Starts the service (Quavenor.Host) under Mono on 127.0.0.1, with the stand-ins of stubs/ it reaches:
 # the head-office cloud and a network receipt printer, on the ports of the host's config file. Ctrl+C stops all.
 set -eo pipefail
 cd "$(dirname "$0")"
 export MONO_IOMAP=all
-bin=002_QuavenorServices/Host/bin/Debug/net48
-config=002_QuavenorServices/Host/App.config
+bin=Quavenor.Host/bin/Debug/net48
+config=Quavenor.Host/App.config
 if [ ! -f "$bin/Quavenor.Host.exe" ] || [ -n "$(find . \( -name '*.cs' -o -name '*.csproj' -o -name '*.config' -o -name '*.sql' \) -newer "$bin/Quavenor.Host.exe" -not -path '*/bin/*' -not -path '*/obj/*' | head -1)" ]; then
     dotnet build Quavenor.sln -nologo -v q
 fi
