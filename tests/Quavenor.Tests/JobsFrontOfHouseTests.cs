@@ -11,7 +11,7 @@ using Xunit;
 namespace Quavenor.Tests
 {
     /// <summary>
-    /// Step 17 (J53-J60): handheld terminals and the PDA, the cloud-fed front of house (online orders, bookings,
+    /// Handheld terminals and the PDA, the cloud-fed front of house (online orders, bookings,
     /// notices, service orders) and the customer-facing devices, through the running service and the cloud stand-in.
     /// </summary>
     [Collection(RunningService.Collection)]
@@ -29,7 +29,7 @@ namespace Quavenor.Tests
             return prefix + Guid.NewGuid().ToString("N").Substring(0, 8);
         }
 
-        /// <summary>The master data of one kind, downloaded as the till's update (J05) does when head office has a newer version.</summary>
+        /// <summary>The master data of one kind, downloaded as the till's update does when head office has a newer version.</summary>
         private void Download(string versionType)
         {
             bool noGroupVersion;
@@ -39,7 +39,7 @@ namespace Quavenor.Tests
         }
 
         [Fact]
-        public void J53_RegisterBaseStationAndHandheld_TakenSnIsRefused()
+        public void RegisterBaseStationAndHandheld_TakenSnIsRefused()
         {
             // as DialogEditAssistantGroup and DialogEditAssistant save
             string title = Unique("Base");
@@ -61,7 +61,7 @@ namespace Quavenor.Tests
         }
 
         [Fact]
-        public void J54_IdMaps_NumberedAfterTheSavedOnes_AndRemapped()
+        public void IdMaps_NumberedAfterTheSavedOnes_AndRemapped()
         {
             // as WxProcessHelper.SaveAssistantMaps: new maps numbered after the count of the type, a given number updated
             string type = Unique("T");
@@ -80,7 +80,7 @@ namespace Quavenor.Tests
         }
 
         [Fact]
-        public void J55_PdaLoginByJobNumber_AndPasswordChange()
+        public void PdaLoginByJobNumber_AndPasswordChange()
         {
             // PdaDL finds the waiter by job number and order code; PdaXGMM reads, sets OrderCode and saves
             string number = Unique("");
@@ -95,7 +95,7 @@ namespace Quavenor.Tests
         }
 
         [Fact]
-        public void J56_OnlineOrderOnATable_OrderedOnce()
+        public void OnlineOrderOnATable_OrderedOnce()
         {
             // the stand-in's online order 1 (two of dish 101), moved to a table of this test as DialogMbillExchage does
             Download("Dish");
@@ -119,7 +119,7 @@ namespace Quavenor.Tests
         }
 
         [Fact]
-        public void J57_SeatTheBooking_UnknownBookingRefused()
+        public void SeatTheBooking_UnknownBookingRefused()
         {
             // the stand-in's booking 7: 4 guests at table 1 tonight, in the period 2 (all day)
             Download("BusinessHours");
@@ -137,7 +137,7 @@ namespace Quavenor.Tests
         }
 
         [Fact]
-        public void J58_NoticesListedMarkedReadAndPrinted()
+        public void NoticesListedMarkedReadAndPrinted()
         {
             Assert.True(pos.Cloud_FreshNoticeCache());
             int unread = pos.Cloud_GetNoticeUnReadCount();
@@ -158,7 +158,7 @@ namespace Quavenor.Tests
         }
 
         [Fact]
-        public void J59_ServiceOrdersListedAndRated()
+        public void ServiceOrdersListedAndRated()
         {
             int total;
             string msg;
@@ -170,7 +170,7 @@ namespace Quavenor.Tests
         }
 
         [Fact]
-        public void J60_SecondScreenPosters_DownloadedFromHeadOffice()
+        public void SecondScreenPosters_DownloadedFromHeadOffice()
         {
             // DialogSecondScreen shows the images of GetAllPoster
             Download("PosterIndex");

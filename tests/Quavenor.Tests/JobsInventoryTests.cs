@@ -8,7 +8,7 @@ using Xunit;
 namespace Quavenor.Tests
 {
     /// <summary>
-    /// Step 15 (J43-J48): the inventory documents the till keeps with the head-office cloud, through the running
+    /// The inventory documents the till keeps with the head-office cloud, through the running
     /// service and the cloud stand-in (warehouse 1, materials 1 大米 and 2 花生油, vendor 1).
     /// </summary>
     [Collection(RunningService.Collection)]
@@ -44,7 +44,7 @@ namespace Quavenor.Tests
         }
 
         [Fact]
-        public void J43_Requisition_AddReadEditList_DeletedIsNotEdited()
+        public void Requisition_AddReadEditList_DeletedIsNotEdited()
         {
             Material rice = pos.Inventory_GetAllMaterial(0, out msg, true).Single(m => m.Id == 1);
             PurchaseRequisitionHeader pr = new PurchaseRequisitionHeader
@@ -75,7 +75,7 @@ namespace Quavenor.Tests
         }
 
         [Fact]
-        public void J44_PurchaseOrder_AddReadEditList()
+        public void PurchaseOrder_AddReadEditList()
         {
             Vendor vendor = pos.Inventory_GetVendorList(out msg).First();
             PurchaseOrderHeader po = new PurchaseOrderHeader
@@ -95,7 +95,7 @@ namespace Quavenor.Tests
         }
 
         [Fact]
-        public void J45_ReceiveAndReturn_ApprovedMoveTheStock_ApprovedIsNotEditedTwice()
+        public void ReceiveAndReturn_ApprovedMoveTheStock_ApprovedIsNotEditedTwice()
         {
             decimal before = Stock(2);
             InventoryTicketHeader receipt = Ticket("I", 6m);
@@ -120,7 +120,7 @@ namespace Quavenor.Tests
         }
 
         [Fact]
-        public void J46_TransferInAndBack_ApprovedMoveTheStock_ApprovedIsNotEdited()
+        public void TransferInAndBack_ApprovedMoveTheStock_ApprovedIsNotEdited()
         {
             decimal before = Stock(2);
             InventoryTicketHeader transferIn = Ticket("I", 10m);
@@ -143,7 +143,7 @@ namespace Quavenor.Tests
         }
 
         [Fact]
-        public void J47_Loss_ApprovedLowersTheStock_ApprovedIsNotEdited()
+        public void Loss_ApprovedLowersTheStock_ApprovedIsNotEdited()
         {
             decimal before = Stock(2);
             InventoryTicketHeader loss = Ticket("O", 1.5m);
@@ -159,7 +159,7 @@ namespace Quavenor.Tests
         }
 
         [Fact]
-        public void J48_MaterialsByCategory_AndStockByName()
+        public void MaterialsByCategory_AndStockByName()
         {
             MaterialCategory category = pos.Inventory_GetAllMaterialCategory(out msg).First();
             Assert.Contains(pos.Inventory_GetAllMaterial(category.Id, out msg), m => m.Name == "大米");

@@ -9,7 +9,7 @@ using Xunit;
 namespace Quavenor.Tests
 {
     /// <summary>
-    /// Step 13, jobs J31-J37 (members), and Step 7's card payment: PageMember's calls through the running service to the
+    /// Members, and the card payment: PageMember's calls through the running service to the
     /// head-office cloud stand-in (cards of stubs/CloudStandIn/cloud-data.xml; each test its own card, balances as deltas).
     /// </summary>
     [Collection(RunningService.Collection)]
@@ -30,7 +30,7 @@ namespace Quavenor.Tests
         }
 
         [Fact]
-        public void J31_FindCardsByPhone_AndACardsHistory()
+        public void FindCardsByPhone_AndACardsHistory()
         {
             int total;
             IList<Card> cards = pos.Member_GetCardList("", "", "13900000001", 1, 10, out total);
@@ -45,7 +45,7 @@ namespace Quavenor.Tests
         }
 
         [Fact]
-        public void J32_OpenIssuedCard_PrintItsSlip_SecondOpenRefused()
+        public void OpenIssuedCard_PrintItsSlip_SecondOpenRefused()
         {
             Card card = pos.Member_GetCardListByNumber("8003").Single(c => c.Status == "发卡");
             Assert.NotNull(pos.Member_GetCardCategoryById(card.CardCategoryId));
@@ -67,7 +67,7 @@ namespace Quavenor.Tests
         }
 
         [Fact]
-        public void J33_EditMembersPhone_CardShowsIt_UnknownMemberRefused()
+        public void EditMembersPhone_CardShowsIt_UnknownMemberRefused()
         {
             Card card = CardOf("8006");
             Member member = pos.Member_GetMemberID(card.MemberId);
@@ -84,7 +84,7 @@ namespace Quavenor.Tests
         }
 
         [Fact]
-        public void J34_Recharge_PrintSlip_Invoice_BelowMinimumRefused()
+        public void Recharge_PrintSlip_Invoice_BelowMinimumRefused()
         {
             Card card = CardOf("8002");
             Assert.Contains("现金", pos.Member_GetPaymentTypeForCombobox());
@@ -109,7 +109,7 @@ namespace Quavenor.Tests
         }
 
         [Fact]
-        public void J35_Password_ChangeAndReset_CardStates_WrongOldPasswordRefused()
+        public void Password_ChangeAndReset_CardStates_WrongOldPasswordRefused()
         {
             Card card = CardOf("8004");
             string secret = CryptUtil.Encrypt("654321", "ENCRYPTION_KEY_PLACEHOLDER"), msg;
@@ -131,7 +131,7 @@ namespace Quavenor.Tests
         }
 
         [Fact]
-        public void J36_MoveBalance_ChangeHolder_SameCardRefused()
+        public void MoveBalance_ChangeHolder_SameCardRefused()
         {
             Card from = CardOf("8005"), to = CardOf("8006");
             string msg;
@@ -149,7 +149,7 @@ namespace Quavenor.Tests
         }
 
         [Fact]
-        public void J37_RedeemPointsForTwoDishes_ScoreGoesDownOnce_TooManyRefused()
+        public void RedeemPointsForTwoDishes_ScoreGoesDownOnce_TooManyRefused()
         {
             Assert.True(RunningService.WaitFor(() => pos.Cloud_GetCloudState()));
             Card card = CardOf("8001");

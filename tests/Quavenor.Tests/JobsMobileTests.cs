@@ -17,7 +17,7 @@ using static Quavenor.Contracts.QuavenorEnums;
 namespace Quavenor.Tests
 {
     /// <summary>
-    /// Step 18 (J61-J67): the ordering tablets, as the tablet app calls MobileService and MobileService2 over HTTP.
+    /// The ordering tablets, as the tablet app calls MobileService and MobileService2 over HTTP.
     /// </summary>
     [Collection(RunningService.Collection)]
     public class JobsMobileTests
@@ -84,7 +84,7 @@ namespace Quavenor.Tests
         }
 
         [Fact]
-        public void J61_DownloadMenuAndImage_MissingImageIsEmpty()
+        public void DownloadMenuAndImage_MissingImageIsEmpty()
         {
             Download("Dish");
             Assert.Contains(JArray.Parse(Get("GetAllDish")), d => (int)d["id"] == 101);
@@ -107,7 +107,7 @@ namespace Quavenor.Tests
         }
 
         [Fact]
-        public void J62_OpenTableShowsBusyWithItsDishes()
+        public void OpenTableShowsBusyWithItsDishes()
         {
             Download("BusinessHours");
             Table table = NewTable();
@@ -125,7 +125,7 @@ namespace Quavenor.Tests
         }
 
         [Fact]
-        public void J63_OpenAddAndQueue_ResentRequestOrdersOnce()
+        public void OpenAddAndQueue_ResentRequestOrdersOnce()
         {
             Table table = NewTable();
             Download("Dish");
@@ -177,7 +177,7 @@ namespace Quavenor.Tests
         }
 
         [Fact]
-        public void J64_ReturnPrepareRequireAndMove_WrongCodeRefused()
+        public void ReturnPrepareRequireAndMove_WrongCodeRefused()
         {
             DALContext.DictionaryRepository.InsertOrUpdate("AUTHORITY_CODE_ABORT_FOOD", "1234");
             Bill bill = OpenFromPad(NewTable());
@@ -201,7 +201,7 @@ namespace Quavenor.Tests
         }
 
         [Fact]
-        public void J65_AcceptOnlineOrder_UnknownOrderRefused()
+        public void AcceptOnlineOrder_UnknownOrderRefused()
         {
             // the stand-in's online order 2: three of dish 101 at table 3 (A3)
             Download("Dish");
@@ -226,7 +226,7 @@ namespace Quavenor.Tests
         }
 
         [Fact]
-        public void J66_SurveyAndLogUpload_BadInputRefused()
+        public void SurveyAndLogUpload_BadInputRefused()
         {
             string survey = JsonConvert.SerializeObject(new { surveyId = 1, personName = "Li", personPhone = "13900000000", result = "5" });
             Assert.Equal(0, int.Parse(Post("CreateSurveyResult", "surveyResult=" + Uri.EscapeDataString(survey))));
@@ -236,7 +236,7 @@ namespace Quavenor.Tests
         }
 
         [Fact]
-        public void J67_AppVersionAndPackage_FromTheDownloadHost()
+        public void AppVersionAndPackage_FromTheDownloadHost()
         {
             // the download host of App.config's AndroidDownloadUrl
             HttpListener listener = new HttpListener();

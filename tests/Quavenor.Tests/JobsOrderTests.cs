@@ -12,7 +12,7 @@ using Xunit;
 namespace Quavenor.Tests
 {
     /// <summary>
-    /// Step 11, ordering and kitchen (J15-J23), called as the till calls them: a WCF client of IPosService.
+    /// Ordering and kitchen, called as the till calls them: a WCF client of IPosService.
     /// Kitchen tickets go to a printer on 127.0.0.1 (the ESC/POS stand-in) saved in the print template.
     /// </summary>
     [Collection(RunningService.Collection)]
@@ -112,7 +112,7 @@ namespace Quavenor.Tests
         }
 
         [Fact]
-        public void J15_OrderSetMealAndTaste_KitchenTicketsPrinted_ErrorWhenPrinterDown()
+        public void OrderSetMealAndTaste_KitchenTicketsPrinted_ErrorWhenPrinterDown()
         {
             Dish first = NewDish(9), dish = NewDish(12), package = NewDish(30), part = NewDish(0);
             Bill bill = Open();
@@ -150,13 +150,13 @@ namespace Quavenor.Tests
         }
 
         [Fact]
-        public void J15_OrderOnUnknownBill_Refused()
+        public void OrderOnUnknownBill_Refused()
         {
             Assert.ThrowsAny<FaultException>(() => pos.OrderBillDish(-1, 1, "Ann", new[] { Line(NewDish(1), 1) }, new List<BillPackageDish>(), new List<BillDishMaterial>(), true));
         }
 
         [Fact]
-        public void J16_AddOffMenuDish_Orderable()
+        public void AddOffMenuDish_Orderable()
         {
             string name = "临时" + Guid.NewGuid().ToString("N").Substring(0, 6);
             Dish temp = pos.OrderAddTempDish(name, "盘", 30, category.Id, false, new List<Dish>());
@@ -168,7 +168,7 @@ namespace Quavenor.Tests
         }
 
         [Fact]
-        public void J17_PrepareRequireRush_TicketsPrinted()
+        public void PrepareRequireRush_TicketsPrinted()
         {
             Dish dish = NewDish(8);
             Bill bill = Open();
@@ -186,7 +186,7 @@ namespace Quavenor.Tests
         }
 
         [Fact]
-        public void J18_ReturnDish_TicketPrinted_TooManyRefused()
+        public void ReturnDish_TicketPrinted_TooManyRefused()
         {
             Dish dish = NewDish(5);
             Bill bill = Open();
@@ -205,7 +205,7 @@ namespace Quavenor.Tests
         }
 
         [Fact]
-        public void J19_GiftAndDiscountDish_TooManyRefused()
+        public void GiftAndDiscountDish_TooManyRefused()
         {
             Dish dish = NewDish(2);
             Bill bill = Open();
@@ -223,7 +223,7 @@ namespace Quavenor.Tests
         }
 
         [Fact]
-        public void J20_WeighDishAndMarketPrice_UnknownLineRefused()
+        public void WeighDishAndMarketPrice_UnknownLineRefused()
         {
             Dish dish = NewDish(40);
             Bill bill = Open();
@@ -237,7 +237,7 @@ namespace Quavenor.Tests
         }
 
         [Fact]
-        public void J21_MarkServed_UnknownLineRefused()
+        public void MarkServed_UnknownLineRefused()
         {
             Dish dish = NewDish(3);
             Bill bill = Open();
@@ -249,7 +249,7 @@ namespace Quavenor.Tests
         }
 
         [Fact]
-        public void J22_LimitedDish_CountGoesDownAsOrdered()
+        public void LimitedDish_CountGoesDownAsOrdered()
         {
             Dish dish = NewDish(6);
             Assert.True(pos.SetSoldOut(new List<Dish> { new Dish { Id = dish.Id, IsSoldout = true, RemainNumber = 5 } }));
@@ -262,7 +262,7 @@ namespace Quavenor.Tests
         }
 
         [Fact]
-        public void J23_QuickService_SerialNumber_ParkAndRecall()
+        public void QuickService_SerialNumber_ParkAndRecall()
         {
             int first = pos.GetAutoSerialNumber();
             Assert.Equal(first + 1, pos.GetAutoSerialNumber());

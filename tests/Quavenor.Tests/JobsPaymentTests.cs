@@ -15,7 +15,7 @@ using Xunit;
 namespace Quavenor.Tests
 {
     /// <summary>
-    /// Step 12, payment and settlement (J24-J30), called as the till calls them: a WCF client of IPosService.
+    /// Payment and settlement, called as the till calls them: a WCF client of IPosService.
     /// </summary>
     [Collection(RunningService.Collection)]
     public class JobsPaymentTests
@@ -86,10 +86,10 @@ namespace Quavenor.Tests
         }
 
         [Fact]
-        public void J24_PreBill_ReachesThePrinter()
+        public void PreBill_ReachesThePrinter()
         {
             int category = new Random().Next(100000, 900000);
-            LinkPrinter("预结账单", "J24", category);
+            LinkPrinter("预结账单", "PreBill", category);
             Bill bill = Open();
             AddDish(bill, "鱼", 12f, category);
             pos.Printer_PrintPreBill(pos.GetBillById(bill.Id), pos.GetBillDishListByBillId(bill.Id).ToList(), new List<BillPayment> { Pay(bill, "折扣", 1m, 100) },
@@ -99,7 +99,7 @@ namespace Quavenor.Tests
         }
 
         [Fact]
-        public void J25_SettleLinkedBills_SeveralTenders_FeeAndMinimum_PayingAndSettledRefused()
+        public void SettleLinkedBills_SeveralTenders_FeeAndMinimum_PayingAndSettledRefused()
         {
             Table table = DALContext.TableRepository.Insert(new Table { Name = Unique("P"), IsChargeByTime = 2, CBTFee = 10, MinimumConsumption = 100 });
             Bill bill = Open(table);
@@ -166,7 +166,7 @@ namespace Quavenor.Tests
         }
 
         [Fact]
-        public void J26_SettleByMemberCard_BalanceTakenOnTheCloud_ShortBalanceRefused()
+        public void SettleByMemberCard_BalanceTakenOnTheCloud_ShortBalanceRefused()
         {
             double before = Card("8002").RemainTotal;
             Bill bill = SettleByCard("8002", 7);
@@ -182,9 +182,9 @@ namespace Quavenor.Tests
         }
 
         [Fact]
-        public void J27_OnAccountAndComp_RecordedWithTheBill()
+        public void OnAccountAndComp_RecordedWithTheBill()
         {
-            // head office's contracted company with its customer, its comp customer and the two payment types (J05)
+            // head office's contracted company with its customer, its comp customer and the two payment types
             bool noGroupVersion;
             foreach (KeyValuePair<string, int> v in pos.Cloud_GetUpdatedVersionControlList(out noGroupVersion).Where(v => v.Key == "Cooperation" || v.Key == "Customer" || v.Key == "PaymentType"))
                 Assert.DoesNotContain("失败", pos.Cloud_Download(v.Key, v.Value));
@@ -209,7 +209,7 @@ namespace Quavenor.Tests
         }
 
         [Fact]
-        public void J28_PrePayThenSettle_PaymentsAddUp_JoinedOnTheMainBill_EmptyPrePayRefused()
+        public void PrePayThenSettle_PaymentsAddUp_JoinedOnTheMainBill_EmptyPrePayRefused()
         {
             Bill bill = Open();
             AddDish(bill, "Rice", 5f);
@@ -248,7 +248,7 @@ namespace Quavenor.Tests
         }
 
         [Fact]
-        public void J29_ReverseCardPaidBill_CardGivenBack_UnknownBillRefused()
+        public void ReverseCardPaidBill_CardGivenBack_UnknownBillRefused()
         {
             double before = Card("8002").RemainTotal;
             Bill bill = SettleByCard("8002", 3);
@@ -287,12 +287,12 @@ namespace Quavenor.Tests
         }
 
         [Fact]
-        public void J30_CashDrawer_KickReachesTheCounterPrinter()
+        public void CashDrawer_KickReachesTheCounterPrinter()
         {
             // as CashDrawer.KickOut: this terminal's counter printer, its IP from the template, then ESC p 0 60 255 to it
-            LinkPrinter(null, "J30");
+            LinkPrinter(null, "CashDrawer");
             string ip = HostHelper.GetComputerIp();
-            Assert.True(pos.Printer_SaveTransferPrintSetting("PrintSettingCounter", ip, "J30"));
+            Assert.True(pos.Printer_SaveTransferPrintSetting("PrintSettingCounter", ip, "CashDrawer"));
             string title = pos.Printer_GetTransferPrintSetting("PrintSettingCounter", ip);
             PhysicalPrinter printer = pos.Printer_GetTemplate().PhysicalPrinters.First(p => title.Equals(p.Title));
             EsponCommandHelper helper = new EsponCommandHelper();

@@ -12,7 +12,7 @@ using Xunit;
 namespace Quavenor.Tests
 {
     /// <summary>
-    /// Step 16, printing setup and monitoring (J49-J52), as the till's setting pages and print record dialog call
+    /// Printing setup and monitoring, as the till's setting pages and print record dialog call
     /// them; the prints reach the ESC/POS stand-in and the TSC library stand-in (libTSCLIB.so, built beside the
     /// test assembly by the test project).
     /// </summary>
@@ -30,7 +30,7 @@ namespace Quavenor.Tests
         }
 
         /// <summary>
-        /// The branch row the print settings live in; the till gets it from head office (J05), whose copy
+        /// The branch row the print settings live in; the till gets it from head office, whose copy
         /// carries a print template or an empty one (the built-in default); a test without one writes that.
         /// </summary>
         internal static void EnsureBranch()
@@ -62,7 +62,7 @@ namespace Quavenor.Tests
         }
 
         [Fact]
-        public void J49_AddEditDeletePrinters_AndPrintTestPages()
+        public void AddEditDeletePrinters_AndPrintTestPages()
         {
             string network = AddPrinter(pos);
             string label = "L" + Guid.NewGuid().ToString("N").Substring(0, 8);
@@ -87,7 +87,7 @@ namespace Quavenor.Tests
             Assert.DoesNotContain(pos.Printer_GetTemplate().PhysicalPrinters, p => p.Title == label);
         }
             [Fact]
-        public void J50_PrintSwitchesTemplatesAndTerminalPrinters()
+        public void PrintSwitchesTemplatesAndTerminalPrinters()
         {
             EnsureBranch();
             Assert.True(pos.Printer_SavePrintSetting("PrintSettingIsPrintReturn", "1"));
@@ -108,15 +108,15 @@ namespace Quavenor.Tests
             PrinterDispatcher pd = pos.Printer_GetTemplate();
             Template queue = pd.Template.First(t => t.Title == "排队单");
             string format = queue.PrintFormat;
-            queue.PrintFormat = format + "J50";
+            queue.PrintFormat = format + "Edited";
             Assert.True(pos.Printer_SaveTemplate(pd));
-            Assert.Equal(format + "J50", pos.Printer_GetTemplate().Template.First(t => t.Title == "排队单").PrintFormat);
+            Assert.Equal(format + "Edited", pos.Printer_GetTemplate().Template.First(t => t.Title == "排队单").PrintFormat);
             queue.PrintFormat = format;
             Assert.True(pos.Printer_SaveTemplate(pd));
         }
 
         [Fact]
-        public void J51_PrinterConfig_UploadedAndDownloadedWithHeadOffice()
+        public void PrinterConfig_UploadedAndDownloadedWithHeadOffice()
         {
             pos.Cloud_RegisterBranch("KEY1");
             string printer = AddPrinter(pos);
@@ -132,16 +132,16 @@ namespace Quavenor.Tests
             bool noGroupVersion;
             pos.Cloud_GetUpdatedVersionControlList(out noGroupVersion);
             Assert.DoesNotContain("失败", pos.Cloud_Download("Branch", DALContext.VersionControlRepository.GetByVersionType("Branch").VersionNumber));
-            string text = "J51-" + Guid.NewGuid().ToString("N");
+            string text = "Text-" + Guid.NewGuid().ToString("N");
             pos.Printer_PrintTranfer(printer, text + "\n", Ip);
             Assert.True(RunningService.WaitFor(() => host.Printed().Contains(text)));
         }
 
         [Fact]
-        public void J52_PrintFailure_ShowsAsError_ReprintedOrGivenUp()
+        public void PrintFailure_ShowsAsError_ReprintedOrGivenUp()
         {
             string printer = AddPrinter(pos);
-            string reprint = "J52-" + Guid.NewGuid().ToString("N"), giveUp = "J52-" + Guid.NewGuid().ToString("N");
+            string reprint = "Record-" + Guid.NewGuid().ToString("N"), giveUp = "Record-" + Guid.NewGuid().ToString("N");
             PrinterLog failed, dropped;
             host.Printer.Stop();
             try

@@ -12,7 +12,7 @@ using static Quavenor.Contracts.QuavenorEnums;
 namespace Quavenor.Tests
 {
     /// <summary>
-    /// Step 14, reports and shift (J38-J42), as the till's report and handover pages call them; the figures are
+    /// Reports and shift, as the till's report and handover pages call them; the figures are
     /// checked against bills settled here.
     /// </summary>
     [Collection(RunningService.Collection)]
@@ -60,7 +60,7 @@ namespace Quavenor.Tests
         }
 
         [Fact]
-        public void J38_BusinessDayReport_CountsTheSettledBills()
+        public void BusinessDayReport_CountsTheSettledBills()
         {
             int settled = (int)OrderFormListType.Business;
             float cashBefore = pos.GetPaymentList(today, tomorrow, settled).Where(p => p.ItemName == "现金").Sum(p => p.ItemValue);
@@ -80,7 +80,7 @@ namespace Quavenor.Tests
         }
 
         [Fact]
-        public void J39_DishSalesReport_SumsTheDishOverSettledBills()
+        public void DishSalesReport_SumsTheDishOverSettledBills()
         {
             Employee ann = NewEmployee();
             Dish rice = NewDish();
@@ -95,7 +95,7 @@ namespace Quavenor.Tests
         }
 
         [Fact]
-        public void J40_BillHistory_FindDetailInvoiceAndReprint()
+        public void BillHistory_FindDetailInvoiceAndReprint()
         {
             JobsPrinterTests.AddPrinter(pos, "结账单");
             Bill bill = Settle(NewEmployee(), NewDish(), 2, 2m, 4);
@@ -117,7 +117,7 @@ namespace Quavenor.Tests
         }
 
         [Fact]
-        public void J41_MemberCardReports_ShowTheRechargeAndTheConsume()
+        public void MemberCardReports_ShowTheRechargeAndTheConsume()
         {
             pos.Cloud_RegisterBranch("KEY1");
             Card card = pos.Member_GetCardListByNumber("8002").Single();
@@ -137,7 +137,7 @@ namespace Quavenor.Tests
         }
 
         [Fact]
-        public void J42_ShiftHandover_TotalsTheCashierAndPrints()
+        public void ShiftHandover_TotalsTheCashierAndPrints()
         {
             string ip = "127.0.0.1";
             string printer = JobsPrinterTests.AddPrinter(pos);

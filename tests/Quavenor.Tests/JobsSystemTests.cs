@@ -11,7 +11,7 @@ using Xunit;
 namespace Quavenor.Tests
 {
     /// <summary>
-    /// Step 19, jobs J01-J07 (start-up, login, authorisation, the link with head office), called as the till calls
+    /// Start-up, login, authorisation and the link with head office, called as the till calls
     /// them: a WCF client of the running service, with the cloud stand-in seeded from cloud-data.xml.
     /// </summary>
     [Collection(RunningService.Collection)]
@@ -40,14 +40,14 @@ namespace Quavenor.Tests
         }
 
         [Fact]
-        public void J01_StartTerminal_ServerAndCloudState()
+        public void StartTerminal_ServerAndCloudState()
         {
             // the till's CheckServerConnected asks for the cloud state; the host checks the cloud every 2 s
             Assert.True(RunningService.WaitFor(() => pos.Cloud_GetCloudState()));
         }
 
         [Fact]
-        public void J02_SwitchUser_QuitOffersHandOverToCashierOnly()
+        public void SwitchUser_QuitOffersHandOverToCashierOnly()
         {
             RegisterAndDownload();
             string msg;
@@ -61,7 +61,7 @@ namespace Quavenor.Tests
         }
 
         [Fact]
-        public void J03_Authorisation_SupervisorFlagsAndBranchCode()
+        public void Authorisation_SupervisorFlagsAndBranchCode()
         {
             RegisterAndDownload();
             string msg;
@@ -72,7 +72,7 @@ namespace Quavenor.Tests
         }
 
         [Fact]
-        public void J04_RegisterBranch_ChooseGroupAndBranch()
+        public void RegisterBranch_ChooseGroupAndBranch()
         {
             string err;
             Contracts.ViewEntry.ViewGroup group = Assert.Single(pos.Cloud_GetGroupList("13800000000", "123456", out err));
@@ -87,7 +87,7 @@ namespace Quavenor.Tests
         }
 
         [Fact]
-        public void J05_DownloadMasterData_FirstTimeAndOnUpdate()
+        public void DownloadMasterData_FirstTimeAndOnUpdate()
         {
             RegisterAndDownload();
             bool noGroupVersion;
@@ -112,14 +112,14 @@ namespace Quavenor.Tests
         }
 
         [Fact]
-        public void J06_Upload_BillsCompsAccountsBanquetRecordsReversals()
+        public void Upload_BillsCompsAccountsBanquetRecordsReversals()
         {
             // the host uploads by itself, batch after batch (30 s apart): the test only waits
             RegisterAndDownload();
-            Table table = DALContext.TableRepository.Insert(new Table { Name = "J06" });
+            Table table = DALContext.TableRepository.Insert(new Table { Name = "Upload" });
             Func<int, string, int, string, int> settle = (cooperationId, cooperationName, customerId, customerName) =>
             {
-                Bill bill = pos.TableAddNewBill(table.Id, "J06", 1, "Ann", 2, "", 1);
+                Bill bill = pos.TableAddNewBill(table.Id, "Upload", 1, "Ann", 2, "", 1);
                 Assert.True(pos.OrderBillDish(bill.Id, 1, "Ann", new List<BillDish> { new BillDish { BillId = bill.Id, DishId = 101, DishName = "米饭", Number = 1, Price = 2, OriginalPrice = 2 } },
                     new List<BillPackageDish>(), new List<BillDishMaterial>(), false));
                 Assert.True(pos.FinishedBill(new List<Bill> { pos.GetBillById(bill.Id) }, bill.Id, 1, "Ann", 2, 0, 2, "", 0, "", 0, 0, pos.GetBillDishListByBillId(bill.Id),
@@ -129,7 +129,7 @@ namespace Quavenor.Tests
             int paid = settle(0, "", 0, ""), comp = settle(0, "", 9, "Bob"), account = settle(5, "ACME", 7, "Bob");
             string msg;
             Assert.True(pos.BillRevert(paid, 1, "Ann", out msg), msg);
-            CustomBillPrintRecord banquet = DALContext.CustomBillPrintRecordRepository.Insert(new CustomBillPrintRecord { BillId = comp, TableName = "J06", PrintContent = "J06", CreateTime = DateTime.Now });
+            CustomBillPrintRecord banquet = DALContext.CustomBillPrintRecordRepository.Insert(new CustomBillPrintRecord { BillId = comp, TableName = "Upload", PrintContent = "Upload", CreateTime = DateTime.Now });
 
             Assert.True(RunningService.WaitFor(() => DALContext.BillRepository.Get(comp).Sync && DALContext.BillRepository.Get(account).Sync
                 && !DALContext.BillFreeRepository.GetList(false, int.MaxValue).Any(f => f.BillId == comp)
@@ -141,7 +141,7 @@ namespace Quavenor.Tests
         }
 
         [Fact]
-        public void J07_UpgradeCheck_ServerVersionAndShiftGate()
+        public void UpgradeCheck_ServerVersionAndShiftGate()
         {
             // the till compares its version with the service's; an upgrade that replaces the database waits for the hand-over
             Assert.Equal(new Quavenor.Common.AssemblyInfoHelper("Quavenor.Services").Version, pos.GetServerVersion());

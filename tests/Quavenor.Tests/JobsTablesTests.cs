@@ -13,7 +13,7 @@ using static Quavenor.Contracts.QuavenorEnums;
 namespace Quavenor.Tests
 {
     /// <summary>
-    /// Step 10, tables and bills (J08-J14), called as the till calls them: a WCF client of IPosService.
+    /// Tables and bills, called as the till calls them: a WCF client of IPosService.
     /// </summary>
     [Collection(RunningService.Collection)]
     public class JobsTablesTests
@@ -49,7 +49,7 @@ namespace Quavenor.Tests
         }
 
         [Fact]
-        public void J08_AddBillToBusyTable()
+        public void AddBillToBusyTable()
         {
             Table table = NewTable();
             Bill first = Open(table);
@@ -59,7 +59,7 @@ namespace Quavenor.Tests
         }
 
         [Fact]
-        public void J09_EditBillHeader_NothingToChangeRefused()
+        public void EditBillHeader_NothingToChangeRefused()
         {
             Bill bill = Open(NewTable());
             Assert.Contains(pos.GetUnFinishedBillList(), b => b.Id == bill.Id);
@@ -73,7 +73,7 @@ namespace Quavenor.Tests
         }
 
         [Fact]
-        public void J10_LinkNewTable_Unlink_AgainRefused()
+        public void LinkNewTable_Unlink_AgainRefused()
         {
             Bill bill = Open(NewTable());
             Table other = NewTable();
@@ -89,7 +89,7 @@ namespace Quavenor.Tests
         }
 
         [Fact]
-        public void J11_SplitBill_NoDishRefused()
+        public void SplitBill_NoDishRefused()
         {
             Table table = NewTable();
             Bill bill = Open(table);
@@ -103,7 +103,7 @@ namespace Quavenor.Tests
         }
 
         [Fact]
-        public void J12_MoveBill_NoticePrinted_BusyTableRefused()
+        public void MoveBill_NoticePrinted_BusyTableRefused()
         {
             // the print template is kept on the branch: registered and downloaded as the till's first start does
             if (pos.GetBranch() == null)
@@ -121,10 +121,10 @@ namespace Quavenor.Tests
             pd.Template.Add(new Template
             {
                 Title = "转台通知单", ID = Guid.NewGuid().ToString(), PrintFormat = "[{1} 转台至 {9}(@Arial,11,@)]\n时间:{0}\n|[{0}{2}{4}(@Arial,11,Bold@)]",
-                PrinterLinkers = new List<PrinterLinker> { new PrinterLinker { PrinterTitle = "J12", Filters = new List<Filter> { new Filter { Expression = "Cat[" + category + "]" } } } }
+                PrinterLinkers = new List<PrinterLinker> { new PrinterLinker { PrinterTitle = "Kitchen", Filters = new List<Filter> { new Filter { Expression = "Cat[" + category + "]" } } } }
             });
-            pd.PhysicalPrinters.RemoveAll(p => p.Title == "J12");
-            pd.PhysicalPrinters.Add(new PhysicalPrinter { Title = "J12", Ip = "127.0.0.1", Model = 1, IsEnabled = true, ComputerIp = "" });
+            pd.PhysicalPrinters.RemoveAll(p => p.Title == "Kitchen");
+            pd.PhysicalPrinters.Add(new PhysicalPrinter { Title = "Kitchen", Ip = "127.0.0.1", Model = 1, IsEnabled = true, ComputerIp = "" });
             Assert.True(pos.Printer_SaveTemplate(pd));
 
             Table from = NewTable();
@@ -140,7 +140,7 @@ namespace Quavenor.Tests
         }
 
         [Fact]
-        public void J13_ClearTable_UnknownBillRefused()
+        public void ClearTable_UnknownBillRefused()
         {
             Bill bill = Open(NewTable());
             Assert.Equal((int)BillState.Discard, pos.TableClear(bill.Id).State);
@@ -149,7 +149,7 @@ namespace Quavenor.Tests
         }
 
         [Fact]
-        public void J14_BanquetPricesOnAndOff()
+        public void BanquetPricesOnAndOff()
         {
             Bill bill = Open(NewTable());
             BillDish dish = AddDish(bill, 101, 2f);

@@ -46,21 +46,21 @@ namespace Quavenor.Tests
         [Fact]
         public void TableOpen_BillReadsBack_SecondOpenRefused()
         {
-            Table table = DALContext.TableRepository.Insert(new Table { Name = "J08" });
-            Bill bill = pos.TableOpen(table.Id, "J08", 1, "Ann", 4, "", 1, 0, "", 0m);
+            Table table = DALContext.TableRepository.Insert(new Table { Name = "Open" });
+            Bill bill = pos.TableOpen(table.Id, "Open", 1, "Ann", 4, "", 1, 0, "", 0m);
             Bill read = Assert.Single(pos.GetBillListByTableId(table.Id));
             Assert.Equal(bill.Id, read.Id);
             Assert.Equal(4, read.CustomerNumber);
-            Assert.ThrowsAny<FaultException>(() => pos.TableOpen(table.Id, "J08", 1, "Ann", 2, "", 1, 0, "", 0m));
+            Assert.ThrowsAny<FaultException>(() => pos.TableOpen(table.Id, "Open", 1, "Ann", 2, "", 1, 0, "", 0m));
         }
 
         [Fact]
         public void GetUpdatedCacheKey_ReportsChangedTableList()
         {
             string fingerprint = MD5Helper.GetMD5(pos.GetTableList());
-            DALContext.TableRepository.Insert(new Table { Name = "J01" });
+            DALContext.TableRepository.Insert(new Table { Name = "Listed" });
             Assert.Equal(EnumCache.Table, Assert.Single(pos.GetUpdatedCacheKey(new Dictionary<EnumCache, string> { { EnumCache.Table, fingerprint } })));
-            Assert.Contains(pos.GetTableList(), t => t.Name == "J01");
+            Assert.Contains(pos.GetTableList(), t => t.Name == "Listed");
         }
 
         [Fact]
