@@ -22,15 +22,15 @@ List<string> FillBillDishContent(DateTime startTime, DateTime endTime, int cashi
 	List<string> result;
 	{
 		result = new List<string>();
-		string text = Printer_GetPrintSetting("PrintSettingPrintSaleDetial");
-		List<string> selectPrintCategory = (string.IsNullOrWhiteSpace(text) ? new List<string>() : text.Split(new char[]
+		string saleDetailSetting = Printer_GetPrintSetting("PrintSettingPrintSaleDetial");
+		List<string> selectPrintCategory = (string.IsNullOrWhiteSpace(saleDetailSetting) ? new List<string>() : saleDetailSetting.Split(new char[]
 		{
 			','
 		}).ToList<string>());
 		if (selectPrintCategory.Any<string>())
 		{
-			string text2 = Printer_GetPrintSetting("PrintSettingIsPrintBillDetial");
-			bool switchValue = TemplateGroup.GetSwitchValue(text2);
+			string billDetailSetting = Printer_GetPrintSetting("PrintSettingIsPrintBillDetial");
+			bool switchValue = TemplateGroup.GetSwitchValue(billDetailSetting);
 
 			// With bill detail off, one shared header covers the whole section; with detail on,
 			// FillBillDishByCategory writes a header per category instead.
@@ -40,18 +40,18 @@ List<string> FillBillDishContent(DateTime startTime, DateTime endTime, int cashi
 				result.Add("分类名称\t数量\t小计\n");
 			}
 			List<DishCategory> printCategoryList = GetDishCategoryList().ToList();
-			List<DishCategory> list = (from s in printCategoryList
+			List<DishCategory> selectedCategoryList = (from s in printCategoryList
 			where selectPrintCategory.Contains<string>(s.Id.ToString())
 			select s).ToList<DishCategory>();
 			// The two temporary categories are left out of the first pass and each is queried on
 			// its own below, so their rows come after all regular categories.
-			List<DishCategory> list2 = (from c in list
+			List<DishCategory> regularCategoryList = (from c in selectedCategoryList
 			where !c.Name.Equals("临时品项") && !c.Name.Equals("临时套餐")
 			select c).ToList<DishCategory>();
 
 
-			result.AddRange(this.FillBillDishByCategory(null, list2, startTime, endTime, cashierId, isOnlyCurrent, canCalcBillingViaEndTime, switchValue));
-			if (list.Any((DishCategory c) => c.Name.Equals("临时品项")))
+			result.AddRange(this.FillBillDishByCategory(null, regularCategoryList, startTime, endTime, cashierId, isOnlyCurrent, canCalcBillingViaEndTime, switchValue));
+			if (selectedCategoryList.Any((DishCategory c) => c.Name.Equals("临时品项")))
 			{
 				// The lookup is on the full category list, not the selected one, but it runs only
 				// when the named category was itself selected.
@@ -61,7 +61,7 @@ List<string> FillBillDishContent(DateTime startTime, DateTime endTime, int cashi
 
 				result.AddRange(this.FillBillDishByCategory(null, printTmpDishCategoryList, startTime, endTime, cashierId, isOnlyCurrent, canCalcBillingViaEndTime, switchValue));
 			}
-			if (list.Any((DishCategory c) => c.Name.Equals("临时套餐")))
+			if (selectedCategoryList.Any((DishCategory c) => c.Name.Equals("临时套餐")))
 			{
 				List<DishCategory> printTmpMealCategoryList = (from c in printCategoryList
 				where c.Name.Equals("临时套餐")
@@ -82,31 +82,31 @@ List<string> FillBillDishContent(DateTime startTime, DateTime endTime, int cashi
 /// </summary>
 List<string> FillBillDishByCategory(DishCategory category, List<DishCategory> printCategoryList, DateTime startTime, DateTime endTime, int cashierId, bool isOnlyCurrent, bool canCalcBillingViaEndTime, bool containBillDetail)
 {
-	List<string> list = new List<string>();
-	string text = string.Join<int>(",", from c in printCategoryList
+	List<string> lines = new List<string>();
+	string categoryIds = string.Join<int>(",", from c in printCategoryList
 	select c.Id);
-	List<List<object>> list2 = DALContext.TransferRepository.GetFormatedDishCategory(text, startTime, endTime, cashierId, isOnlyCurrent, canCalcBillingViaEndTime);
-	if (list2 != null && list2.Count > 0)
+	List<List<object>> rows = DALContext.TransferRepository.GetFormatedDishCategory(categoryIds, startTime, endTime, cashierId, isOnlyCurrent, canCalcBillingViaEndTime);
+	if (rows != null && rows.Count > 0)
 	{
 		int print_id = 0;
-		float num = 0f;
-		float num2 = 0f;
+		float categoryQuantity = 0f;
+		float categoryAmount = 0f;
 		// The running title starts as the unknown-category label, so a first category missing from
 		// printCategoryList is still labelled.
 		string title = "未知分类";
-		foreach (List<object> list3 in list2)
+		foreach (List<object> row in rows)
 		{
-			string text2 = list3[0].ToString();
-			float num3 = Convert.ToSingle(list3[1]);
-			float num4 = Convert.ToSingle(list3[2]);
-			int categoryId = Convert.ToInt32(list3[3]);
-			string text3 = "未知分类";
+			string dishName = row[0].ToString();
+			float price = Convert.ToSingle(row[1]);
+			float quantity = Convert.ToSingle(row[2]);
+			int categoryId = Convert.ToInt32(row[3]);
+			string categoryName = "未知分类";
 			if (!print_id.Equals(categoryId))
 			{
 				DishCategory dishCategory = printCategoryList.FirstOrDefault((DishCategory c) => c.Id.Equals(categoryId));
 				if (dishCategory != null)
 				{
-					text3 = dishCategory.Name;
+					categoryName = dishCategory.Name;
 				}
 				// Once the current title is one of the temporary categories, later id changes
 				// neither flush a subtotal nor reset the sums, so everything after it is merged
@@ -116,9 +116,9 @@ List<string> FillBillDishByCategory(DishCategory category, List<DishCategory> pr
 				{
 					if (containBillDetail)
 					{
-						list.Add(this.GetSeparator());
-						list.Add(this.GetFormatedDishCategory(text3));
-						list.Add("菜品名称\t价格\t数量\t小计\n");
+						lines.Add(this.GetSeparator());
+						lines.Add(this.GetFormatedDishCategory(categoryName));
+						lines.Add("菜品名称\t价格\t数量\t小计\n");
 					}
 					else
 					{
@@ -126,30 +126,30 @@ List<string> FillBillDishByCategory(DishCategory category, List<DishCategory> pr
 						{
 							// In summary mode the previous group is flushed only when the id
 							// changes, so the last group has to be written after the loop.
-							list.Add(this.GetFormatedBillCategory(title, num, num2));
+							lines.Add(this.GetFormatedBillCategory(title, categoryQuantity, categoryAmount));
 						}
-						title = text3;
+						title = categoryName;
 					}
-					num = 0f;
-					num2 = 0f;
+					categoryQuantity = 0f;
+					categoryAmount = 0f;
 				}
 				print_id = categoryId;
 			}
-			num += num4;
-			// num accumulates quantity and num2 accumulates price × quantity. For example, 3 at
+			categoryQuantity += quantity;
+			// categoryQuantity accumulates quantity and categoryAmount accumulates price × quantity. For example, 3 at
 			// 12.5 and 2 at 8 give 5 and 53.5.
-			num2 += num4 * num3;
+			categoryAmount += quantity * price;
 			if (containBillDetail)
 			{
-				list.Add(this.GetFormatedBillDish(text2, num3, num4, num3 * num4));
+				lines.Add(this.GetFormatedBillDish(dishName, price, quantity, price * quantity));
 			}
 		}
 		if (!containBillDetail)
 		{
-			list.Add(this.GetFormatedBillCategory(title, num, num2));
+			lines.Add(this.GetFormatedBillCategory(title, categoryQuantity, categoryAmount));
 		}
 	}
-	return list;
+	return lines;
 }
 
 string GetFormatedDishCategory(string categoryTitle)
@@ -242,41 +242,41 @@ string GetPaddingTitle(string foodTitle)
 /// </summary>
 List<string> FillPresentDish(DateTime startTime, DateTime endTime, int cashierId, bool isOnlyCurrent, bool canCalcBillingViaEndTime)
 {
-	List<string> list = new List<string>();
+	List<string> lines = new List<string>();
 	try
 	{
-		list.Add("赠品:\n");
-		list.Add("菜品名称\t价格\t数量\t小计\n");
-		float num = 0f;
-		float num2 = 0f;
-		string text = this.Printer_GetPrintSetting("PrintSettingIsShowOriginalPriceForPresent");
-		List<List<object>> transferPresent = DALContext.TransferRepository.GetTransferPresent(startTime, endTime, cashierId, TemplateGroup.GetSwitchValue(text), isOnlyCurrent, canCalcBillingViaEndTime);
+		lines.Add("赠品:\n");
+		lines.Add("菜品名称\t价格\t数量\t小计\n");
+		float presentAmount = 0f;
+		float presentQuantity = 0f;
+		string showOriginalPriceSetting = this.Printer_GetPrintSetting("PrintSettingIsShowOriginalPriceForPresent");
+		List<List<object>> transferPresent = DALContext.TransferRepository.GetTransferPresent(startTime, endTime, cashierId, TemplateGroup.GetSwitchValue(showOriginalPriceSetting), isOnlyCurrent, canCalcBillingViaEndTime);
 
 		if (transferPresent != null && transferPresent.Count > 0)
 		{
-			foreach (List<object> list2 in transferPresent)
+			foreach (List<object> row in transferPresent)
 			{
-				string text2 = string.Empty;
-				float num3 = 0f;
-				float num4 = 0f;
-				float num5 = 0f;
-				text2 = list2[0].ToString();
-				num3 = Convert.ToSingle(list2[1]);
-				num4 = Convert.ToSingle(list2[2]);
-				num5 = num3 * num4;
-				num += num5;
-				num2 += num4;
-				list.Add(this.GetFormatedBillDish(text2, num3, num4, num5));
+				string dishName = string.Empty;
+				float price = 0f;
+				float quantity = 0f;
+				float amount = 0f;
+				dishName = row[0].ToString();
+				price = Convert.ToSingle(row[1]);
+				quantity = Convert.ToSingle(row[2]);
+				amount = price * quantity;
+				presentAmount += amount;
+				presentQuantity += quantity;
+				lines.Add(this.GetFormatedBillDish(dishName, price, quantity, amount));
 			}
 		}
-		list.Add(string.Format("赠品金额小计:{0}\n", num));
-		list.Add(string.Format("赠品数量小计:{0}\n", num2));
+		lines.Add(string.Format("赠品金额小计:{0}\n", presentAmount));
+		lines.Add(string.Format("赠品数量小计:{0}\n", presentQuantity));
 	}
 	catch (Exception ex)
 	{
 		LogHelper.Error("计算赠品统计失败！" + ex.ToString());
 	}
-	return list;
+	return lines;
 }
 
 List<string> FillTableCount(DateTime startTime, DateTime endTime, int cashierId, bool isOnlyCurrent, bool canCalcBillingViaEndTime)
@@ -348,7 +348,7 @@ List<string> FillBillPament(DateTime startTime, DateTime endTime, int cashierId,
 /// </summary>
 List<string> FillBillPaymentContent(DateTime startTime, DateTime endTime, int cashierId, bool isOnlyCurrent, bool canCalcBillingViaEndTime)
 {
-	List<string> list = new List<string>();
+	List<string> lines = new List<string>();
 	List<List<object>> formatedBill = DALContext.TransferRepository.GetFormatedBill(startTime, endTime, cashierId, isOnlyCurrent, canCalcBillingViaEndTime);
 	Bill bill = new Bill();
 	if (formatedBill != null && formatedBill.Count > 0)
@@ -359,68 +359,68 @@ List<string> FillBillPaymentContent(DateTime startTime, DateTime endTime, int ca
 		bill.DiscountPayment = Convert.ToDecimal(PosService.GetRoundValue(Convert.ToSingle((formatedBill[0][1] == null) ? "0" : formatedBill[0][1].ToString())));
 		bill.Payment = Convert.ToDecimal(PosService.GetRoundValue(Convert.ToSingle((formatedBill[0][2] == null) ? "0" : formatedBill[0][2].ToString())));
 	}
-	list.Add(this.GetFormatedDishTotalPrice(new float?((float)bill.ShouldPayment)));
-	list.Add(this.GetFormatedDishDiscountPrice(new float?((float)bill.Payment)));
-	list.Add(this.GetFormatedDishPaymentPrice(new float?((float)bill.Payment)));
+	lines.Add(this.GetFormatedDishTotalPrice(new float?((float)bill.ShouldPayment)));
+	lines.Add(this.GetFormatedDishDiscountPrice(new float?((float)bill.Payment)));
+	lines.Add(this.GetFormatedDishPaymentPrice(new float?((float)bill.Payment)));
 	formatedBill = DALContext.TransferRepository.GetFormatedBillPayment(startTime, endTime, cashierId, isOnlyCurrent, canCalcBillingViaEndTime);
-	float num = 0f;
-	float num2 = 0f;
-	float num3 = 0f;
-	float num4 = 0f;
-	float num5 = 0f;
-	float num6 = 0f;
+	float roundOff = 0f;
+	float change = 0f;
+	float cash = 0f;
+	float marketingDiscount = 0f;
+	float freeBill = 0f;
+	float bookingDeposit = 0f;
 	int instateNumber = 3;
 	int finishedNumber = 4;
 	// Sums booking deposits over all bookings whose state is neither 3 nor 4. Unlike the rest of
 	// this report, this total is not limited to the time window or cashier.
-	num6 = DALContext.CloudRepository.GetViewBookList().Where((ViewBook o) => o.State != instateNumber && o.State != finishedNumber).Sum((ViewBook o) => float.Parse(o.AntecedentMoney.ToString()));
+	bookingDeposit = DALContext.CloudRepository.GetViewBookList().Where((ViewBook o) => o.State != instateNumber && o.State != finishedNumber).Sum((ViewBook o) => float.Parse(o.AntecedentMoney.ToString()));
 	if (formatedBill != null && formatedBill.Count > 0)
 	{
-		foreach (List<object> list2 in formatedBill)
+		foreach (List<object> row in formatedBill)
 		{
-			if (list2 != null && list2.Count > 0)
+			if (row != null && row.Count > 0)
 			{
 				// Rows whose first column is a known label are held back so they can be written at
 				// fixed positions; "预定押金" and "折扣" are dropped here. Every other payment method is
 				// printed in the order the rows come back.
-				if ("抹零" == list2[0].ToString())
+				if ("抹零" == row[0].ToString())
 				{
-					num = PosService.GetRoundValue(Convert.ToSingle(list2[1].ToString()));
+					roundOff = PosService.GetRoundValue(Convert.ToSingle(row[1].ToString()));
 				}
-				else if ("找零" == list2[0].ToString())
+				else if ("找零" == row[0].ToString())
 				{
-					num2 = PosService.GetRoundValue(Convert.ToSingle(list2[1].ToString()));
+					change = PosService.GetRoundValue(Convert.ToSingle(row[1].ToString()));
 				}
-				else if ("现金" == list2[0].ToString())
+				else if ("现金" == row[0].ToString())
 				{
-					num3 = PosService.GetRoundValue(Convert.ToSingle(list2[1].ToString()));
+					cash = PosService.GetRoundValue(Convert.ToSingle(row[1].ToString()));
 				}
-				else if ("免单" == list2[0].ToString())
+				else if ("免单" == row[0].ToString())
 				{
-					num5 = PosService.GetRoundValue(Convert.ToSingle(list2[1].ToString()));
+					freeBill = PosService.GetRoundValue(Convert.ToSingle(row[1].ToString()));
 				}
-				else if ("营销优惠" == list2[0].ToString())
+				else if ("营销优惠" == row[0].ToString())
 				{
-					num4 = PosService.GetRoundValue(Convert.ToSingle(list2[1].ToString()));
+					marketingDiscount = PosService.GetRoundValue(Convert.ToSingle(row[1].ToString()));
 				}
-				else if (!("预定押金" == list2[0].ToString()) && !("折扣" == list2[0].ToString()))
+				else if (!("预定押金" == row[0].ToString()) && !("折扣" == row[0].ToString()))
 				{
-					list.Add(this.GetFormatedBillPayment(list2[0].ToString(), PosService.GetRoundValue(Convert.ToSingle(list2[1])).ToString()));
+					lines.Add(this.GetFormatedBillPayment(row[0].ToString(), PosService.GetRoundValue(Convert.ToSingle(row[1])).ToString()));
 				}
 			}
 		}
 	}
 	// The discount is derived as should-pay minus paid, minus rounding-off and minus free-bill
 	// amounts. For example, 200 − 170 − 0.5 − 10 gives 19.5.
-	list.Insert(2, this.GetFormatedBillDiscountPrice(new float?(PosService.GetRoundValue((float)bill.ShouldPayment - (float)bill.Payment - num - num5))));
-	list.Insert(3, this.GetFormatedBillPayment("营销优惠", num4.ToString()));
-	list.Insert(4, this.GetFormatedBillPayment("抹零", num.ToString()));
-	list.Insert(5, this.GetFormatedBillPayment("免单", num5.ToString()));
+	lines.Insert(2, this.GetFormatedBillDiscountPrice(new float?(PosService.GetRoundValue((float)bill.ShouldPayment - (float)bill.Payment - roundOff - freeBill))));
+	lines.Insert(3, this.GetFormatedBillPayment("营销优惠", marketingDiscount.ToString()));
+	lines.Insert(4, this.GetFormatedBillPayment("抹零", roundOff.ToString()));
+	lines.Insert(5, this.GetFormatedBillPayment("免单", freeBill.ToString()));
 	// Cash is shown net of change given. For example, 500 received with 23.5 given back prints
 	// 476.5.
-	list.Add(this.GetFormatedBillPayment("现金", PosService.GetRoundValue(num3 - num2).ToString()));
-	list.Add(string.Format("{0}:{1}元\n", "预定押金", num6));
-	return list;
+	lines.Add(this.GetFormatedBillPayment("现金", PosService.GetRoundValue(cash - change).ToString()));
+	lines.Add(string.Format("{0}:{1}元\n", "预定押金", bookingDeposit));
+	return lines;
 }
 
 /// <summary>
