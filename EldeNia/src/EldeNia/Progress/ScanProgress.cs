@@ -123,37 +123,37 @@ namespace EldeNia.Progress
       {
         isSendBroadcastError = false;
         msg = "";
-        int num1 = 15;
-        int num2 = 1;
-        bool flag = false;
+        int maxBroadcasts = 15;
+        int broadcastCount = 1;
+        bool limitReached = false;
         using (Socket socket = new Socket(AddressFamily.InterNetwork, SocketType.Dgram, ProtocolType.Udp))
         {
           socket.SetSocketOption(SocketOptionLevel.Socket, SocketOptionName.Broadcast, 1);
           IPEndPoint remoteEP = new IPEndPoint(IPAddress.Broadcast, 8888);
           while (ScanProgress.sendBroadCast)
           {
-            this.UpdateMsg(string.Format("{0}/{1}", (object) num2, (object) num1));
+            this.UpdateMsg(string.Format("{0}/{1}", (object) broadcastCount, (object) maxBroadcasts));
             try
             {
               try
               {
                 socket.SendTo(Encoding.UTF8.GetBytes("syveza"), (EndPoint) remoteEP);
-                ++num2;
-                if (num2 >= num1)
+                ++broadcastCount;
+                if (broadcastCount >= maxBroadcasts)
                 {
-                  flag = true;
+                  limitReached = true;
                   break;
                 }
               }
               catch (SocketException ex)
               {
-                ++num2;
+                ++broadcastCount;
                 LogHelper.Error(string.Format("发送广播过程中出现异常!{0}", (object) ex.Message));
-                if (num2 >= num1)
+                if (broadcastCount >= maxBroadcasts)
                 {
-                  LogHelper.Error(string.Format("在发送{0}次广播之后，出现异常，网卡不可用！", (object) num2));
+                  LogHelper.Error(string.Format("在发送{0}次广播之后，出现异常，网卡不可用！", (object) broadcastCount));
                   msg = "网卡不可用!";
-                  flag = true;
+                  limitReached = true;
                   isSendBroadcastError = true;
                   break;
                 }
@@ -161,11 +161,11 @@ namespace EldeNia.Progress
               catch (Exception ex)
               {
                 LogHelper.Error("发送广播过程中出现异常" + ex.ToString());
-                ++num2;
-                if (num2 >= num1)
+                ++broadcastCount;
+                if (broadcastCount >= maxBroadcasts)
                 {
                   msg = "获取服务器地址失败!";
-                  flag = true;
+                  limitReached = true;
                   isSendBroadcastError = true;
                   break;
                 }
@@ -177,7 +177,7 @@ namespace EldeNia.Progress
             }
           }
         }
-        if (this.canSendFailed && flag)
+        if (this.canSendFailed && limitReached)
           return false;
         return true;
       }
