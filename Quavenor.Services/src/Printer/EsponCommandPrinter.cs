@@ -251,15 +251,15 @@ namespace Quavenor.Services.Printer
                     if (str.Equals("[-]"))
                     {
                         dcFont = new Dictionary<string, Font>();
-                        string str1 = "-----------------------------";
-                        dcFont.Add(str1, defFont);
+                        string dashedLine = "-----------------------------";
+                        dcFont.Add(dashedLine, defFont);
                         tempList.Add(dcFont);//"-----------------------------" 用虚线
                     }
                     else if (str.Equals("[~]"))
                     {
                         dcFont = new Dictionary<string, Font>();
-                        string str1 = "~~~~~";
-                        dcFont.Add(str1, defFont);
+                        string spacerMarker = "~~~~~";
+                        dcFont.Add(spacerMarker, defFont);
                         tempList.Add(dcFont);
                     }
                     else
