@@ -132,29 +132,29 @@ namespace EldeNia.UIL.UI.Dialog
         /// <param name="breakViewBillDish"></param>
         private void BreakViewBillDish(ViewBillDish breakViewBillDish)
         {
-            float num = breakViewBillDish.Number;
+            float breakNumber = breakViewBillDish.Number;
             float price = breakViewBillDish.Price;
 
             // A quantity of one or less always moves whole, without asking.
-            if (num > 1)
+            if (breakNumber > 1)
             {
-                var dialog = new DialogSetViewBillDish(breakViewBillDish, "拆单菜品", num, num, false,false);
+                var dialog = new DialogSetViewBillDish(breakViewBillDish, "拆单菜品", breakNumber, breakNumber, false,false);
                 dialog.Owner = this;
                 bool? dialogResult = dialog.ShowDialog();
                 // Cancelling leaves both lists and the totals unchanged.
                 if (dialogResult == false) return;
-                num = dialog.DishNumber;
+                breakNumber = dialog.DishNumber;
             }
 
             // Moving the full quantity takes the row off the left list; otherwise only its Number
             // drops, e.g. 5 minus 2 leaves 3 there.
-            if (num.Equals(breakViewBillDish.Number))
+            if (breakNumber.Equals(breakViewBillDish.Number))
             {
                 currentViewDishCollection.Remove(breakViewBillDish);
             }
             else
             {
-                breakViewBillDish.Number -= num;
+                breakViewBillDish.Number -= breakNumber;
             }
 
             // Rows sharing a CopyCode merge into one on the right, so moving 2 and then 1 gives a
@@ -162,18 +162,18 @@ namespace EldeNia.UIL.UI.Dialog
             var breakDish = BreakDishCollection.FirstOrDefault(d => d.CopyCode.Equals(breakViewBillDish.CopyCode));
             if (breakDish == null)
             {
-                float num1 = num;
-                breakDish=ViewBillDish.CopyToViewBillDish(breakViewBillDish,num1);
+                float copyNumber = breakNumber;
+                breakDish=ViewBillDish.CopyToViewBillDish(breakViewBillDish,copyNumber);
                 BreakDishCollection.Add(breakDish);
             }
             else
             {
-                breakDish.Number += num;
+                breakDish.Number += breakNumber;
             }
             this.ListBoxBreakDish.ScrollIntoView(breakDish);
             // Uses the price read before any change; moving 2 at 12.5 adds 2 to SelectCount and 25
             // to SelectPrice.
-            RefershBreakBillHepler(num, price);
+            RefershBreakBillHepler(breakNumber, price);
 
         }
 
@@ -182,26 +182,26 @@ namespace EldeNia.UIL.UI.Dialog
         /// </summary>
         private void ReBreakViewBillDish(ViewBillDish reViewBillDish)
         {
-            float num = reViewBillDish.Number;
+            float returnNumber = reViewBillDish.Number;
             float price = reViewBillDish.Price;
 
             BreakDishCollection.Remove(reViewBillDish);
             bool isBreak = false;
             // Totals drop by the full row, e.g. 3 at 12.5 takes off 3 and 37.5.
-            RefershBreakBillHepler(num, price, isBreak);
+            RefershBreakBillHepler(returnNumber, price, isBreak);
 
             // Merges into a left row with the same CopyCode, or adds a copy when that dish had
             // left the list entirely.
             var curDish = currentViewDishCollection.FirstOrDefault(d => d.CopyCode.Equals(reViewBillDish.CopyCode));
             if (curDish == null)
             {
-                float num1 = num;
-                curDish = ViewBillDish.CopyToViewBillDish(reViewBillDish, num1);
+                float copyNumber = returnNumber;
+                curDish = ViewBillDish.CopyToViewBillDish(reViewBillDish, copyNumber);
                 currentViewDishCollection.Add(curDish);
             }
             else
             {
-                curDish.Number += num;
+                curDish.Number += returnNumber;
             }
             this.ListBoxDish.ScrollIntoView(curDish);
         }
