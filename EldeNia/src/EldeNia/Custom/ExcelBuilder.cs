@@ -384,15 +384,15 @@ namespace EldeNia.Custom
                             if (endDataIndex == 0) return false;
                             if (endDataIndex > 0)
                             {
-                                var str2 = format.Substring(endDataIndex + 1).Split(new string[] { ":" }, StringSplitOptions.RemoveEmptyEntries);
+                                var startAndLength = format.Substring(endDataIndex + 1).Split(new string[] { ":" }, StringSplitOptions.RemoveEmptyEntries);
                                 format = format.Substring(0, endDataIndex);
 
                                 // Both numbers are required. Non-numeric text throws and is caught
                                 // as a parse failure.
-                                if (str2.Length != 2) return false;
-                                result.DataStartIndex = int.Parse(str2[0]);
+                                if (startAndLength.Length != 2) return false;
+                                result.DataStartIndex = int.Parse(startAndLength[0]);
                                 if (result.DataStartIndex <-1) return false;
-                                result.DataLength = int.Parse(str2[1]);
+                                result.DataLength = int.Parse(startAndLength[1]);
                                 if (result.DataLength < 0) return false;
                             }
                             else
