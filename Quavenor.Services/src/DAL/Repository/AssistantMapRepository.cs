@@ -41,8 +41,8 @@ namespace Quavenor.Services.DAL.Repository
             // For example, ids 3, 9 and 5 give 9.
             Dictionary<string, KeyValuePair<EnumDBCompare, object>> param = new Dictionary<string, KeyValuePair<EnumDBCompare, object>>();
             param.Add("MapType", new KeyValuePair<EnumDBCompare, object>(EnumDBCompare.EQ, mapType));
-            IList<AssistantMap> list1 = assistantMapDao.GetList(param);
-            AssistantMap assistantMap = list1.OrderByDescending(p => p.MapingId).FirstOrDefault();
+            IList<AssistantMap> maps = assistantMapDao.GetList(param);
+            AssistantMap assistantMap = maps.OrderByDescending(p => p.MapingId).FirstOrDefault();
             return assistantMap != null ? assistantMap.MapingId : 0;
         }
 
