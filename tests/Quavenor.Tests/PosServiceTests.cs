@@ -31,6 +31,18 @@ namespace Quavenor.Tests
         }
 
         [Fact]
+        public void GetObjectListBySql_ReadsRows_WritingStatementRefused()
+        {
+            Table table = DALContext.TableRepository.Insert(new Table { Name = "Sql" });
+            PosService service = new PosService();
+            string select = "SELECT Name FROM t_table WHERE Id = " + table.Id;
+
+            Assert.Equal("Sql", Assert.Single(Assert.Single(service.GetObjectListBySql(select))));
+            Assert.ThrowsAny<Exception>(() => service.GetObjectListBySql("DELETE FROM t_table WHERE Id = " + table.Id));
+            Assert.Single(service.GetObjectListBySql(select));
+        }
+
+        [Fact]
         public void FinishingBill_JoinedBillsEachGetTheirOwnDiscountRow()
         {
             Bill main = DALContext.BillRepository.Insert(new Bill { TableName = "A1", StartTime = DateTime.Now });

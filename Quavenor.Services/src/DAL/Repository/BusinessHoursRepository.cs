@@ -1,4 +1,4 @@
-using System;
+﻿using System;
 using System.Collections.Generic;
 using Quavenor.Services.DAL.Dao;
 using Quavenor.Contracts.Entry;
@@ -57,12 +57,13 @@ namespace Quavenor.Services.DAL.Repository
         }
 
         /// <summary>
-        /// 执行查询语句，每行的各列按顺序放进一个列表
+        /// 执行查询语句，每行的各列按顺序放进一个列表；连接只读，写入的语句被拒绝
         /// </summary>
         public List<List<object>> GetObjectListBySql(string sql)
         {
             using (DatabaseHelper dbHelper = new DatabaseHelper())
             {
+                dbHelper.ExecuteNonQuery("PRAGMA query_only = ON");
                 List<List<object>> rows = new List<List<object>>();
                 using (var reader = dbHelper.ExecuteReader(sql))
                 {
