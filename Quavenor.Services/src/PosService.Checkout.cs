@@ -282,8 +282,8 @@ namespace Quavenor.Services
                 // which makes a zero OriginalPrice unsafe.
                 foreach (var item in billDishList)
                 {
-                    // 数量正好相同的菜品直接折扣
-                    var sameNumberDish = billDishList.FirstOrDefault(d => d.Number.Equals(discountNumber));
+                    // 数量正好相同、尚未折扣的菜品直接折扣
+                    var sameNumberDish = billDishList.FirstOrDefault(d => d.Number.Equals(discountNumber) && !resultList.Contains(d));
                     if (sameNumberDish != null)
                     {
                         sameNumberDish.DiscountRate = isDiscountRate ? discount : discount / sameNumberDish.OriginalPrice;

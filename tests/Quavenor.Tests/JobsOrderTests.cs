@@ -220,6 +220,12 @@ namespace Quavenor.Tests
             IList<BillDish> discounted = pos.OrderDiscountBillDish(rest, 1, 1, 0.8f, true);
             Assert.Contains(discounted, l => l.Number == 1 && Math.Abs(l.Price - 1.6f) < 0.001);
             Assert.ThrowsAny<FaultException>(() => pos.OrderDiscountBillDish(rest, 5, 1, 0.8f, true));
+            // a dish stored as two rows of one: both rows are discounted
+            Bill twoRows = Open();
+            Order(twoRows, Line(dish, 1), Line(dish, 1));
+            pos.TablePrepare(twoRows.Id);
+            pos.OrderDiscountBillDish(pos.GetBillDishListByBillId(twoRows.Id).First(), 2, 1, 0.5f, true);
+            Assert.All(pos.GetBillDishListByBillId(twoRows.Id), l => Assert.Equal(1f, l.Price));
         }
 
         [Fact]
