@@ -284,6 +284,21 @@ namespace Quavenor.Tests
                 }
             }).Result;
             Assert.Equal(ids[0], ids[1]);
+
+            // linked bills settled by card from the second bill: the reversal gives the card back
+            before = Card("8002").RemainTotal;
+            Bill main = Open();
+            Table third = DALContext.TableRepository.Insert(new Table { Name = Unique("P") });
+            Bill paidOn = pos.TableConnectNewBill(main.Id, third.Id, third.Name, 1, "Ann", 2, "", 1, false, out message);
+            AddDish(paidOn, Unique("Rice"), 4f);
+            ShortCard card = Card("8002");
+            card.PayMoney = 4;
+            List<SCardRecord> records;
+            Assert.True(pos.Member_CardConsumeBatch(new List<ShortCard> { card }, "", 1, paidOn.Id, out message, out records), message);
+            bills = new List<Bill> { pos.GetBillById(main.Id), pos.GetBillById(paidOn.Id) };
+            Assert.True(Finish(bills, bills[1], 4m, new List<BillPayment> { Pay(paidOn, "折扣", 1m, 100), Pay(paidOn, "会员卡", 4m, 0) }));
+            Assert.True(pos.BillsRevert(bills, 1, "Ann", out message), message);
+            Assert.Equal(before, Card("8002").RemainTotal);
         }
 
         [Fact]

@@ -1772,13 +1772,13 @@ namespace Quavenor.Services.DAL.Repository
 
         /// <summary>
         /// The ids are placed straight into the IN list. Returns the first bill among them with a
-        /// positive discount payment, or 0 if there is none.
+        /// member card payment (the bill the cards were charged for), or 0 if there is none.
         /// </summary>
         private int GetBillId(string bills)
         {
             using (DatabaseHelper dbHelper = new DatabaseHelper())
             {
-                string sqlBillPayment = string.Format("SELECT bp.`BillId` FROM t_bill_payment bp WHERE bp.`PaymentTypeName`='折扣' AND bp.`Payment`>0 AND bp.`BillId` IN ({0}) LIMIT 1", bills);
+                string sqlBillPayment = string.Format("SELECT bp.`BillId` FROM t_bill_payment bp WHERE bp.`PaymentTypeName`='会员卡' AND bp.`Payment`>0 AND bp.`BillId` IN ({0}) LIMIT 1", bills);
                 using (DbDataReader reader = dbHelper.ExecuteReader(sqlBillPayment))
                 {
                     if (reader.HasRows)
@@ -1841,9 +1841,9 @@ namespace Quavenor.Services.DAL.Repository
                         }
                     }
                     // Builds a comma-separated list of all bill ids, newest first: bills 3, 5 and
-                    // 7 give "7,5,3". That list is used to find one bill in the group with a
-                    // positive discount payment, and that bill's id is the one passed to the
-                    // member card reversal. If no bill matches, 0 is passed.
+                    // 7 give "7,5,3". That list is used to find the bill in the group with the
+                    // member card payment, and that bill's id is the one passed to the member card
+                    // reversal. If no bill matches, 0 is passed.
                     memberBillId = GetBillId(mm);
                     if (allBillPayments.Any(o => o.PaymentTypeName == "会员卡"))
                     {
