@@ -2856,7 +2856,12 @@ namespace EldeNia.UIL.Custom
                 {
                     packages = new List<BillPackageDish>();
                 }
-                PosClient.PosService.OrderBillDish(bill.Id, user.Id, user.Name, billFoods, packages, new List<BillDishMaterial>(), true);
+                if (!PosClient.PosService.OrderBillDish(bill.Id, user.Id, user.Name, billFoods, packages, new List<BillDishMaterial>(), true))
+                {
+                    ClearWxBillSerial(assistantId);
+                    sb.Append("点菜错误，请重试!");
+                    return sb.ToString();
+                }
                 switch (bill.State)
                 {
                     case (int)BillState.WellBooked:
