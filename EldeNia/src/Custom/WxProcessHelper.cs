@@ -4205,15 +4205,15 @@ namespace EldeNia.UIL.Custom
                 List<BillDish> tBillFoods = new List<BillDish>();
                 foreach (BillDish billFood in billFoods)
                 {
-                    if (billFood.Price != 0f)
+                    if (billFood.Price != 0f && dishNum > 0)
                     {
                         strDishName = billFood.DishName;
                         if (dishNum >= billFood.Number)
                         {
+                            PosClient.PosService.OrderGivenBillDish(billFood, user.Id, billFood.Number, true);
                             billFood.Price = price;
                             billFood.Taste = dishApproach;
                             dishNum -= billFood.Number;
-                            PosClient.PosService.OrderGivenBillDish(billFood, user.Id, dishNum, true);
                         }
                         else
                         {
