@@ -4217,13 +4217,14 @@ namespace EldeNia.UIL.Custom
                         }
                         else
                         {
-                            BillDish billFood2 = billFood;
+                            BillDish billFood2 = ConvertClass.ToObject<BillDish>(billFood);
                             billFood2.Number = dishNum;
                             billFood2.Price = price;
                             billFood2.Taste = dishApproach;
                             billFood.Number -= dishNum;
                             tBillFoods.Add(billFood2);
-                            PosClient.PosService.OrderGivenBillDish(billFood2, user.Id, dishNum, true);
+                            PosClient.PosService.OrderGivenBillDish(billFood, user.Id, dishNum, true);
+                            break;
                         }
                     }
 
