@@ -2797,7 +2797,7 @@ namespace EldeNia.UIL.Custom
                         totalLine--;
                         continue;
                     }
-                    Dish dish = PosClient.PosService.GetDish(resourceId);
+                    Dish dish = updateFoods.FirstOrDefault(d => d.Id == resourceId) ?? PosClient.PosService.GetDish(resourceId);
                     if (dish == null)
                     {
                         errLine++;
@@ -2805,7 +2805,7 @@ namespace EldeNia.UIL.Custom
                         AddErrLine(errMsg, msg);
                         continue;
                     }
-                    if (soldOuts.Count > 0 && soldOuts.Contains(dish))  //估清更新
+                    if (soldOuts.Count > 0 && soldOuts.Any(s => s.Id == dish.Id))  //估清更新
                     {
                         if (dish.RemainNumber <= 0)
                         {
@@ -2822,8 +2822,11 @@ namespace EldeNia.UIL.Custom
                             continue;
                         }
 
-                        dish.RemainNumber -= Convert.ToInt32(dishNum);
-                        updateFoods.Add(dish);
+                        if (!isError)
+                        {
+                            dish.RemainNumber -= Convert.ToInt32(dishNum);
+                            updateFoods.Add(dish);
+                        }
                     }
 
                     if (!isError)
@@ -2861,6 +2864,10 @@ namespace EldeNia.UIL.Custom
                     ClearWxBillSerial(assistantId);
                     sb.Append("点菜错误，请重试!");
                     return sb.ToString();
+                }
+                if (updateFoods.Count > 0)
+                {
+                    PosClient.PosService.SetSoldOut(updateFoods);
                 }
                 switch (bill.State)
                 {
