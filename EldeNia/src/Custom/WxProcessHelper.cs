@@ -1090,7 +1090,7 @@ namespace EldeNia.UIL.Custom
 
                 ShowProgressText("生成新改菜品数据");
                 StringBuilder sb = new StringBuilder();
-                foreach (Dish dish in dishs)
+                foreach (Dish dish in realTimes)
                 {
                     //检查点菜宝菜品映射数据
                     int mapDishId = GetResourceMapId(dish.Id, "Dish");
