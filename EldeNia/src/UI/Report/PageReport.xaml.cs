@@ -160,11 +160,15 @@ namespace EldeNia.UIL.UI.Report
 
         /// <summary>
         /// Recomputes the end date when the start changes. It matches the combo text, not its
-        /// index, so both must stay in step with the XAML items. Start text that can't be parsed
-        /// throws FormatException here.
+        /// index, so both must stay in step with the XAML items. Start text that is empty or can't
+        /// be parsed leaves the end date as it is.
         /// </summary>
         private void UpdateDt() {
-            DateTime dt = Convert.ToDateTime(dpStartDate.Text);
+            DateTime dt;
+            if (!DateTime.TryParse(dpStartDate.Text, out dt))
+            {
+                return;
+            }
                 // 周结报表
                 if (cboReportType.Text.Equals("周报表"))
             {
