@@ -533,9 +533,9 @@ namespace EldeNia.UIL.UI.Setting
         }
 
         /// <summary>
-        /// A field that fails to parse gets focus and stops the copy without throwing. Fields
-        /// copied before it stay on the printer, and the caller still saves and shows success. Only
-        /// a bad IP or a missing selection throws.
+        /// A field that fails to parse or a bad IP gets focus and throws, as does a missing
+        /// selection, so the caller shows the message instead of saving. Fields copied before it stay on the
+        /// printer in memory.
         /// </summary>
         private void SavePrinterSetting()
         {
@@ -566,7 +566,7 @@ namespace EldeNia.UIL.UI.Setting
             {
                 txtFontsize.SelectAll();
                 txtFontsize.Focus();
-                return;
+                throw new Exception("请输入正确的字体大小");
             }
             setting.FontSize = fontSize;
             float left = 0;
@@ -574,7 +574,7 @@ namespace EldeNia.UIL.UI.Setting
             {
                 txtLeftMargin.SelectAll();
                 txtLeftMargin.Focus();
-                return;
+                throw new Exception("请输入正确的左边距");
             }
             setting.LeftPad = left;
             float top = 0;
@@ -582,7 +582,7 @@ namespace EldeNia.UIL.UI.Setting
             {
                 txtTopMargin.SelectAll();
                 txtTopMargin.Focus();
-                return;
+                throw new Exception("请输入正确的上边距");
             }
             setting.TopPad = top;
             int wordLen = 0;
@@ -590,7 +590,7 @@ namespace EldeNia.UIL.UI.Setting
             {
                 txtWordNumber.SelectAll();
                 txtWordNumber.Focus();
-                return;
+                throw new Exception("请输入正确的每行字数");
             }
             setting.LineMaxStringLength = wordLen;
             float line = 0;
@@ -598,7 +598,7 @@ namespace EldeNia.UIL.UI.Setting
             {
                 txtLineHeight.SelectAll();
                 txtLineHeight.Focus();
-                return;
+                throw new Exception("请输入正确的行高");
             }
             setting.LineHeight = line;
             if (!string.IsNullOrEmpty(txtComputerIp.Text.Trim()))
