@@ -71,8 +71,7 @@ namespace EldeNia.UIL.UI.User
                             AcountRegist();
                             break;
                     }
-                    // Reached after KeyRegist's own Finished on an empty key, so handlers can see
-                    // FinishedEvent twice.
+                    // KeyRegist and AcountRegist never call Finished themselves, so it runs once here.
                     this.Finished();
                 }
                 catch (EndpointNotFoundException ex)
@@ -101,7 +100,6 @@ namespace EldeNia.UIL.UI.User
             {
                 this.UpdateMsg("请输入密钥!");
                 this.Result = false;
-                this.Finished();
                 return;
             }
 
@@ -123,7 +121,7 @@ namespace EldeNia.UIL.UI.User
 
         private void AcountRegist()
         {
-            // Unlike the key path this does not call Finished itself; Start does after return.
+            // Like the key path this does not call Finished itself; Start does after return.
             if (string.IsNullOrWhiteSpace(acountName) || string.IsNullOrWhiteSpace(acountPassword))
             {
                 this.UpdateMsg("请完善账户信息!");
