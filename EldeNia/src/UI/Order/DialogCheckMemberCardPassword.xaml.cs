@@ -42,7 +42,6 @@ namespace EldeNia.UIL.UI.Order
 
         private void btnSure_Click(object sender, RoutedEventArgs e)
         {
-            enterCount++;
             strPassword = textPassword.Password.Trim();
             if (string.IsNullOrWhiteSpace(strPassword))
             {
@@ -50,6 +49,7 @@ namespace EldeNia.UIL.UI.Order
                 textPassword.Focus();
                 return;
             }
+            enterCount++;
 
             if (currentCard.Password == CryptUtil.Encrypt(strPassword, "CARD_PASSWORD_KEY"))
             {
