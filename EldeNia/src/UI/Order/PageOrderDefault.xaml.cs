@@ -1142,7 +1142,10 @@ namespace EldeNia.UIL.UI.Order
                     foreach (var b in billT)
                     {
                         if (!string.IsNullOrEmpty(b.CostTime))
-                            b.CostTime = DateTime.Now.ToLongTimeString();
+                        {
+                            TimeSpan costSpan = DateTime.Now - b.StartTime;
+                            b.CostTime = string.Format("{0}:{1:mm\\:ss}", (int)costSpan.TotalHours, costSpan);
+                        }
                     }
             }
             catch

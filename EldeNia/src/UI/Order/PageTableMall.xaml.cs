@@ -895,13 +895,13 @@ namespace EldeNia.UIL.UI.Order
                     //将有人的桌台进行时间重新计算。
                     foreach (var vt in viewTables)
                     {
-                        // Only tables with a non-empty CostTime are updated; an empty one stays
-                        // empty.
-                        if (!string.IsNullOrEmpty(vt.CostTime))
+                        // Only open tables with a non-empty CostTime are updated; an empty one
+                        // stays empty.
+                        if (!string.IsNullOrEmpty(vt.CostTime) && vt.OpenTime.HasValue)
                         {
-                            // Shows the current clock time in the current culture's long time
-                            // format.
-                            vt.CostTime = DateTime.Now.ToLongTimeString();
+                            // Shows the time since the table was opened, as hours:minutes:seconds.
+                            TimeSpan costSpan = DateTime.Now - vt.OpenTime.Value;
+                            vt.CostTime = string.Format("{0}:{1:mm\\:ss}", (int)costSpan.TotalHours, costSpan);
                         }
                     }
                 }
