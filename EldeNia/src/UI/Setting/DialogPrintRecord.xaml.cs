@@ -25,8 +25,8 @@ namespace EldeNia.UIL.UI.Setting
     public partial class DialogPrintRecord : UIL.UI.Dialog.BaseDialog
     {
         /// <summary>
-        /// Follows the grid selection. The row buttons act on this log rather than reading their
-        /// own row.
+        /// Follows the grid selection. The row buttons first set it to the log of their own row,
+        /// since clicking a button does not select that row.
         /// </summary>
         Quavenor.Contracts.Entry.PrinterLog currentPrinterLog;
         public DialogPrintRecord()
@@ -201,6 +201,7 @@ namespace EldeNia.UIL.UI.Setting
         {
             string currentData = string.Empty;
             string printerContent = string.Empty;
+            currentPrinterLog = (sender as FrameworkElement)?.DataContext as Quavenor.Contracts.Entry.PrinterLog ?? currentPrinterLog;
             if (currentPrinterLog != null)
             {
                 currentData = "获取打印机记录内容。";
@@ -289,6 +290,7 @@ namespace EldeNia.UIL.UI.Setting
         private void Print_Ignore_Click(object sender, RoutedEventArgs e)
         {
             string currentData = string.Empty;
+            currentPrinterLog = (sender as FrameworkElement)?.DataContext as Quavenor.Contracts.Entry.PrinterLog ?? currentPrinterLog;
 
             if (currentPrinterLog != null)
             {
