@@ -146,9 +146,17 @@ namespace Quavenor.Tests
         public void Loss_ApprovedLowersTheStock_ApprovedIsNotEdited()
         {
             decimal before = Stock(2);
+            Assert.True(pos.Inventory_AddAdjustment(Ticket("I", 1m), out msg), msg);
             InventoryTicketHeader loss = Ticket("O", 1.5m);
             Assert.True(pos.Inventory_AddAdjustment(loss, out msg), msg);
             InventoryTicketHeader added = Added(pos.Inventory_GetAdjustmentList(null, null, out msg, out total, 1, 1000), loss);
+            // a search by number finds the ticket past the first page, and counts what it found
+            Assert.Equal(added.Id, Assert.Single(pos.Inventory_GetAdjustmentList(null, null, out msg, out total, 1, 1, -1, -1, 0, 0, added.TicketNo, false)).Id);
+            Assert.Equal(1, total);
+            // the loss list pages and counts loss tickets only, as PageInventoryShow asks for it
+            int losses = pos.Inventory_GetAdjustmentList(null, null, out msg, out total, 1, 1000).Count(t => t.TransactionCode == "O");
+            Assert.Equal("O", Assert.Single(pos.Inventory_GetAdjustmentList(null, null, out msg, out total, 1, 1, -1, -1, 0, 0, "", false)).TransactionCode);
+            Assert.Equal(losses, total);
             Assert.Equal("O", pos.Inventory_GetAdjustment(added.Id, out msg).TransactionCode);
             Assert.True(pos.Inventory_ApproveAdjustment(added.Id, 1, DateTime.Now, out msg), msg);
             Assert.Equal(before - 1.5m, Stock(2));

@@ -52,17 +52,21 @@ namespace Quavenor.Services.DAL.Repository
             try
             {
                 int state = -10;
+                // The service does not filter by number, so a search asks it for every ticket and
+                // is paged here once filtered.
+                bool byNumber = !string.IsNullOrEmpty(number);
                 // State starts at -10 only so the out argument has a value; the service overwrites
-                // it and this method never reads it. totalCount is filled here by the service, not
-                // by the client-side filter below.
-                SyncInventoryTicketHeader[] ticketList = SoapClient.GetPurchaseInList(this.GetWebServiceToken(), requestDate, requestDateTo, page, rows, approveState, vendorId, branchId, warehouseId, out state, out totalCount);
+                // it and this method never reads it.
+                SyncInventoryTicketHeader[] ticketList = SoapClient.GetPurchaseInList(this.GetWebServiceToken(), requestDate, requestDateTo, byNumber ? 1 : page, byNumber ? int.MaxValue : rows, approveState, vendorId, branchId, warehouseId, out state, out totalCount);
                 if (ticketList != null)
                 {
-                    // The ticket number filter runs on the client over the one page the service
-                    // returned, so a page can come back shorter than rows while totalCount still
-                    // holds the server's count for the whole date range. An empty number matches
-                    // every ticket, because Contains("") is true.
+                    // An empty number matches every ticket, because Contains("") is true.
                     ticketList = ticketList.Where(s => s.TicketNo.Contains(number)).ToArray();
+                    if (byNumber)
+                    {
+                        totalCount = ticketList.Length;
+                        ticketList = ticketList.Skip((page - 1) * rows).Take(rows).ToArray();
+                    }
                 }
                 else
                 {
@@ -454,12 +458,17 @@ namespace Quavenor.Services.DAL.Repository
             try
             {
                 int state = -10;
-                SyncInventoryTicketHeader[] ticketList = SoapClient.GetReturnGoodsList(this.GetWebServiceToken(), requestDate, requestDateTo, page, rows, approveState, vendorId, branchId, warehouseId, out state, out totalCount);
+                // As in the receipt list, a search asks for every ticket and is paged here.
+                bool byNumber = !string.IsNullOrEmpty(number);
+                SyncInventoryTicketHeader[] ticketList = SoapClient.GetReturnGoodsList(this.GetWebServiceToken(), requestDate, requestDateTo, byNumber ? 1 : page, byNumber ? int.MaxValue : rows, approveState, vendorId, branchId, warehouseId, out state, out totalCount);
                 if (ticketList != null)
                 {
-                    // As in the receipt list, the number filter only narrows the current page and
-                    // leaves totalCount unchanged.
                     ticketList = ticketList.Where(s => s.TicketNo.Contains(number)).ToArray();
+                    if (byNumber)
+                    {
+                        totalCount = ticketList.Length;
+                        ticketList = ticketList.Skip((page - 1) * rows).Take(rows).ToArray();
+                    }
                 }
                 else
                 {

@@ -47,11 +47,19 @@ namespace Quavenor.Services.DAL.Repository
             totalCount = 0;
             try
             {
+                // The service does not filter by number, so a search asks it for every
+                // requisition and is paged here once filtered.
+                bool byNumber = !string.IsNullOrEmpty(number);
                 int backNo = (int)AppEnum.BackNo.操作成功;
                 var returnArray = SoapClient.GetPurchaseRequisitionList(GetWebServiceToken(),
-                    requestDate, requestDateTo, page, rows, branchId, approveState, out backNo, out totalCount);
+                    requestDate, requestDateTo, byNumber ? 1 : page, byNumber ? int.MaxValue : rows, branchId, approveState, out backNo, out totalCount);
 
                 returnArray=returnArray.Where(s=>s.PrNo.Contains(number)).ToArray();
+                if (byNumber)
+                {
+                    totalCount = returnArray.Length;
+                    returnArray = returnArray.Skip((page - 1) * rows).Take(rows).ToArray();
+                }
 
                 List<PurchaseRequisitionHeader> headers = new List<PurchaseRequisitionHeader>();
 
@@ -318,11 +326,19 @@ namespace Quavenor.Services.DAL.Repository
             totalCount = 0;
             try
             {
+                // The service does not filter by number, so a search asks it for every ticket and
+                // is paged here once filtered.
+                bool byNumber = !string.IsNullOrEmpty(number);
                 int backNo = (int)AppEnum.BackNo.操作成功;
                 var returnArray = SoapClient.GetDistributionInList(GetWebServiceToken(),
-                    requestDate, requestDateTo, page, rows, approveState, vendorId, branchId, warehouseId, out backNo, out totalCount);
+                    requestDate, requestDateTo, byNumber ? 1 : page, byNumber ? int.MaxValue : rows, approveState, vendorId, branchId, warehouseId, out backNo, out totalCount);
 
                 returnArray=returnArray.Where(s=>s.TicketNo.Contains(number)).ToArray();
+                if (byNumber)
+                {
+                    totalCount = returnArray.Length;
+                    returnArray = returnArray.Skip((page - 1) * rows).Take(rows).ToArray();
+                }
 
                 List<InventoryTicketHeader> headers = new List<InventoryTicketHeader>();
 
@@ -653,11 +669,19 @@ namespace Quavenor.Services.DAL.Repository
             totalCount = 0;
             try
             {
+                // The service does not filter by number, so a search asks it for every ticket and
+                // is paged here once filtered.
+                bool byNumber = !string.IsNullOrEmpty(number);
                 int backNo = (int)AppEnum.BackNo.操作成功;
                 var returnArray = SoapClient.GetDistributionReturnList(GetWebServiceToken(),
-                    requestDate, requestDateTo, page, rows, approveState, vendorId, branchId, warehouseId, out backNo, out totalCount);
+                    requestDate, requestDateTo, byNumber ? 1 : page, byNumber ? int.MaxValue : rows, approveState, vendorId, branchId, warehouseId, out backNo, out totalCount);
 
                 returnArray = returnArray.Where(s => s.TicketNo.Contains(number)).ToArray();
+                if (byNumber)
+                {
+                    totalCount = returnArray.Length;
+                    returnArray = returnArray.Skip((page - 1) * rows).Take(rows).ToArray();
+                }
 
                 List<InventoryTicketHeader> headers = new List<InventoryTicketHeader>();
 

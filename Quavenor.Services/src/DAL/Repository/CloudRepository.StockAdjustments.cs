@@ -267,14 +267,14 @@ namespace Quavenor.Services.DAL.Repository
             try
             {
                 int result = -10;
+                // The service filters by neither number nor kind, so a filtered list asks it for
+                // every ticket and is paged here once filtered.
+                bool filtered = !string.IsNullOrEmpty(number) || isSpill != null;
                 // The argument order here is approveState, vendorId, branchId, warehouseId, which
                 // differs from this method's own parameter order. Keep the call matched to the
                 // service signature, not to the parameter list.
-                SyncInventoryTicketHeader[] syncHeaders = SoapClient.GetAdjustmentList(GetWebServiceToken(), requestDate, requestDateTo, page, rows, approveState,vendorId, branchId,warehouseId, out result, out totalCount);
-                // Every list filter is applied after the server has already returned one page, so
-                // totalCount and the page size still count the unfiltered tickets. A page can come
-                // back shorter than rows, or empty, while totalCount stays non-zero. With number
-                // left as "", every ticket whose TicketNo is non-null passes.
+                SyncInventoryTicketHeader[] syncHeaders = SoapClient.GetAdjustmentList(GetWebServiceToken(), requestDate, requestDateTo, filtered ? 1 : page, filtered ? int.MaxValue : rows, approveState,vendorId, branchId,warehouseId, out result, out totalCount);
+                // With number left as "", every ticket whose TicketNo is non-null passes.
                 syncHeaders = syncHeaders.Where(h => h.TicketNo.Contains(number)).ToArray();
                 // isSpill is tri-state. When null, both transaction codes are kept. When true,
                 // only "I" (overflow) tickets are kept. When false, only "O" (loss) tickets are
@@ -286,6 +286,11 @@ namespace Quavenor.Services.DAL.Repository
                 if (isSpill != null && !(bool)isSpill)
                 {
                     syncHeaders = syncHeaders.Where(h => h.TransactionCode == "O").ToArray();//报损
+                }
+                if (filtered)
+                {
+                    totalCount = syncHeaders.Length;
+                    syncHeaders = syncHeaders.Skip((page - 1) * rows).Take(rows).ToArray();
                 }
                 List<InventoryTicketHeader> headers = new List<InventoryTicketHeader>();
                 foreach (SyncInventoryTicketHeader syncHeader in syncHeaders)
@@ -649,15 +654,21 @@ namespace Quavenor.Services.DAL.Repository
             try
             {
                 int result = -10;
-                SyncPurchaseOrderHeader[] syncHeaders = SoapClient.GetPurchaseList(GetWebServiceToken(), requestDate, requestDateTo, page, rows, branchId, approveState, out result, out totalCount);
+                // The service does not filter by number, so a search asks it for every order and
+                // is paged here once filtered.
+                bool byNumber = !string.IsNullOrEmpty(number);
+                SyncPurchaseOrderHeader[] syncHeaders = SoapClient.GetPurchaseList(GetWebServiceToken(), requestDate, requestDateTo, byNumber ? 1 : page, byNumber ? int.MaxValue : rows, branchId, approveState, out result, out totalCount);
 
                 if (syncHeaders != null)
                 {
-                    // This is the only list method that checks the service result for null. A null
-                    // array makes the method return null with an empty message, the same return
-                    // value as a network failure but with no text to show. The number filter here
-                    // is applied after paging, so totalCount ignores it.
+                    // A null array makes the method return null with an empty message, the same
+                    // return value as a network failure but with no text to show.
                     syncHeaders = syncHeaders.Where(s => s.PoNo.Contains(number)).ToArray();
+                    if (byNumber)
+                    {
+                        totalCount = syncHeaders.Length;
+                        syncHeaders = syncHeaders.Skip((page - 1) * rows).Take(rows).ToArray();
+                    }
                 }
                 else { return null; }
                 List<PurchaseOrderHeader> headers = new List<PurchaseOrderHeader>();
