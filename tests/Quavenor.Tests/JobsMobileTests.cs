@@ -101,6 +101,17 @@ namespace Quavenor.Tests
                 Download(type);
             JObject versions = JObject.Parse(Get("GetUpdateVersion"));
             Assert.Equal(new[] { 1, 1, 3, 1, 1, 1 }, new[] { "foodVersion", "foodCategoryVersion", "foodPageVersion", "spaceVersion", "androidSkin70Version", "androidSkin97Version" }.Select(v => (int)versions[v]));
+            // no set-meal version yet: it counts as -1, as every missing version does
+            VersionControl package = DALContext.VersionControlRepository.GetByVersionType("Package");
+            Assert.True(DALContext.VersionControlRepository.Delete(package));
+            try
+            {
+                Assert.Equal(1, (int)JObject.Parse(Get("GetUpdateVersion"))["foodPageVersion"]);
+            }
+            finally
+            {
+                DALContext.VersionControlRepository.Insert(package);
+            }
             Assert.Equal(File.ReadAllBytes(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "files", "skin70.apk")),
                 client.DownloadData(string.Format("http://127.0.0.1:{0}/MobileService/DownloadAndroidSkin/skin70.apk", host.MobilePort)));
             Assert.Contains(JArray.Parse(Get("GetAllDishPage")), p => (string)p["title"] == "热菜" && (string)p["foodIds"] == "102|103");
