@@ -1985,7 +1985,7 @@ namespace Quavenor.Services
         /// <summary>
         /// 获取指定服务区域待点菜外卖订单列表
         /// </summary>
-        /// <param name="tableZoneId">服务区域ID</param>
+        /// <param name="tableZoneId">服务区域ID，0（或负数）为全部区域</param>
         /// <param name="state">状态：1-开启待点菜2-开启已充值3-已结单，暂时只用到1</param>
         /// <param name="page">当前页</param>
         /// <param name="size">当前页数量</param>
@@ -1993,7 +1993,7 @@ namespace Quavenor.Services
         {
             IList<FormatedMBill> FormatedMBills = new List<FormatedMBill>();
             IList<Mbill> children = posService.MBill_GetMBillList();
-            children = children.Where(m => m.State == state).OrderByDescending(m => m.CreateTime).ToList();
+            children = children.Where(m => m.State == state && (tableZoneId <= 0 || m.TableZoneId == tableZoneId)).OrderByDescending(m => m.CreateTime).ToList();
 
             int n = 0;
             foreach (Mbill m in children)

@@ -225,6 +225,9 @@ namespace Quavenor.Tests
             Assert.Equal(waiting("page=1&size=40").Take(2), waiting("page=1&size=1").Concat(waiting("page=2&size=1")));
             // and in the list of A3's zone (1, 大厅)
             Assert.Contains(JArray.Parse(Get("GetMBillList?tableZoneId=1&page=1&size=40")), m => (int)m["id"] == 2);
+            // a zone's waiting list holds the orders of that zone only
+            Assert.Contains(JArray.Parse(Get("GetMBillListByState?tableZoneId=1&state=1&page=1&size=40")), m => (int)m["id"] == 2);
+            Assert.DoesNotContain(JArray.Parse(Get("GetMBillListByState?tableZoneId=2&state=1&page=1&size=40")), m => (int)m["id"] == 2);
             // an open bill at A3, which the online order joins
             if (!pos.GetBillListByTableId(3).Any())
                 OpenFromPad(DALContext.TableRepository.Get(3));
