@@ -162,8 +162,9 @@ namespace Quavenor.Tests
             Dish temp = pos.OrderAddTempDish(name, "盘", 30, category.Id, false, new List<Dish>());
             Bill bill = Open();
             Order(bill, Line(temp, 1));
-            // the host uploads it soon after, which moves the dish and its lines to head office's id
-            Assert.Equal(name, pos.GetDish(pos.GetBillDishListByBillId(bill.Id).Single().DishId).Name);
+            // the host uploads it soon after, which moves the dish and its lines to head office's id: a line read just
+            // before the move names an id that is gone, so the line is read again
+            Assert.True(RunningService.WaitFor(() => pos.GetDish(pos.GetBillDishListByBillId(bill.Id).Single().DishId)?.Name == name));
             Assert.ThrowsAny<FaultException>(() => pos.OrderAddTempDish(name + "x", "盘", 30, -1, false, new List<Dish>()));
         }
 
