@@ -64,8 +64,7 @@ namespace Quavenor.Services.DAL.Repository
                     ticketList = ticketList.Where(s => s.TicketNo.Contains(number)).ToArray();
                     if (byNumber)
                     {
-                        totalCount = ticketList.Length;
-                        ticketList = ticketList.Skip((page - 1) * rows).Take(rows).ToArray();
+                        ticketList = TakePage(ticketList, page, rows, out totalCount);
                     }
                 }
                 else
@@ -466,8 +465,7 @@ namespace Quavenor.Services.DAL.Repository
                     ticketList = ticketList.Where(s => s.TicketNo.Contains(number)).ToArray();
                     if (byNumber)
                     {
-                        totalCount = ticketList.Length;
-                        ticketList = ticketList.Skip((page - 1) * rows).Take(rows).ToArray();
+                        ticketList = TakePage(ticketList, page, rows, out totalCount);
                     }
                 }
                 else

@@ -57,8 +57,7 @@ namespace Quavenor.Services.DAL.Repository
                 returnArray=returnArray.Where(s=>s.PrNo.Contains(number)).ToArray();
                 if (byNumber)
                 {
-                    totalCount = returnArray.Length;
-                    returnArray = returnArray.Skip((page - 1) * rows).Take(rows).ToArray();
+                    returnArray = TakePage(returnArray, page, rows, out totalCount);
                 }
 
                 List<PurchaseRequisitionHeader> headers = new List<PurchaseRequisitionHeader>();
@@ -336,8 +335,7 @@ namespace Quavenor.Services.DAL.Repository
                 returnArray=returnArray.Where(s=>s.TicketNo.Contains(number)).ToArray();
                 if (byNumber)
                 {
-                    totalCount = returnArray.Length;
-                    returnArray = returnArray.Skip((page - 1) * rows).Take(rows).ToArray();
+                    returnArray = TakePage(returnArray, page, rows, out totalCount);
                 }
 
                 List<InventoryTicketHeader> headers = new List<InventoryTicketHeader>();
@@ -679,8 +677,7 @@ namespace Quavenor.Services.DAL.Repository
                 returnArray = returnArray.Where(s => s.TicketNo.Contains(number)).ToArray();
                 if (byNumber)
                 {
-                    totalCount = returnArray.Length;
-                    returnArray = returnArray.Skip((page - 1) * rows).Take(rows).ToArray();
+                    returnArray = TakePage(returnArray, page, rows, out totalCount);
                 }
 
                 List<InventoryTicketHeader> headers = new List<InventoryTicketHeader>();

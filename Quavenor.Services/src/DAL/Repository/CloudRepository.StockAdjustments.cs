@@ -289,8 +289,7 @@ namespace Quavenor.Services.DAL.Repository
                 }
                 if (filtered)
                 {
-                    totalCount = syncHeaders.Length;
-                    syncHeaders = syncHeaders.Skip((page - 1) * rows).Take(rows).ToArray();
+                    syncHeaders = TakePage(syncHeaders, page, rows, out totalCount);
                 }
                 List<InventoryTicketHeader> headers = new List<InventoryTicketHeader>();
                 foreach (SyncInventoryTicketHeader syncHeader in syncHeaders)
@@ -666,8 +665,7 @@ namespace Quavenor.Services.DAL.Repository
                     syncHeaders = syncHeaders.Where(s => s.PoNo.Contains(number)).ToArray();
                     if (byNumber)
                     {
-                        totalCount = syncHeaders.Length;
-                        syncHeaders = syncHeaders.Skip((page - 1) * rows).Take(rows).ToArray();
+                        syncHeaders = TakePage(syncHeaders, page, rows, out totalCount);
                     }
                 }
                 else { return null; }

@@ -204,6 +204,16 @@ namespace Quavenor.Services.DAL.Repository
             };
             return webToken;
         }
+
+        /// <summary>
+        /// The list calls page before the client filters, so a filtered list is asked for in full:
+        /// this counts what passed the filter and takes the requested page of it.
+        /// </summary>
+        private static T[] TakePage<T>(T[] filtered, int page, int rows, out int totalCount)
+        {
+            totalCount = filtered.Length;
+            return filtered.Skip((page - 1) * rows).Take(rows).ToArray();
+        }
         
         public bool IsCloudConnected()
         {
