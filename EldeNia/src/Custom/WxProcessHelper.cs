@@ -2721,7 +2721,7 @@ namespace EldeNia.UIL.Custom
                                     packageDish.DishAmount = 1;
                                 }
                                 int amount = (int)dishNum / packageDish.DishAmount;
-                                dishNum = dishNum * amount;
+                                dishNum = amount;
                             }
 
                             //创建套餐版本
