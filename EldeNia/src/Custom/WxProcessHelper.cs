@@ -3085,7 +3085,7 @@ namespace EldeNia.UIL.Custom
                 }
                 Dish dish = null;
                 bool isTemporaryDish = false;
-                dish = PosClient.PosService.GetDish(Convert.ToInt32(strDishType));
+                dish = PosClient.PosService.GetDish(type);
                 if (dish == null)
                 {
                     isTemporaryDish = true;
