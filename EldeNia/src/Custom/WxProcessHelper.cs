@@ -3669,7 +3669,7 @@ namespace EldeNia.UIL.Custom
                 }
 
                 IList<ViewTable> tables = PosClient.ViewTableList;
-                List<ViewTable> freeTables = tables.Where(t => t.State == (int)TableState.Idle && t.TableZoneId == hallId).ToList();
+                List<ViewTable> freeTables = tables.Where(t => t.State == (int)TableState.Idle && t.CategoryId == hallId).ToList();
                 if (!freeTables.Any())
                 {
                     sb.Append("当前没有空闲桌台");
